@@ -1,0 +1,98 @@
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using ACHTrnGateway.Entity;
+using WEBS.DebitCredit;
+
+namespace Transactions.Entity.WEB.DebitCredit
+{
+    public class WEBCreatorToken
+    {
+        /// <summary>
+        /// Builds a web check request that identifies the bank account by token alone, with no
+        /// routing or account number.
+        /// </summary>
+        public string ProcessSingleCertificationCheck(TerminalInfoResponse.TERMINAL_SETTINGS terInfo, Consumer info)
+        {
+            string strXML = string.Empty;
+            AUTH_GATEWAY authGateway = new AUTH_GATEWAY();
+            authGateway.REQUEST_ID = info.REQUEST_ID;
+
+            AUTH_GATEWAYTRANSACTION transaction = new AUTH_GATEWAYTRANSACTION();
+            authGateway.REQUEST_ID = info.REQUEST_ID;
+            authGateway.TRANSACTION = new AUTH_GATEWAYTRANSACTION[1]
+            {
+                new AUTH_GATEWAYTRANSACTION()
+                {
+                    TRANSACTION_ID = info.TRANSACTION_ID,
+
+                    MERCHANT = new AUTH_GATEWAYTRANSACTIONMERCHANT()
+                    {
+                        TERMINAL_ID = terInfo.TERMINAL_ID,
+                    },
+
+                    PACKET = new AUTH_GATEWAYTRANSACTIONPACKET()
+                    {
+                        IDENTIFIER = (webidentifier)info.IDENTIFIER,
+                        ACCOUNT = new AUTH_GATEWAYTRANSACTIONPACKETACCOUNT()
+                        {
+                            Items = new object[] {
+                                info.TOKEN,
+                            },
+
+                            ItemsElementName = new ItemsChoiceType[] {
+                                ItemsChoiceType.TOKEN,
+                            }
+                        },
+                        CONSUMER = new AUTH_GATEWAYTRANSACTIONPACKETCONSUMER()
+                        {
+                            FIRST_NAME = info.FIRST_NAME,
+                            LAST_NAME = info.LAST_NAME,
+                            ADDRESS1 = info.ADDRESS1,
+                            ADDRESS2 = info.ADDRESS2,
+                            CITY = info.CITY,
+                            STATE = (statesandprovinces)info.STATE,
+                            ZIP = info.ZIP,
+                            PHONE_NUMBER = info.PHONE_NUMBER,
+                            DL_STATE = info.DL_STATE.ToString(),
+                            DL_NUMBER = info.DL_NUMBER,
+                            COURTESY_CARD_ID = info.COURTESY_CARD_ID
+                        },
+
+                        CHECK = new AUTH_GATEWAYTRANSACTIONPACKETCHECK()
+                        {
+                            CHECK_AMOUNT = info.CHECK_AMOUNT
+                        },
+                    }
+                }
+            };
+
+            // Cast enum values such as IDENTIFIER and STATE are validated only here, during
+            // serialization.
+            strXML = ToXML(authGateway);
+
+            return strXML;
+        }
+
+
+        /// <summary>
+        /// Returns indented XML with no declaration line, written into a string rather than a
+        /// stream.
+        /// </summary>
+        public string ToXML(AUTH_GATEWAY authData)
+        {
+            XmlSerializer ser = new XmlSerializer(authData.GetType());
+            XmlWriterSettings Setting = new XmlWriterSettings();
+            Setting.Encoding = new UnicodeEncoding(false, false); // no BOM in a .NET string
+            Setting.Indent = true;
+            Setting.OmitXmlDeclaration = true;
+            using (StringWriter stringWriter = new StringWriter())
+            {
+                XmlWriter xmlWriter = XmlWriter.Create(stringWriter, Setting);
+                ser.Serialize(xmlWriter, authData);
+                return stringWriter.ToString();
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace BatchCloseOut.Entities
+{
+    public partial class Risk_Sp__5555_Result
+    {
+        /// <summary>
+        /// Same columns as the other code-specific types.
+        /// </summary>
+        public string Routing_Number { get; set; }
+        public string Account_Number { get; set; }
+        public string Giact_Code { get; set; }
+        public string Giact_Code_Description { get; set; }
+        public string MerchantID { get; set; }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+
+namespace BatchCloseOut.Entities
+{
+    /// <summary>
+    /// Shares its full shape with getbatchforBrironex_Result, so a column change to one procedure
+    /// usually has to be made to both.
+    /// </summary>
+    public class getbatchforallied_Result
+    {
+        public int ID { get; set; }
+        public int UserID { get; set; }
+        public long BatchID { get; set; }
+        public int IndustryID { get; set; }
+        public string MerchantID { get; set; }
+        public string TerminalID { get; set; }
+        /// <summary>
+        /// Sale, refund and total amounts can each be null, so callers must decide whether null
+        /// counts as zero before adding or comparing them.
+        /// </summary>
+        public Nullable<decimal> SaleAmount { get; set; }
+        public Nullable<decimal> RefundAmount { get; set; }
+        public Nullable<decimal> TotalAmount { get; set; }
+        public bool IsVerify { get; set; }
+        public bool IsPayOut { get; set; }
+        public string ApprovalRemarks { get; set; }
+        /// <summary>
+        /// BatchDateTime and CreatedDate are non-nullable, so a null in either column makes
+        /// materializing the row fail.
+        /// </summary>
+        public System.DateTime BatchDateTime { get; set; }
+        public Nullable<int> AuthBy { get; set; }
+        public Nullable<System.DateTime> Auth_on { get; set; }
+        public System.DateTime CreatedDate { get; set; }
+        public string CreatedBy { get; set; }
+        public Nullable<System.DateTime> ModifiedDate { get; set; }
+        /// <summary>
+        /// Typed as a date even though CreatedBy is a string, so it has to stay DateTime? for the
+        /// row to map.
+        /// </summary>
+        public Nullable<System.DateTime> ModifiedBy { get; set; }
+        public string MerchantName { get; set; }
+        public string MerchantAddress { get; set; }
+        public bool IsChargeback { get; set; }
+        public string PhoneNumber { get; set; }
+        public string SE_Number { get; set; }
+        public string Zendesk_TicketID { get; set; }
+        public string EmailID { get; set; }
+        public string Source_BatchID { get; set; }
+        public string OwnerName { get; set; }
+        public Nullable<System.DateTime> Merchant_ApprovalDate { get; set; }
+        public string ZipCode { get; set; }
+        public string State { get; set; }
+        public string City { get; set; }
+        public string Account_Number { get; set; }
+        public string Routing_Number { get; set; }
+        public string CardName { get; set; }
+        public string CardNumber { get; set; }
+        public string BankName { get; set; }
+        public string Country { get; set; }
+        /// <summary>
+        /// IsWorked and IsRejected are nullable, so a null is neither true nor false and has to be
+        /// handled separately.
+        /// </summary>
+        public Nullable<bool> IsWorked { get; set; }
+        public Nullable<System.DateTime> WorkedOn { get; set; }
+        public Nullable<int> WorkedBy { get; set; }
+        public Nullable<System.DateTime> ZendeskModifiedOn { get; set; }
+        public string HierarchyID { get; set; }
+        public string MerchantIDExt { get; set; }
+        public Nullable<bool> IsRejected { get; set; }
+    }
+}

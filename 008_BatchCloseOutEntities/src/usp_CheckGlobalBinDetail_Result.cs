@@ -1,0 +1,55 @@
+namespace BatchCloseOut.Entities
+{
+    using System;
+    
+    /// <summary>
+    /// BIN detail row. The BIN bounds are strings, so they compare as text rather than as numbers.
+    /// </summary>
+    public class usp_CheckGlobalBinDetail_Result
+    {
+        /// <summary>
+        /// Because the comparison is textual, lowBin and highBin only order correctly when both
+        /// have the same length.
+        /// </summary>
+        public string lowBin { get; set; }
+        public string highBin { get; set; }
+        public Nullable<int> binLength { get; set; }
+        public Nullable<int> binDetailPAN { get; set; }
+        public string issuerBankName { get; set; }
+        public string countryCode { get; set; }
+        public string detailCardProduct { get; set; }
+        public string detailCardIndicator { get; set; }
+        /// <summary>
+        /// The update date is split across three nullable ints. Any of them may be null, so build a
+        /// DateTime only after checking all three.
+        /// </summary>
+        public Nullable<int> issuerUpdateYear { get; set; }
+        public Nullable<int> issuerUpdateMonth { get; set; }
+        public Nullable<int> issuerUpdateDay { get; set; }
+        public string debitNetworkPinlessIndicator { get; set; }
+        public string EBTState { get; set; }
+        public string debitSignatureNetworkParticipant { get; set; }
+        public string FSAIndicator { get; set; }
+        public string PrepaidIndicator { get; set; }
+        public string productID { get; set; }
+        public string regulatorIndicator { get; set; }
+        public string visaProductSubType { get; set; }
+        public string visaLargeTicketIndicator { get; set; }
+        public string accountLevelProcessingIndicator { get; set; }
+        public string accountFundSource { get; set; }
+        public string cardClass { get; set; }
+        /// <summary>
+        /// PAN length limits are strings and must be parsed before any numeric comparison.
+        /// </summary>
+        public string PANLengthMin { get; set; }
+        public string PANLengthMax { get; set; }
+        public string tokenInd { get; set; }
+        public string IssuingNetwork { get; set; }
+        public string cardholderBillingCurrency { get; set; }
+        public string moneySendIndicator { get; set; }
+        public string originalCreditMoneyTransferIndicator { get; set; }
+        public string originalCreditOnlineGamblingIn { get; set; }
+        public string fastFunds { get; set; }
+        public string originalCreditTransactionIndicator { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace BatchCloseOut.Entities
+{
+    /// <summary>
+    /// Admin login row; IsAdmin is non-nullable, so a NULL fails materialization.
+    /// </summary>
+    public class usp_GetAuthenticateUserForAdmin_Result
+    {
+        public string UserName { get; set; }
+        public int UserId { get; set; }
+        public string MiddleName { get; set; }
+        public string LastName { get; set; }
+        public string FirstName { get; set; }
+        public string EmailId { get; set; }
+        public string Password { get; set; }
+        public bool IsAdmin { get; set; }
+    }
+}

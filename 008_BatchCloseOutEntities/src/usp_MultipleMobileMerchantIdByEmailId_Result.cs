@@ -1,0 +1,23 @@
+namespace BatchCloseOut.Entities
+{
+    using System;
+    
+    public partial class usp_MultipleMobileMerchantIdByEmailId_Result
+    {
+        /// <summary>
+        /// Every column is nullable, including UserId. Check HasValue before use.
+        /// </summary>
+        public Nullable<int> UserId { get; set; }
+        public string MerchantId { get; set; }
+        public string Parent_MerchantId { get; set; }
+        public Nullable<int> Parent_UserId { get; set; }
+        public Nullable<bool> IsSubUser { get; set; }
+        public Nullable<bool> IsDiscountApply { get; set; }
+        /// <summary>
+        /// DiscountOnCash is a double here but a decimal in the mobile configuration results.
+        /// </summary>
+        public Nullable<double> DiscountOnCash { get; set; }
+        public Nullable<bool> IsOwner { get; set; }
+        public Nullable<int> RoleId { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace CashService.TransactionEntities
+{
+    /// <summary>
+    /// Has no members, so it serialises as an empty object.
+    /// </summary>
+    public class UpdateInstantFundingData
+    {
+    }
+}

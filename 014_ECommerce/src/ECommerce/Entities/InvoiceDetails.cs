@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+
+namespace ECommerce.Entities
+{
+    /// <summary>
+    /// One invoice or sale record. The constructor fills MobilePaymentDetail with an empty set, so
+    /// a new invoice can have details added without a null check.
+    /// </summary>
+    public class InvoiceDetails
+    {
+        public InvoiceDetails()
+        {
+            MobilePaymentDetail = new HashSet<MobilePaymentDetail>();
+        }
+
+        public int Id { get; set; }
+        /// <summary>
+        /// Amounts mix types: totals and tax are nullable doubles, while Discount, PaidAmount and
+        /// TotalCartAmount are nullable decimals, so sums across them need a conversion and may
+        /// lose exactness.
+        /// </summary>
+        public Nullable<double> TaxPercentage { get; set; }
+        public Nullable<double> TaxAmount { get; set; }
+        public string MerchantId { get; set; }
+        public string CustomerFirstName { get; set; }
+        public string CustomerLastName { get; set; }
+        public string CustomerMobileNumber { get; set; }
+        public string CustomerEmailId { get; set; }
+        public string SendVia { get; set; }
+        public Nullable<double> TotalAmount { get; set; }
+        public Nullable<double> SubTotalAmount { get; set; }
+        public string InvoiceNumber { get; set; }
+        public string PaymentStatus { get; set; }
+        public Nullable<int> UserId { get; set; }
+        public Nullable<System.DateTime> IssueDate { get; set; }
+        public Nullable<System.DateTime> DueDate { get; set; }
+        public string CompanyName { get; set; }
+        public string CountryCode { get; set; }
+        public string M_Language { get; set; }
+        public string TenderType { get; set; }
+        public string PaymentMode { get; set; }
+        public Nullable<double> TipAmount { get; set; }
+        public string RecieptNumber { get; set; }
+        public string Latitude { get; set; }
+        public string Longitude { get; set; }
+        public Nullable<double> AmountTender { get; set; }
+        public Nullable<double> AmountChanges { get; set; }
+        /// <summary>
+        /// Plain bool flags default to false on a new object, unlike the Nullable&lt;bool&gt;
+        /// members, which start as null and need a three-way check.
+        /// </summary>
+        public bool IsRefundedTip { get; set; }
+        /// <summary>
+        /// Links a refund or child invoice to its parent by invoice number rather than by Id.
+        /// </summary>
+        public string Parent_InvoiceNumber { get; set; }
+        public string Reason { get; set; }
+        public string RefundedItemId { get; set; }
+        public bool IsRefundable { get; set; }
+        public bool IsRecurringPayment { get; set; }
+        public string CardNumber { get; set; }
+        public string CreatedBy { get; set; }
+        public Nullable<System.DateTime> CreatedDate { get; set; }
+        public bool IsDeleted { get; set; }
+        public string ImagePath { get; set; }
+        public string TransactionId { get; set; }
+        public bool IsTransactionFailed { get; set; }
+        public bool IsSubUser { get; set; }
+        public Nullable<decimal> Discount { get; set; }
+        public Nullable<decimal> PaidAmount { get; set; }
+        public bool IsIxdaraInvoice { get; set; }
+        public string RFNNumber { get; set; }
+        /// <summary>
+        /// A bool despite the amount-like name; it carries no money value.
+        /// </summary>
+        public bool TotalAmountPaid { get; set; }
+        public bool IsSplitPayment { get; set; }
+        public Nullable<System.DateTime> RecurringEndDate { get; set; }
+        public Nullable<bool> IsRetail { get; set; }
+        public Nullable<double> ActualTotalAmount { get; set; }
+        public Nullable<bool> AllowCardOnFile { get; set; }
+        public Nullable<bool> IsReminder { get; set; }
+        public Nullable<bool> IsShippingAddress { get; set; }
+        public Nullable<bool> AllowTip { get; set; }
+        public string InvoiceMessage { get; set; }
+        public string AdditionalRecipients { get; set; }
+        public string InvoiceTitle { get; set; }
+        public bool IsDraft { get; set; }
+        public Nullable<int> CustomerId { get; set; }
+        public bool IsInvoiceCanceled { get; set; }
+        public Nullable<System.DateTime> InvoiceCanceledDate { get; set; }
+        public bool IsOptinRewardProgram { get; set; }
+        public bool AllowAutomaticPayment { get; set; }
+        public string COFType { get; set; }
+        /// <summary>
+        /// COFId is a non-nullable long, so an invoice without a stored card keeps 0 here, not
+        /// null.
+        /// </summary>
+        public long COFId { get; set; }
+        public Nullable<System.DateTime> ModifiedDate { get; set; }
+        public Nullable<System.DateTime> InvoicePaidDate { get; set; }
+        public Nullable<bool> IsRefundByAmount { get; set; }
+        /// <summary>
+        /// Non-nullable, so an invoice with no parent user holds 0.
+        /// </summary>
+        public int Parent_UserID { get; set; }
+        public bool IsSpanishLanguage { get; set; }
+        public string CreateInvoiceFrom { get; set; }
+        public string UpdateInvoiceFrom { get; set; }
+        public string TerminalID { get; set; }
+        public string CountryCodeKeyValue { get; set; }
+        public string WhatsappNumber { get; set; }
+        public bool IsPendingPayment { get; set; }
+        public bool IsTableAssigned { get; set; }
+        public bool IsTableOrder { get; set; }
+        public string TableName { get; set; }
+        public string TableId { get; set; }
+        public string AssignedTo { get; set; }
+        public bool IsSplitByGuest { get; set; }
+        public int PaymentId { get; set; }
+        public Nullable<bool> IsEmvTalriVik { get; set; }
+        public Nullable<bool> IsAllied { get; set; }
+        public Nullable<bool> IsSale { get; set; }
+        public string Traceid { get; set; }
+        public string Controlid { get; set; }
+        public Nullable<double> FoodTransactionAmount { get; set; }
+        public Nullable<decimal> TotalCartAmount { get; set; }
+
+        public virtual ICollection<MobilePaymentDetail> MobilePaymentDetail { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace ECommerce.Entities
+{
+    public partial class SplitString_Result
+    {
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+
+namespace ECommerce.Entities
+{
+    public partial class TelnoTorInfo
+    {
+        /// <summary>
+        /// Row holding one user's merchant and ELVIBEX processor settings, linked through UserID to
+        /// the User navigation.
+        /// </summary>
+        public string MerchantTaxID { get; set; }
+        public string MerchantNumber { get; set; }
+        public int UserID { get; set; }
+        public string MerchantName { get; set; }
+        public string MerchantState { get; set; }
+        public string MerchantCity { get; set; }
+        public string MerchantZip { get; set; }
+        public string InstitutionNumber { get; set; }
+        public string ControlNumber { get; set; }
+        public int ObnoTiaId { get; set; }
+        public Nullable<System.DateTime> CreatedOn { get; set; }
+        public Nullable<int> CreatedBy { get; set; }
+        public string ELVIBEXMerchantCategoryCode { get; set; }
+        public string ELVIBEXMerchantCategoryIndustry { get; set; }
+        /// <summary>
+        /// Non-nullable flags and amounts read as false or zero when no value is set in code,
+        /// rather than null.
+        /// </summary>
+        public bool Is_ELVIBEX_Processor { get; set; }
+        public string Merchant_SE_Number { get; set; }
+        public bool Is_ELVIBEX_OptBlue { get; set; }
+        public string ELVIBEX_OptBlue_Region { get; set; }
+        public string ELVIBEX_Seller_ID { get; set; }
+        public string Merchant_Industry_SE_Number { get; set; }
+        public string PFAC_MID { get; set; }
+        public Nullable<int> MerchantTypeId { get; set; }
+        /// <summary>
+        /// Decimal rather than double, so amounts keep exact cents.
+        /// </summary>
+        public decimal ELVIBEXDirectTransactionAmount { get; set; }
+        public string FormatCode { get; set; }
+        public string ELVIBEX_Terminal_ID { get; set; }
+    
+        public virtual User User { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+namespace ECommerce.Entities
+{
+    using System;
+    
+    public partial class usp_GetElviBexTranscationInformation_Test_Result
+    {
+        /// <summary>
+        /// Same columns as usp_GetElviBexTranscationInformation_Result; the two types are still
+        /// distinct and cannot be assigned to each other.
+        /// </summary>
+        public int TransactionID { get; set; }
+        public int userid { get; set; }
+        public int MerchantTypeId { get; set; }
+        public string SellerID { get; set; }
+        public string MerchantCategoryCode { get; set; }
+        public string Address { get; set; }
+        public int SystemTrace { get; set; }
+        public string TransactionType { get; set; }
+        public string merchantcity { get; set; }
+        public string MerchantState { get; set; }
+        public string MerchantZip { get; set; }
+        public string CountryCode { get; set; }
+        public Nullable<System.DateTime> TransactionDateTime { get; set; }
+        public string ElvibexTranscionId { get; set; }
+        public string ApprovalCode { get; set; }
+        public string DateLocalTransaction { get; set; }
+        public string merchantid { get; set; }
+        public Nullable<double> TransactionAmount { get; set; }
+        public string AccountNumber { get; set; }
+        /// <summary>
+        /// Posdata is returned unparsed as a string.
+        /// </summary>
+        public string Posdata { get; set; }
+    }
+}

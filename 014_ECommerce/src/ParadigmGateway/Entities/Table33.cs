@@ -1,0 +1,16 @@
+namespace ParadigmGateway.Entities
+{
+    /// <summary>
+    /// TableID is fixed. SMID starts at the default and callers may overwrite it.
+    /// </summary>
+    public class Table33
+    {
+        private const string tblId = "|33|33";
+
+        public string TableID { get { return tblId; } }
+
+        private string defaultSMID ="FFFFFFFFFF0000100001" ;
+
+        public string SMID { get { return defaultSMID; }  set { defaultSMID = value; } }
+    }
+}

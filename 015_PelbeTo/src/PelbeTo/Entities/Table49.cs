@@ -1,0 +1,21 @@
+namespace PelbeTo.Entities
+{
+  /// <summary>
+  /// TableID is fixed. PresenceIndicator defaults to "0" and CardCode to four |20 groups; both can
+  /// be replaced.
+  /// </summary>
+  public class Table49
+    {
+        private const string tblId = "|34|39";
+
+        public string TableID { get { return tblId; } }
+
+        private string defaultPresenceIndicator = "0";
+
+        public string PresenceIndicator { get { return defaultPresenceIndicator; } set { defaultPresenceIndicator = value; } }
+
+        private string defaultCardCode = "|20|20|20|20";
+
+        public string CardCode { get { return defaultCardCode; } set { defaultCardCode = value; } }
+    }
+}

@@ -1,0 +1,6 @@
+namespace PelbeTo.Business
+{
+    public partial class ParseXmlNAction
+    {
+    }
+}

@@ -1,0 +1,70 @@
+namespace GiftCardTransaction.Entities
+{
+    using System;
+    
+    public partial class MobilePaymentDetail
+    {
+        /// <summary>
+        /// The key is a long, while the foreign keys below are int, except ACHTransactionsInfoId,
+        /// which is a long.
+        /// </summary>
+        public long ID { get; set; }
+        public string OrderNumber { get; set; }
+        public string TenderType { get; set; }
+        /// <summary>
+        /// PaidAmount and OrderDiscount are decimal, while AmountTender, AmountChanges, TipAmount
+        /// and TaxAmount are double.
+        /// </summary>
+        public Nullable<decimal> PaidAmount { get; set; }
+        public Nullable<System.DateTime> CreatedDate { get; set; }
+        public Nullable<int> CreatedOn { get; set; }
+        /// <summary>
+        /// Each of these nullable foreign keys can be null, so a single payment row may link to
+        /// none of these sources or to several.
+        /// </summary>
+        public Nullable<int> TransactionInfoId { get; set; }
+        public Nullable<int> GiftCardTransactionInfoId { get; set; }
+        public Nullable<long> ACHTransactionsInfoId { get; set; }
+        public Nullable<int> InvoiceDetailsId { get; set; }
+        public Nullable<double> AmountTender { get; set; }
+        public Nullable<double> AmountChanges { get; set; }
+        public string ReceiptNumber { get; set; }
+        public Nullable<int> TortanorTransactionId { get; set; }
+        public string PaymentMode { get; set; }
+        public string PaymentStatus { get; set; }
+        /// <summary>
+        /// TipAmount is a non-nullable double, so a payment with no tip holds 0.
+        /// </summary>
+        public double TipAmount { get; set; }
+        public Nullable<decimal> OrderDiscount { get; set; }
+        public Nullable<double> TaxAmount { get; set; }
+        public string OrderType { get; set; }
+        public string ItemIds { get; set; }
+        public string SplitItemIds { get; set; }
+        public Nullable<long> MrdcId { get; set; }
+        public Nullable<bool> IsRefundedByAmount { get; set; }
+        public bool IsSubUser { get; set; }
+        public int Parent_UserID { get; set; }
+        public bool IsTipAdjusted { get; set; }
+        public string ReceiptShortUrl { get; set; }
+        public bool IsCaptured { get; set; }
+        public string Type { get; set; }
+        /// <summary>
+        /// RegisterId and FinalCashSubmittedId are non-nullable ints and default to 0.
+        /// </summary>
+        public int RegisterId { get; set; }
+        public bool IsSubmittedToRegister { get; set; }
+        public int FinalCashSubmittedId { get; set; }
+        public string ATHTransactionId { get; set; }
+        public string ATHReferenceNo { get; set; }
+        public string RefundBy { get; set; }
+        public Nullable<decimal> PayingTaxPerTranscation { get; set; }
+    
+        /// <summary>
+        /// Navigation properties paired with GiftCardTransactionInfoId and InvoiceDetailsId. Both
+        /// can be null when the matching id is null.
+        /// </summary>
+        public virtual GiftCardTransactionInfo GiftCardTransactionInfo { get; set; }
+        public virtual InvoiceDetails InvoiceDetails { get; set; }
+    }
+}

@@ -1,0 +1,46 @@
+namespace MobileApp.DAL
+{
+    using System;
+    
+/// <summary>
+/// One row of a bank-account change or return report from the processor.
+/// </summary>
+public class ACHMerchantChangeReport
+    {
+        public int ReportID { get; set; }
+        public Nullable<System.DateTime> TransDate { get; set; }
+        public Nullable<System.DateTime> CreateDate { get; set; }
+        public Nullable<System.DateTime> BatchDate { get; set; }
+        public string Location { get; set; }
+        public string Terminal { get; set; }
+        public string CheckStatus { get; set; }
+        public string FundingStatus { get; set; }
+        public string AuthNumber { get; set; }
+        public string RoutingNumber { get; set; }
+        public string AccountNumber { get; set; }
+        public string CheckNumber { get; set; }
+        /// <summary>
+        /// Nullable, so a report row may carry no amount; totals must skip or zero it.
+        /// </summary>
+        public Nullable<double> Amount { get; set; }
+        public Nullable<System.DateTime> DepositDate { get; set; }
+        public string ID { get; set; }
+        public string CheckWriter { get; set; }
+        public string DLNumber { get; set; }
+        public string DLState { get; set; }
+        public string Merchant { get; set; }
+        public string Custom1 { get; set; }
+        public string Custom2 { get; set; }
+        public string Custom3 { get; set; }
+        public string Custom4 { get; set; }
+        public string CrossrefID { get; set; }
+        /// <summary>
+        /// Latest return code for the item, kept as text from the report.
+        /// </summary>
+        public string LastReturnCode { get; set; }
+        /// <summary>
+        /// Set once the row has been applied, so the same row is not applied twice.
+        /// </summary>
+        public bool IsUpdated { get; set; }
+    }
+}

@@ -1,0 +1,156 @@
+namespace MobileApp.DAL
+{
+    using System;
+    
+    public partial class BusinessDetail
+    {
+        public long ID { get; set; }
+        /// <summary>
+        /// MerchantId is a long key here, while most other tables use a string MerchantID.
+        /// </summary>
+        public long MerchantId { get; set; }
+        public bool IsBusiness { get; set; }
+        /// <summary>
+        /// Both flags are non-nullable and read as false when a row has never set them.
+        /// </summary>
+        public bool IsFederalTaxId { get; set; }
+        public string TaxID { get; set; }
+        public string BusinessName { get; set; }
+        public string MerchantSURINumber { get; set; }
+        /// <summary>
+        /// The column name is spelled "Sate", and code and mappings must use that spelling.
+        /// </summary>
+        public string SateOfIncorporation { get; set; }
+        public bool IsBusinessForeignEntity { get; set; }
+        public Nullable<int> NumberOfOutlet { get; set; }
+        /// <summary>
+        /// Years in business is free text, so it cannot be used in numeric comparisons without
+        /// parsing first.
+        /// </summary>
+        public string YearsInBusiness { get; set; }
+        public string OrganizationType { get; set; }
+        public string BusinessURL { get; set; }
+        public string Suite { get; set; }
+        public string Street { get; set; }
+        public string City { get; set; }
+        public string State { get; set; }
+        public string ZIP { get; set; }
+        public string BusinessPhoneNumber { get; set; }
+        public string Status { get; set; }
+        public string MerchantSuriFilePath { get; set; }
+        public string MoreDocument { get; set; }
+        public string MoreDocumentForTax { get; set; }
+        public string StatusForTax { get; set; }
+        /// <summary>
+        /// MCCCodeID is an int id, while MCCCode below is a long value, and the code shows no link
+        /// kept between the two.
+        /// </summary>
+        public Nullable<int> MCCCodeID { get; set; }
+        public Nullable<int> PrimaryUseId { get; set; }
+        public bool IsAcceptTip { get; set; }
+        public string ProductAndServices { get; set; }
+        /// <summary>
+        /// The plain, M_ and DBA address groups are separate columns, and setting one group does
+        /// not fill the others.
+        /// </summary>
+        public string M_Street { get; set; }
+        public string M_City { get; set; }
+        public string M_State { get; set; }
+        public string M_ZIP { get; set; }
+        public string AddressLine2 { get; set; }
+        public string MAddressLine2 { get; set; }
+        public string DBAName { get; set; }
+        public string DBAStreet { get; set; }
+        public string DBASuite { get; set; }
+        public string DBACity { get; set; }
+        public string DBAZip { get; set; }
+        public string DBAState { get; set; }
+        public Nullable<bool> IsInventoryManageByPos { get; set; }
+        public Nullable<bool> IsPrintKitchenBar { get; set; }
+        public Nullable<bool> IsCashDrawer { get; set; }
+        public Nullable<bool> IsPaperReciepts { get; set; }
+        public Nullable<bool> IsInternet { get; set; }
+        public Nullable<bool> IsWifi { get; set; }
+        public Nullable<int> LocationNumber { get; set; }
+        public Nullable<bool> IsSingleLegelEntityForAllLocation { get; set; }
+        public Nullable<bool> IsDepositedSameAccount { get; set; }
+        public Nullable<bool> IsSplitPayment { get; set; }
+        public Nullable<bool> IsTableMapPos { get; set; }
+        public Nullable<bool> IsPhysicalInventoryList { get; set; }
+        public Nullable<bool> IsInventoryPublished { get; set; }
+        /// <summary>
+        /// These ids are strings and are stored as given.
+        /// </summary>
+        public string ContactId { get; set; }
+        public string AccountId { get; set; }
+        public string MSS_CId { get; set; }
+        public string opportunityId { get; set; }
+        public string GiftCardLogoPath { get; set; }
+        public string InventoryFilePath { get; set; }
+        public Nullable<bool> IsCurrentTechnology { get; set; }
+        public string FacilitateName { get; set; }
+        public string FacilitateContact { get; set; }
+        public string POSName { get; set; }
+        public Nullable<bool> IsUnderwrite { get; set; }
+        public string Product_Service { get; set; }
+        public bool IsAnalyzerRun { get; set; }
+        /// <summary>
+        /// NaicsCode is a string here, while InvalidProfitStarNaicsCode is a nullable long, so
+        /// comparing them needs a conversion.
+        /// </summary>
+        public string NaicsCode { get; set; }
+        public Nullable<long> MCCCode { get; set; }
+        public Nullable<bool> IsAddModifiersToYourOrders { get; set; }
+        public Nullable<bool> IsTrackCostOfGoodsFromInventory { get; set; }
+        public string BusinessLegalName { get; set; }
+        public string PFACMerchantId { get; set; }
+        public string PFACOrderId { get; set; }
+        public Nullable<bool> IsTransactionAdjustTip { get; set; }
+        public Nullable<bool> IsTerminalPrintReport { get; set; }
+        public Nullable<int> DaysOpenPerWeek { get; set; }
+        public string AnalyzerTicketID { get; set; }
+        public Nullable<bool> IsSundayTransaction { get; set; }
+        public bool IsAnalyzerShowMerchant { get; set; }
+        public bool IsTaxIdVerifyByKYC { get; set; }
+        public string TerminalZendeskTicketID { get; set; }
+        public bool IsSevenPercentSuri { get; set; }
+        public Nullable<int> TimeZoneId { get; set; }
+        public string TimeZoneName { get; set; }
+        public Nullable<long> InvalidProfitStarNaicsCode { get; set; }
+        public string SuriLegalName { get; set; }
+        public Nullable<bool> IsProductionKey { get; set; }
+        /// <summary>
+        /// ProfitMargin is a decimal with no range limit set in this class.
+        /// </summary>
+        public Nullable<decimal> ProfitMargin { get; set; }
+        public bool IsFDGLIsProduction { get; set; }
+        public bool IsProfitStarOnProduction { get; set; }
+        public Nullable<bool> IsBusinessURL { get; set; }
+        public Nullable<bool> IsTableAssign { get; set; }
+        public Nullable<bool> IsRPAInstalled { get; set; }
+        /// <summary>
+        /// OpportunityStatus is a bool, not text, so it can hold only two states.
+        /// </summary>
+        public bool OpportunityStatus { get; set; }
+        public Nullable<bool> IsCashAutoDrawer { get; set; }
+        public Nullable<bool> IsServiceResto { get; set; }
+        public string FacilitateEmail { get; set; }
+        public Nullable<bool> IsageneteNoRetendor { get; set; }
+        public Nullable<bool> IsSignerSameforAllLocations { get; set; }
+        /// <summary>
+        /// This ticket id is a long, while AnalyzerTicketID and TerminalZendeskTicketID are
+        /// strings.
+        /// </summary>
+        public Nullable<long> ZendeskTicketId { get; set; }
+        /// <summary>
+        /// The upload date is kept as text, so it is not parsed or checked as a date.
+        /// </summary>
+        public string UploadedFileDate { get; set; }
+    
+        /// <summary>
+        /// This navigation property is virtual, so Entity Framework can lazy-load the merchant when
+        /// proxies are enabled.
+        /// </summary>
+        public virtual MerchantBasicInformation MerchantBasicInformation { get; set; }
+    }
+}

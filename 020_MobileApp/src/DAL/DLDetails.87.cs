@@ -1,0 +1,52 @@
+using MobileApp.Consts;
+using MobileApp.DAL.Common;
+using MobileApp.Models;
+using System;
+using System.Linq;
+using System.Web;
+using System.Data;
+using System.Data.SqlClient;
+using MobileApp.DBModel.Models;
+using MobileApp.DBModel;
+using MobileApp.Models.APIResponse;
+
+namespace MobileApp.DAL
+{
+    public class DLDetails
+    {
+        /// <summary>
+        /// Purpose: get refund employee name
+        /// other params="_db, UserId,IsSubUser"
+        /// </summary>
+
+        public string RefundEmployeeNameById(MobileApp_Entities _db,int UserId,bool IsSubuser)
+        {
+            string EmployeeName = string.Empty;
+            // Any query exception is swallowed, so callers get whatever name was set before the
+            // failure, usually empty.
+            try
+            {
+                if(IsSubuser)
+                {
+                    EmployeeName = _db.MobileUserDetails.Where(x => x.SubUserId == UserId).Select(x => x.FirstName + " " + x.LastName).FirstOrDefault();
+                    // A sub-user with no matching detail row, or an empty name, falls back to the
+                    // main user account looked up by the same id.
+                    if (string.IsNullOrEmpty(EmployeeName))
+                    {
+                        EmployeeName = _db.User.Where(x => x.UserId == UserId).Select(x => x.FirstName + " " + x.LastName).FirstOrDefault();
+                    }
+                }
+                else
+                {
+                    EmployeeName = _db.User.Where(x => x.UserId == UserId).Select(x => x.FirstName + " " + x.LastName).FirstOrDefault();
+                }
+                   
+            }
+            catch (Exception)
+            {
+            }
+            // This can be null rather than empty when no row matches.
+            return EmployeeName;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace MobileApp.DAL
+{
+    using System;
+    
+    public partial class DistinctRestaurantObnoTiaView
+    {
+        /// <summary>
+        /// Row of a view giving distinct restaurant merchants; rn is a nullable long row number.
+        /// </summary>
+        public int ObnoTiaId { get; set; }
+        public string MerchantTaxID { get; set; }
+        public string MerchantNumber { get; set; }
+        public int UserID { get; set; }
+        public string MerchantName { get; set; }
+        public string MerchantState { get; set; }
+        public string MerchantCity { get; set; }
+        public string MerchantZip { get; set; }
+        public string InstitutionNumber { get; set; }
+        public string ControlNumber { get; set; }
+        public Nullable<System.DateTime> CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public string ELVIBEXMerchantCategoryCode { get; set; }
+        public string ELVIBEXMerchantCategoryIndustry { get; set; }
+        public bool Is_ELVIBEX_Processor { get; set; }
+        public string Merchant_SE_Number { get; set; }
+        public bool Is_ELVIBEX_OptBlue { get; set; }
+        public string ELVIBEX_OptBlue_Region { get; set; }
+        public string ELVIBEX_Seller_ID { get; set; }
+        public string Merchant_Industry_SE_Number { get; set; }
+        public string PFAC_MID { get; set; }
+        /// <summary>
+        /// Required decimal, so a null column cannot load into it.
+        /// </summary>
+        public decimal ELVIBEXDirectTransactionAmount { get; set; }
+        public string FormatCode { get; set; }
+        public string ELVIBEX_Terminal_ID { get; set; }
+        /// <summary>
+        /// The view supplies rn; it is not a key.
+        /// </summary>
+        public Nullable<long> rn { get; set; }
+        public Nullable<int> MerchantTypeId { get; set; }
+    }
+}

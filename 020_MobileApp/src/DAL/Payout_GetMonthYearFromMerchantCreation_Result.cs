@@ -1,0 +1,11 @@
+namespace MobileApp.DAL
+{
+    using System;
+
+    public partial class Payout_GetMonthYearFromMerchantCreation_Result
+    {
+        public Nullable<long> Serial { get; set; }
+        public string MonthYear { get; set; }
+        public string MerchantID { get; set; }
+    }
+}

@@ -1,0 +1,102 @@
+namespace MobileApp.DAL
+{
+    using System;
+    using System.Data.Entity.Core.Objects;
+
+    public partial class USP_ChargeBackDetails_Result
+    {
+        /// <summary>
+        /// Row of the chargeback detail procedure, carrying the transaction, taxes, card, EMV,
+        /// batch and claim data in one record.
+        /// </summary>
+        public int UserId { get; set; }
+        public int TransactionID { get; set; }
+        public string Date { get; set; }
+        public string MerchantID { get; set; }
+        public string TerminalID { get; set; }
+        public string AuthCode { get; set; }
+        /// <summary>
+        /// Amounts and taxes are nullable doubles, so callers must handle missing values before
+        /// summing, for example Total may be null even when TransactionAmount is set.
+        /// </summary>
+        public Nullable<double> TransactionAmount { get; set; }
+        public Nullable<double> SalesTax { get; set; }
+        public Nullable<double> MuncipalTax { get; set; }
+        public Nullable<double> ServiceTax { get; set; }
+        public Nullable<double> Total { get; set; }
+        public string OrderNumber { get; set; }
+        public string ApprovedOrDeclinedMessage { get; set; }
+        public Nullable<int> IVULotoID { get; set; }
+        public int SystemTrace { get; set; }
+        public string TransactionType { get; set; }
+        public string PaymentMode { get; set; }
+        public string PosEntryPinCapabilityMode { get; set; }
+        /// <summary>
+        /// Unlike the other amounts this one is non-nullable, so a NULL column fails
+        /// materialization.
+        /// </summary>
+        public double AdditionalAmount { get; set; }
+        public Nullable<System.DateTime> TransactionDateTime { get; set; }
+        public string InvoiceNumber { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string EMailId { get; set; }
+        public string Description { get; set; }
+        public string CompanyName { get; set; }
+        public string CardIssuer { get; set; }
+        public string CardNumber { get; set; }
+        /// <summary>
+        /// Tax rates are decimals while tax amounts are doubles, so mixing them in arithmetic needs
+        /// an explicit conversion.
+        /// </summary>
+        public decimal StateTaxPercent { get; set; }
+        public decimal MunicipalTaxPercent { get; set; }
+        public decimal ServiceTaxPercent { get; set; }
+        public double NonTaxableTransAmount { get; set; }
+        public Nullable<bool> IsSettled { get; set; }
+        public string DeviceSerialNo { get; set; }
+        public string DeviceModel { get; set; }
+        public string ActualCardType { get; set; }
+        public string ActualCardIssuer { get; set; }
+        public string AccountNumber { get; set; }
+        public string CardExpiryDate { get; set; }
+        public string CardEntryMode { get; set; }
+        public string AID { get; set; }
+        public string APPLabel { get; set; }
+        public string IAD { get; set; }
+        public string TVR { get; set; }
+        public string TSI { get; set; }
+        /// <summary>
+        /// Nullable, so an absent flag stays distinct from zero.
+        /// </summary>
+        public Nullable<int> PinFlag { get; set; }
+        public string ApplicationType { get; set; }
+        public string DebitType { get; set; }
+        public Nullable<int> CardBinRange { get; set; }
+        public Nullable<int> MerchantTypeId { get; set; }
+        public string IPAddress { get; set; }
+        public Nullable<int> BatchNo { get; set; }
+        /// <summary>
+        /// BatchNo and BatchDate are both nullable, so an unsettled row can lack a batch.
+        /// </summary>
+        public Nullable<System.DateTime> BatchDate { get; set; }
+        public string CountryCode { get; set; }
+        public string ElvibexTranscionId { get; set; }
+        public string ApprovalCode { get; set; }
+        public string Posdata { get; set; }
+        public string AdditionalResponseData { get; set; }
+        public string ProcessingCode { get; set; }
+        public string MessageTypeID { get; set; }
+        public Nullable<System.DateTime> DateLocalTransaction { get; set; }
+        public string RetrievalReferenceNumber { get; set; }
+        public string EmvData { get; set; }
+        /// <summary>
+        /// Claim fields are filled only when a claim exists; isclaim is nullable, so null is
+        /// neither true nor false.
+        /// </summary>
+        public string FullClaimDetail { get; set; }
+        public string TransactionClaimDocPath { get; set; }
+        public Nullable<bool> isclaim { get; set; }
+        public string FullClaimDescription { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace MobileApp.DAL
+{
+    using System;
+    
+    public class sp_helpdiagramdefinition_Result
+    {
+        public Nullable<int> version { get; set; }
+        public byte[] definition { get; set; }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace MobileApp.DAL
+{
+    /// <summary>
+    /// Card-network pricing per merchant. All rates and fees are non-nullable decimals, so an unset
+    /// value is 0.
+    /// </summary>
+    public class tblELVIBEXOptbluePricing
+    {
+        public int ID { get; set; }
+        public string SellerId { get; set; }
+        public string MerchantId { get; set; }
+        public string UserId { get; set; }
+        /// <summary>
+        /// Holds the SE number selected for the merchant's industry, as text.
+        /// </summary>
+        public string IndustrySENumber { get; set; }
+        public string DiscountType { get; set; }
+        public string PricingType { get; set; }
+        public string FeeClass { get; set; }
+        public decimal Volume { get; set; }
+        public decimal Tiered1 { get; set; }
+        public decimal Tiered2 { get; set; }
+        public decimal Tiered3 { get; set; }
+        public decimal QualRate { get; set; }
+        public decimal Surcharge { get; set; }
+        public decimal TransactionFee { get; set; }
+        public decimal OtherItemRate { get; set; }
+        public decimal Discount { get; set; }
+        public decimal NetworkFee { get; set; }
+        public decimal CardNotPresentFee { get; set; }
+        public decimal Phase4MerchantAccessFee { get; set; }
+        public DateTime? CreateDateTime { get; set; }
+        public DateTime? UpdateDateTime { get; set; }
+        public string ApplicationName { get; set; }
+        public string ELVIBEX_Terminal_ID { get; set; }
+        public decimal OtherVolume { get; set; }
+    }
+}

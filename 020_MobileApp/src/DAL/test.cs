@@ -1,0 +1,10 @@
+using System;
+
+namespace MobileApp.DAL
+{
+    public class test
+    {
+        public int id { get; set; }
+        public Nullable<int> dataa { get; set; }
+    }
+}

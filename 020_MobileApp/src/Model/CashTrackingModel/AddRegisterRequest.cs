@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+
+namespace MobileApp.Model.CashTrackingModel
+{
+    /// <summary>
+    /// Register setup request. Dates are DateTime here, unlike the string dates in
+    /// CTRegisterResponse.
+    /// </summary>
+    public class AddRegisterRequest
+    {
+        public int RegisterId { get; set; }
+        public string RegisterName { get; set; }
+        public string DeviceName { get; set; }
+        public string AssignTo { get; set; }
+        public string MerchantId { get; set; }
+        public string MacAddress { get; set; }
+        public double? TotalCash { get; set; }
+        public int? CreatedBy { get; set; }
+        public DateTime? CreatedDate { get; set; }
+        public int? ModifiedBy { get; set; }
+        public DateTime? ModifiedDate { get; set; }
+        public int? UserId { get; set; }
+        public int? ParentUserId { get; set; }
+        public int? RoleId { get; set; }
+        public string RoleName { get; set; }
+        public bool? IsActive { get; set; }
+        public bool? IsDeleted { get; set; }
+        public string LoggedInUserName { get; set; }
+        public string TerminalId { get; set; }
+        public bool isEmployeeAllowedToCashDrawer { get; set; }
+        public bool isEmployeeAllowedToCashInOut { get; set; }
+        public bool IsTPT { get; set; }
+        public bool IsBluetooth { get; set; }
+        /// <summary>
+        /// Left null unless assigned, so readers must handle a null list as well as an empty one.
+        /// </summary>
+        public List<int> EmployeeIds { get; set; }
+        public bool IsMerchantAssignHouse { get; set; }
+    }
+}

@@ -1,0 +1,67 @@
+namespace MobileApp.Model
+{
+    /// <summary>
+    /// Status, StatusCode and Message never read as null. ResponseData is null until set, so check
+    /// it before use.
+    /// </summary>
+    public class UserPermissionResponse
+    {
+        private string _Status = string.Empty;
+        public string Status
+        {
+            get { return _Status; }
+            set
+            {
+                // Null becomes empty, which matches the initial value.
+                if (value == null)
+                {
+                    _Status = string.Empty;
+                }
+                else
+                {
+                    _Status = value;
+                }
+
+            }
+        }
+        private string _StatusCode = string.Empty;
+        public string StatusCode
+        {
+            get { return _StatusCode; }
+            set
+            {
+                if (value == null)
+                {
+                    _StatusCode = string.Empty;
+                }
+                else
+                {
+                    _StatusCode = value;
+                }
+
+            }
+        }
+
+        private string _Message = string.Empty;
+        public string Message
+        {
+            get { return _Message; }
+            set
+            {
+                if (value == null)
+                {
+                    _Message = string.Empty;
+                }
+                else
+                {
+                    _Message = value;
+                }
+
+            }
+        }
+
+
+
+        public UserPermissionResponseData ResponseData { get; set; }
+    }
+}

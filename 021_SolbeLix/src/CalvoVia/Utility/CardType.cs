@@ -1,0 +1,10 @@
+namespace CalvoVia.Utility
+{
+    public enum CardType
+    {
+        None,
+        Credit,
+        Debit,
+        EBT,
+    }
+}

@@ -1,0 +1,16 @@
+namespace DraviVex.Entities
+{
+    using System;
+    
+    public partial class USP_GetWhatsappTemplate_Result
+    {
+        /// <summary>
+        /// MessageType is an int code whose values are defined by the data.
+        /// </summary>
+        public int TempId { get; set; }
+        public string TemplateName { get; set; }
+        public string Template { get; set; }
+        public Nullable<System.DateTime> Created { get; set; }
+        public int MessageType { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace DraviVex.Entities
+{
+    using System;
+    
+    public partial class USP_IxdaraAllowedPaymentMethodFind_Result
+    {
+        /// <summary>
+        /// Each flag enables one payment method for the invoice. InvoiceId may be null.
+        /// </summary>
+        public int Id { get; set; }
+        public Nullable<int> InvoiceId { get; set; }
+        public bool IsACH { get; set; }
+        public bool IsCardTransaction { get; set; }
+        public bool IsApplePay { get; set; }
+        public bool IsGooglePay { get; set; }
+        public bool IsSamsungPay { get; set; }
+        public bool IsWalletPay { get; set; }
+        public bool IsGiftCardPay { get; set; }
+    }
+}

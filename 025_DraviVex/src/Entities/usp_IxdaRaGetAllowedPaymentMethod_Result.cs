@@ -1,0 +1,21 @@
+namespace DraviVex.Entities
+{
+    using System;
+    
+    public partial class usp_IxdaRaGetAllowedPaymentMethod_Result
+    {
+        /// <summary>
+        /// Same shape as USP_IxdaraAllowedPaymentMethodFind_Result, but EF maps them as separate
+        /// types.
+        /// </summary>
+        public int Id { get; set; }
+        public Nullable<int> InvoiceId { get; set; }
+        public bool IsACH { get; set; }
+        public bool IsCardTransaction { get; set; }
+        public bool IsApplePay { get; set; }
+        public bool IsGooglePay { get; set; }
+        public bool IsSamsungPay { get; set; }
+        public bool IsWalletPay { get; set; }
+        public bool IsGiftCardPay { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace DraviVex.Entities
+{
+    using System;
+    
+    public partial class usp_IxdaRaGetMobileMerchantIdByEmailId_Result
+    {
+        /// <summary>
+        /// Same shape as usp_GetMobileMerchantIdByEmailId_Result.
+        /// </summary>
+        public Nullable<int> UserId { get; set; }
+        public string MerchantId { get; set; }
+        public string Parent_MerchantId { get; set; }
+        public Nullable<int> Parent_UserId { get; set; }
+        public Nullable<bool> IsSubUser { get; set; }
+        public Nullable<bool> IsDiscountApply { get; set; }
+        public Nullable<double> DiscountOnCash { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace DraviVex
+{
+    public class ServiceAnchor
+    {
+    }
+}

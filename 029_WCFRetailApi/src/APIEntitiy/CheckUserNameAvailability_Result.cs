@@ -1,0 +1,60 @@
+namespace WCFRetailApi.APIEntitiy
+{
+    using System;
+    
+    /// <summary>
+    /// Same columns as GetUserDetails_Result and GetUserDetailsByID_Result; a change to the result
+    /// columns has to be made in each class.
+    /// </summary>
+    public class CheckUserNameAvailability_Result
+    {
+        public int UserId { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public string FirstName { get; set; }
+        public string MiddleName { get; set; }
+        public string LastName { get; set; }
+        public string Address { get; set; }
+        public string EmailId { get; set; }
+        public Nullable<System.DateTime> CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public Nullable<System.DateTime> ModifiedOn { get; set; }
+        public string ModifiedBy { get; set; }
+        public string CreditMerchantID { get; set; }
+        public string CreditTerminalID { get; set; }
+        public string DebitMerchantID { get; set; }
+        public string DebitTerminalID { get; set; }
+        /// <summary>
+        /// IsActive, LaneNumber, SystemTrace and the other plain bool, int and double members need
+        /// non-null columns; Entity Framework throws when it materializes a null into them.
+        /// </summary>
+        public bool IsActive { get; set; }
+        public string CustomerNumber { get; set; }
+        public string EcomUrl { get; set; }
+        public int LaneNumber { get; set; }
+        public string MerchantCategoryCode { get; set; }
+        public string MerchantZipCode { get; set; }
+        public string CountryCode { get; set; }
+        public string CurrencyCode { get; set; }
+        public int SystemTrace { get; set; }
+        public int RetrievalRefNo { get; set; }
+        public bool IsAdmin { get; set; }
+        public string SellerID { get; set; }
+        public Nullable<System.DateTime> PasswordResetOn { get; set; }
+        public bool IsTaxesEnables { get; set; }
+        public double MunicipalTaxs { get; set; }
+        public double SaleTax { get; set; }
+        public bool IsFirstTimeLogin { get; set; }
+        public Nullable<bool> IsTaxAutoCalculate { get; set; }
+        public bool IsServiceTax { get; set; }
+        public double ServiceTax { get; set; }
+        public bool IsPartialAuth { get; set; }
+        public Nullable<bool> IsAllowLotoGeneration { get; set; }
+        /// <summary>
+        /// A nullable bool, so the row has three states: true, false or null.
+        /// </summary>
+        public Nullable<bool> TokenStatus { get; set; }
+        public Nullable<System.DateTime> TokenCreatedDate { get; set; }
+        public string Token { get; set; }
+    }
+}

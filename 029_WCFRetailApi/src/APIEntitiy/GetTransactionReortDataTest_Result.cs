@@ -1,0 +1,29 @@
+namespace WCFRetailApi.APIEntitiy
+{
+    using System;
+    
+    /// <summary>
+    /// Same as GetTransactionReortData_Result without ServiceTax and NonTaxableTransAmount.
+    /// SystemTrace is the only non-nullable number, so its column must never be null.
+    /// </summary>
+    public class GetTransactionReortDataTest_Result
+    {
+        public Nullable<long> RowNumber { get; set; }
+        public Nullable<int> TransactionID { get; set; }
+        public Nullable<double> TransactionAmount { get; set; }
+        public Nullable<System.DateTime> TransactionDateTime { get; set; }
+        public string TransactionType { get; set; }
+        public int SystemTrace { get; set; }
+        public string ApprovedOrDeclinedMessage { get; set; }
+        public string AuthCode { get; set; }
+        public Nullable<int> IVULotoID { get; set; }
+        public string CardNumber { get; set; }
+        public string CardIssuer { get; set; }
+        public string ActualCardIssuer { get; set; }
+        public string PaymentMode { get; set; }
+        public Nullable<double> Total { get; set; }
+        public Nullable<double> SalesTax { get; set; }
+        public Nullable<double> MuncipalTax { get; set; }
+        public string DeviceSerialNo { get; set; }
+    }
+}

@@ -1,0 +1,60 @@
+namespace WCFRetailApi.APIEntitiy
+{
+    using System;
+    
+    /// <summary>
+    /// Same columns as GetUserDetailsByID_Result and CheckUserNameAvailability_Result. Members map
+    /// to result columns by name, so each class must follow any column change.
+    /// </summary>
+    public class GetUserDetails_Result
+    {
+        public int UserId { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public string FirstName { get; set; }
+        public string MiddleName { get; set; }
+        public string LastName { get; set; }
+        public string Address { get; set; }
+        public string EmailId { get; set; }
+        public Nullable<System.DateTime> CreatedOn { get; set; }
+        public string CreatedBy { get; set; }
+        public Nullable<System.DateTime> ModifiedOn { get; set; }
+        public string ModifiedBy { get; set; }
+        public string CreditMerchantID { get; set; }
+        public string CreditTerminalID { get; set; }
+        public string DebitMerchantID { get; set; }
+        public string DebitTerminalID { get; set; }
+        /// <summary>
+        /// IsActive, LaneNumber, SystemTrace and the tax doubles are non-nullable; a null in any of
+        /// these columns makes materialization throw.
+        /// </summary>
+        public bool IsActive { get; set; }
+        public string CustomerNumber { get; set; }
+        public string EcomUrl { get; set; }
+        public int LaneNumber { get; set; }
+        public string MerchantCategoryCode { get; set; }
+        public string MerchantZipCode { get; set; }
+        public string CountryCode { get; set; }
+        public string CurrencyCode { get; set; }
+        public int SystemTrace { get; set; }
+        public int RetrievalRefNo { get; set; }
+        public bool IsAdmin { get; set; }
+        public string SellerID { get; set; }
+        public Nullable<System.DateTime> PasswordResetOn { get; set; }
+        public bool IsTaxesEnables { get; set; }
+        public double MunicipalTaxs { get; set; }
+        public double SaleTax { get; set; }
+        public bool IsFirstTimeLogin { get; set; }
+        public Nullable<bool> IsTaxAutoCalculate { get; set; }
+        public bool IsServiceTax { get; set; }
+        public double ServiceTax { get; set; }
+        public bool IsPartialAuth { get; set; }
+        public Nullable<bool> IsAllowLotoGeneration { get; set; }
+        /// <summary>
+        /// Nullable, so a row can carry no token status at all, which differs from false.
+        /// </summary>
+        public Nullable<bool> TokenStatus { get; set; }
+        public Nullable<System.DateTime> TokenCreatedDate { get; set; }
+        public string Token { get; set; }
+    }
+}

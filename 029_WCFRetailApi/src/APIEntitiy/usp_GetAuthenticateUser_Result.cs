@@ -1,0 +1,34 @@
+namespace WCFRetailApi.APIEntitiy
+{
+    using System;
+    
+    /// <summary>
+    /// Row returned by user authentication, with permission flags and deletion state.
+    /// </summary>
+    public class usp_GetAuthenticateUser_Result
+    {
+        public string UserName { get; set; }
+        /// <summary>
+        /// Named Id here but UserId on other rows, so mapping between them must rename.
+        /// </summary>
+        public int Id { get; set; }
+        public string Phone { get; set; }
+        public string MiddleName { get; set; }
+        public string LastName { get; set; }
+        public string FirstName { get; set; }
+        public string Email { get; set; }
+        public string UserDescription { get; set; }
+        public bool CanView { get; set; }
+        public bool CanUpdate { get; set; }
+        public bool CanAdd { get; set; }
+        public bool CanDelete { get; set; }
+        public string Password { get; set; }
+        /// <summary>
+        /// Null when the row was never updated.
+        /// </summary>
+        public Nullable<int> UpdatedBy { get; set; }
+        public Nullable<System.DateTime> UpdatedDate { get; set; }
+        public bool IsDeleted { get; set; }
+        public bool IsEmployee { get; set; }
+    }
+}
