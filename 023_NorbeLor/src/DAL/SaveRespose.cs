@@ -1,4 +1,3 @@
-using NorbeLor.Helper;
 using NorbeLor.Entities;
 using NorbeLor.Model.CreateTicket.AddMenuItem;
 using Newtonsoft.Json;

@@ -1047,6 +1047,9 @@ namespace WCFGlobalBinAPI.Model
     // --Response--
     public class GlobalBinResp
     {
+        public string ResponseCode { get; set; } //Response Code
+        public string ResponseDescription { get; set; } //Response Description
+
         public LowBIN LowBIN { get; set; }
 
         public HighBIN HighBIN { get; set; }
