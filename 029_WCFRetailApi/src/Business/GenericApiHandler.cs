@@ -137,7 +137,7 @@ namespace WCFRetailApi.Business
                 strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag38 + "mag_swipe");
                 strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag39 + objRestaurantTransactionApiRequest.AID);
                 strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag40 + objRestaurantTransactionApiRequest.APPLabel);
-                strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag41 + objRestaurantTransactionApiRequest.AID);
+                strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag41 + objRestaurantTransactionApiRequest.IAD);
                 strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag42 + objRestaurantTransactionApiRequest.TVR);
                 strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag43 + objRestaurantTransactionApiRequest.TSI);
                 strBJsonInput.Append(ParadigmStaticValue.splitand.ToString() + ParadigmStaticValue.RequestTag44 + objRestaurantTransactionApiRequest.PinFlag.ToString());

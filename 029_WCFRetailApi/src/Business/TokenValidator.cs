@@ -1,5 +1,4 @@
 using WCFRetailApi.DAL;
-using WCFRetailApi.Entities;
 using WCFRetailApi.Interfaces;
 
 namespace WCFRetailApi.Business
