@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Gcag.Domain.Common;
+using Com.Prirevia.Ips.Gcag.Exceptions;
 namespace Com.Prirevia.Ips.Messageformatter
 {
     internal partial class AuthorizationMessageFormatter : Constants

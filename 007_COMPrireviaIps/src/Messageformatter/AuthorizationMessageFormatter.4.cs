@@ -1,12 +1,11 @@
 using System;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Gcag.Performance;
 namespace Com.Prirevia.Ips.Messageformatter
 {
     /// <summary>
     /// This is the driver class that creates the request and response ISO strings by setting the values in their respective fields
     /// </summary>
-    internal class AuthorizationMessageFormatter : Constants
+    internal partial class AuthorizationMessageFormatter : Constants
     {
         /// <summary>
         ///  Method that sets the values of all required bitmap fields of the Authorization request ISO 

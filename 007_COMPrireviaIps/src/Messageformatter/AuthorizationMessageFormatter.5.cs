@@ -2,10 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 
-using Com.Prirevia.Ips.Utility;
-using com.prirevia.ips.gcag.Technical.Translator;
-using Com.Prirevia.Ips.Gcag.util;
-using com.prirevia.ips.gcag.Esclib;
 using Com.Prirevia.Ips.Gcag.Properties;
 
 

@@ -1,13 +1,8 @@
 using System;
 using System.IO;
 using System.Collections;
-using Com.Prirevia.Ips.Filewriter;
-using Com.Prirevia.Ips.Worldstandards;
-using Com.Prirevia.Ips.BipObtainPasswords;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Gcagaccess;
 using System.Text;
-using Com.Prirevia.Ips.AccessMessageQueue;
 namespace Com.Prirevia.Ips.Messageformatter
 {
 	internal partial class AuthorizationMessageFormatter : Constants

@@ -1,13 +1,10 @@
 #region using directives
 using System;
-using Com.Prirevia.Ips.Utility;
 using Com.Prirevia.Ips.Connection;
 using Com.Prirevia.Ips.Gcag.Properties;
 using Com.Prirevia.Ips.Header;
-using Com.Prirevia.Ips.ISO;
 using System.Net;
 using Com.Prirevia.Ips.Processor;
-using Com.Prirevia.Ips.TCPIP;
 #endregion
 
 namespace Com.Prirevia.Ips.Messageformatter

@@ -2,7 +2,6 @@
 using System;
 using System.Text;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Utility;
 #endregion
 
 namespace Com.Prirevia.Ips.Messageformatter

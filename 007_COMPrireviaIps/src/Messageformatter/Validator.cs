@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
-using Com.Prirevia.Ips.Snoopi;
 using Com.Prirevia.Ips.Gcag.Properties;
+using Com.Prirevia.Ips.Gcag.Exceptions;
 
 
 

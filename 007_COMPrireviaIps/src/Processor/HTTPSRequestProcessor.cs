@@ -7,6 +7,7 @@ using System.Net;
 using Com.Prirevia.Ips.Connection;
 namespace Com.Prirevia.Ips.Processor
 {
+    using Utility = Com.Prirevia.Ips.Messageformatter.Utility; // the global namespace Utility (023) would hide the class
     /// <summary>
     /// Sends one length-prefixed, hex-encoded request over a plain TCP socket and returns the reply
     /// as hex, logging each step to the shared trace.

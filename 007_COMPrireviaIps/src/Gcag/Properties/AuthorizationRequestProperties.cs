@@ -1,4 +1,4 @@
-using Com.Prirevia.Ips.Messageformatter.Constants;
+using static Com.Prirevia.Ips.Messageformatter.Constants;
 using System;
 using System.Text;
 

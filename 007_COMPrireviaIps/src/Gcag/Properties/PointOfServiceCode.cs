@@ -1,6 +1,6 @@
 using System;
 using Com.Prirevia.Ips.Messageformatter;
-using Com.Prirevia.Ips.Messageformatter.Constants;
+using static Com.Prirevia.Ips.Messageformatter.Constants;
 
 namespace Com.Prirevia.Ips.Gcag.Properties
 {

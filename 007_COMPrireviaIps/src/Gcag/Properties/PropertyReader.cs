@@ -1,9 +1,10 @@
 using System;
 using Com.Prirevia.Ips.Messageformatter;
-using Com.Prirevia.Ips.Messageformatter.Constants;
+using static Com.Prirevia.Ips.Messageformatter.Constants;
 
 namespace Com.Prirevia.Ips.Gcag.Properties
 {
+    using Utility = Com.Prirevia.Ips.Messageformatter.Utility; // the global namespace Utility (023) would hide the class
 	/// <summary>
     /// This class implements the mechanism of reading values from the 
     /// config files.It reads values for post url,ip address etc.

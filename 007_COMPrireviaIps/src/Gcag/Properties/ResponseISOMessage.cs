@@ -1,5 +1,5 @@
 using Com.Prirevia.Ips.Messageformatter;
-using Com.Prirevia.Ips.Messageformatter.Constants;
+using static Com.Prirevia.Ips.Messageformatter.Constants;
 
 namespace Com.Prirevia.Ips.Gcag.Properties
 {
