@@ -373,6 +373,7 @@ namespace ZendeskApp.Business
                     response.ErrorMessage = "Ticket Not Updated.";
                     response.Status = "Failed";
                     response.StatusCode = "03";
+                    return response;
                 }
                 using (WebClient webclient = new WebClient())
                 {

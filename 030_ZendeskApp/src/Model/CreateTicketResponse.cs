@@ -10,6 +10,34 @@ namespace ZendeskApp.Model
         public Audit audit { get; set; }
     }
 
+    public class Ticket
+    {
+        public long id { get; set; }
+        public Via via { get; set; }
+        public DateTime created_at { get; set; }
+        public string subject { get; set; }
+        public string description { get; set; }
+        public long submitter_id { get; set; }
+        public List<CustomField> custom_fields { get; set; }
+        public SatisfactionRating satisfaction_rating { get; set; }
+        public List<Field> fields { get; set; }
+    }
+
+    public class Source
+    {
+        public From from { get; set; }
+        public To to { get; set; }
+        public object rel { get; set; }
+    }
+
+    public class System
+    {
+    }
+
+    public class Event
+    {
+    }
+
     /// <summary>
     /// Empty classes accept the JSON object but drop its members, since Newtonsoft.Json ignores
     /// unknown properties by default.

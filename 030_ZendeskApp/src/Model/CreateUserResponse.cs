@@ -6,6 +6,13 @@ namespace ZendeskApp.Model
     {
         public User user { get; set; }
     }
+
+    public class User
+    {
+        public long id { get; set; }
+        public string name { get; set; }
+        public string email { get; set; }
+    }
     public class Email
     {
         public string description { get; set; }
