@@ -5,7 +5,6 @@ using System.Net.Configuration;
 using System.Drawing.Drawing2D;
 using Microsoft.Web.Administration;
 using System.Xml.Serialization;
-using ElvaDor.Common.Models;
 
 namespace ElvaDor.Utility
 {

@@ -68,7 +68,7 @@ namespace ElvaDor.Utility
                     file.Save(fullPath, ImageFormat.Jpeg);
                 }
             }
-            catch { }
+            catch { UploadFileName = string.Empty; }
 
             return UploadFileName;
         }
@@ -91,7 +91,7 @@ namespace ElvaDor.Utility
                 val = BitConverter.ToUInt32(_uint32Buffer, 0) % 1000000;
                 // Loops until the leading digit is nonzero, so values below 100000 are redrawn and
                 // the result is always six digits.
-                resultval = Convert.ToInt32(Convert.ToString(val).Substring(0, 1));
+                resultval = Convert.ToInt32(string.Format("{0:D6}", val).Substring(0, 1));
             } while (resultval < 1);
 
             return string.Format("{0:D6}", val);

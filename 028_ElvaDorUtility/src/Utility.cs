@@ -3,19 +3,11 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.ServiceModel;
-using WCFParadigmGateway.Class;
-using WCFParadigmGateway.Entity;
-using WCFParadigmGateway.BAL;
-using WCFParadigmGateway.DataSource;
 
 using System.Configuration;
-using System.Web.Http;
 using System.Net.Http;
 using System.Net;
-using SalesTax.Avalara.AvaTax.Api;
 
-using SalesTax.Avalara.AvaTax.Api.Types.TaxSvc;
-using SalesTax.Avalara.AvaTax.Api.Types.CommonSvc;
 using Newtonsoft.Json.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
