@@ -404,7 +404,7 @@ namespace TortaNorBAL
                     objPinlessCreditRequest.RetryAttemptCount = retryAttemptCount;
                     ErrorLogging.LogTrace("Tortanor PinlessCreditApi Request : " + MaskPassword((new JavaScriptSerializer()).Serialize(objPinlessCreditRequest)));
                     var responseData = httpWebRequest.WebRequestsHelper("PinlessCredit", serializer.Serialize(objPinlessCreditRequest));
-                    objPinlessCreditResponse = serializer.Deserialize<PinlessCreditResponse>(responseData);
+                    objPinlessCreditResponse = serializer.Deserialize<PinlessCreditResponse>(responseData) ?? new PinlessCreditResponse();
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objPinlessCreditResponse : " + serializer.Serialize(objPinlessCreditResponse));
                     if (object.Equals(objPinlessCreditResponse.ErrorMessage, null))
                     {
@@ -531,7 +531,7 @@ namespace TortaNorBAL
                 {
                     objPSBINCheckRequest.RetryAttemptCount = retryAttemptCount;
                     var responseData = httpWebRequest.WebRequestsHelper("PSBINCheck", serializer.Serialize(objPSBINCheckRequest));
-                    objPSBINCheckResponse = serializer.Deserialize<PSBINCheckResponse>(responseData);
+                    objPSBINCheckResponse = serializer.Deserialize<PSBINCheckResponse>(responseData) ?? new PSBINCheckResponse();
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objPSBINCheckResponse : " + serializer.Serialize(objPSBINCheckResponse));
                     if (object.Equals(objPSBINCheckResponse.ErrorMessage, null))
                     {
@@ -604,7 +604,7 @@ namespace TortaNorBAL
                 {
                     objInitiateRequest.RetryAttemptCount = retryAttemptCount;
                     var responseData = httpWebRequest.WebRequestsHelper("Initiate", serializer.Serialize(objInitiateRequest));
-                    objInitiateResponse = serializer.Deserialize<InitiateResponse>(responseData);
+                    objInitiateResponse = serializer.Deserialize<InitiateResponse>(responseData) ?? new InitiateResponse();
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objInitiateResponse : " + serializer.Serialize(objInitiateResponse));
                     if (object.Equals(objInitiateResponse.ErrorMessage, null))
                     {
@@ -795,7 +795,7 @@ namespace TortaNorBAL
                 {
                     objPinlessDebitRequest.RetryAttemptCount = retryAttemptCount;
                     var responseData = httpWebRequest.WebRequestsHelper("PinlessDebit", serializer.Serialize(objPinlessDebitRequest));
-                    objPinlessDebitResponse = serializer.Deserialize<PinlessDebitResponse>(responseData);
+                    objPinlessDebitResponse = serializer.Deserialize<PinlessDebitResponse>(responseData) ?? new PinlessDebitResponse();
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objPinlessCreditResponse : " + serializer.Serialize(objPinlessDebitResponse));
                     if (object.Equals(objPinlessDebitResponse.ErrorMessage, null))
                     {
@@ -1014,7 +1014,7 @@ namespace TortaNorBAL
                     objIPDAuthorizeRequest.RetryAttemptCount = retryAttemptCount;
                     var responseData = httpWebRequest.WebRequestsHelper("IPDAuthorize", serializer.Serialize(objIPDAuthorizeRequest));
 
-                    objIPDAuthorizeResponse = serializer.Deserialize<IPDAuthorizeResponse>(responseData);
+                    objIPDAuthorizeResponse = serializer.Deserialize<IPDAuthorizeResponse>(responseData) ?? new IPDAuthorizeResponse();
 
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objIPDAuthorizeRequest : " + MaskPassword(serializer.Serialize(objIPDAuthorizeRequest)));
                     if (object.Equals(objIPDAuthorizeResponse.ErrorMessage, null))
@@ -1173,7 +1173,7 @@ namespace TortaNorBAL
                 {
                     objRefundRequest.RetryAttemptCount = retryAttemptCount;
                     var responseData = httpWebRequest.WebRequestsHelper("Refund", serializer.Serialize(objRefundRequest));
-                    objRefundResponse = serializer.Deserialize<RefundResponse>(responseData);
+                    objRefundResponse = serializer.Deserialize<RefundResponse>(responseData) ?? new RefundResponse();
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objRefundRequest : " + MaskPassword(serializer.Serialize(objRefundRequest)));
                     if (object.Equals(objRefundResponse.ErrorMessage, null))
                     {
@@ -1252,7 +1252,7 @@ namespace TortaNorBAL
                 {
                     objReverseRequest.RetryAttemptCount = retryAttemptCount;
                     var responseData = httpWebRequest.WebRequestsHelper("Reverse", serializer.Serialize(objReverseRequest));
-                    objReverseResponse = serializer.Deserialize<ReverseResponse>(responseData);
+                    objReverseResponse = serializer.Deserialize<ReverseResponse>(responseData) ?? new ReverseResponse();
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objRefundRequest : " + MaskPassword(serializer.Serialize(objReverseRequest)));
                     if (object.Equals(objReverseResponse.ErrorMessage, null))
                     {
@@ -1397,7 +1397,7 @@ namespace TortaNorBAL
                 {
                     objVerifyCardRequest.RetryAttemptCount = retryAttemptCount;
                     var responseData = httpWebRequest.WebRequestsHelper("VerifyCard", serializer.Serialize(objVerifyCardRequest));
-                    objVerifyCardResponse = serializer.Deserialize<VerifyCardResponse>(responseData);
+                    objVerifyCardResponse = serializer.Deserialize<VerifyCardResponse>(responseData) ?? new VerifyCardResponse();
                     ErrorLogging.LogInfo("retry= " + retryAttemptCount.ToString() + "  objVerifyCardResponse : " + serializer.Serialize(objVerifyCardResponse));
                     if (object.Equals(objVerifyCardResponse.ErrorMessage, null))
                     {

@@ -1,3 +1,5 @@
+using SolbeLix.PinlessCredit.PinlessCreditRequest;
+
 namespace SolbeLix.PreAuthorize
 {
     /// <summary>
