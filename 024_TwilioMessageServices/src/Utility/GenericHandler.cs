@@ -336,9 +336,8 @@ namespace TwilioMessageServices.Utility
             }
             catch (Exception ex)
             {
-                ErrorLogging.LogTrace(GenericHandler.TraceLog.ToString());
+                // The log layouts come from this file: logging here would call back into it without end.
                 GenericHandler.TraceLog.Clear();
-                ErrorLogging.LogError(ex);
                 throw;
             }
         }
