@@ -1,4 +1,4 @@
-using CashService.TransactionEntities.GlobalBinDetails;
+using WCFGlobalBinAPI.Model;
 
 namespace BatchCloseOut.Model
 {

@@ -1,4 +1,3 @@
-using CashService;
 using Newtonsoft.Json;
 using System;
 using System.CodeDom.Compiler;
