@@ -17,6 +17,8 @@ using ACHTransactions.com.eftchecks.demo;
 using WCFRetailApi.TransactionEntities.Request_Response;
 using WCFRetailApi.Utility;
 using WCFRetailApi.Business;
+using WCFRetailApi.APIEntitiy;
+using APIWrapper.Utility;
 
 namespace ACHTrnGateway
 {
@@ -165,7 +167,7 @@ namespace ACHTrnGateway
             exResp.EXCEPTION = new RESPONSEEXCEPTION[1];
             exResp.EXCEPTION[0] = new RESPONSEEXCEPTION
             {
-                MESSAGE = GenericHandler.formatedCastException
+                MESSAGE = ACHTrnGateway.Utility.GenericHandler.formatedCastException
 
             };
 
@@ -340,13 +342,13 @@ namespace ACHTrnGateway
                     switch (identifier)
                     {
                         case "R":
-                            info.IDENTIFIER = PPD.DebitCredit.ppdidentifier.R;
+                            info.IDENTIFIER = CCD.DebitCredit.ccdidentifier.R;
                             break;
                         case "F":
-                            info.IDENTIFIER = PPD.DebitCredit.ppdidentifier.F;
+                            info.IDENTIFIER = CCD.DebitCredit.ccdidentifier.F;
                             break;
                         case "V":
-                            info.IDENTIFIER = PPD.DebitCredit.ppdidentifier.V;
+                            info.IDENTIFIER = CCD.DebitCredit.ccdidentifier.V;
                             break;
                     }
 
@@ -601,7 +603,7 @@ namespace ACHTrnGateway
                  log.AppendLine(methodName + "started to execute-------");  
                 using (ACHTrnGatewayEntities achEntity = new ACHTrnGatewayEntities())
                 {
-                    foreach (GetACHTransactionHistory_Result transaction in achEntity.GetACHTransactionHistory(Convert.ToInt32(objTransactionHistoryRequest.UserID), Convert.ToDateTime(objTransactionHistoryRequest.FromDate.ParseDateTimeFormat()), Convert.ToDateTime(objTransactionHistoryRequest.ToDate.ParseDateTimeFormat())).ToList())
+                    foreach (GetACHTransactionHistory_Result transaction in achEntity.GetACHTransactionHistory(Convert.ToInt32(objTransactionHistoryRequest.UserID), Convert.ToDateTime(GenericApiHandler.ParseDateTimeFormat(objTransactionHistoryRequest.FromDate)), Convert.ToDateTime(GenericApiHandler.ParseDateTimeFormat(objTransactionHistoryRequest.ToDate))).ToList())
                     {
                         TransactionHistoryResponse transactionHistory = new TransactionHistoryResponse
                         {
@@ -610,7 +612,7 @@ namespace ACHTrnGateway
                             TransactionID = Convert.ToInt32(transaction.TransactionID),
                             ApprovedOrDeclinedMessage = transaction.ApprovedOrDeclinedMessage,
                             TransactionDate = string.IsNullOrEmpty(Convert.ToString(transaction.TransactionDateTime))
-            ? string.Empty : Convert.ToString(transaction.TransactionDateTime).ParseDateTimeForResponse(),
+            ? string.Empty : GenericApiHandler.ParseDateTimeForResponse(Convert.ToString(transaction.TransactionDateTime)),
                             TransactionAmount = Convert.ToDouble(transaction.TransactionAmount),
                             SystemTrace = 0
                         };
@@ -655,8 +657,8 @@ namespace ACHTrnGateway
                 cmd.Parameters.Add(uid);
 
                 SqlParameter sc = new SqlParameter("@SecCode", SecCode);
-                uid.Direction = ParameterDirection.Input;
-                uid.DbType = DbType.String;
+                sc.Direction = ParameterDirection.Input;
+                sc.DbType = DbType.String;
                 cmd.Parameters.Add(sc);
 
                 ErrorLogging.LogTrace("SecCode is:"+ SecCode);
@@ -701,8 +703,8 @@ namespace ACHTrnGateway
                 cmd.Parameters.Add(uid);
 
                 SqlParameter sc = new SqlParameter("@SecCode", SecCode);
-                uid.Direction = ParameterDirection.Input;
-                uid.DbType = DbType.String;
+                sc.Direction = ParameterDirection.Input;
+                sc.DbType = DbType.String;
                 cmd.Parameters.Add(sc);
 
                 ErrorLogging.LogTrace("SecCode is:" + SecCode);

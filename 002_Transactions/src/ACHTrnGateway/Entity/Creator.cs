@@ -1,4 +1,3 @@
-using ACHTrnGateway.ACH_Service;
 using System;
 using Transactions.Entity.CCDS.DebitCredit;
 using Transactions.Entity.PPDS.DebitCredit;

@@ -1,4 +1,3 @@
-using ACHTrnBLL.Entity;
 using System;
 using System.IO;
 using System.Text;

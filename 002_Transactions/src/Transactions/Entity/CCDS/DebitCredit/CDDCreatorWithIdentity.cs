@@ -5,7 +5,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using Transactions.CCD.DebitCredit;
+using CCD.DebitCredit;
 
 namespace Transactions.Entity.CCDS.DebitCredit
 {

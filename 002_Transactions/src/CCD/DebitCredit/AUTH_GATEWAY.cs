@@ -1,0 +1,462 @@
+namespace CCD.DebitCredit
+{
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace = "", IsNullable = false)]
+    public partial class AUTH_GATEWAY
+    {
+
+        private AUTH_GATEWAYTRANSACTION[] tRANSACTIONField;
+
+        private string rEQUEST_IDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("TRANSACTION", Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public AUTH_GATEWAYTRANSACTION[] TRANSACTION
+        {
+            get
+            {
+                return this.tRANSACTIONField;
+            }
+            set
+            {
+                this.tRANSACTIONField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string REQUEST_ID
+        {
+            get
+            {
+                return this.rEQUEST_IDField;
+            }
+            set
+            {
+                this.rEQUEST_IDField = value;
+            }
+        }
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public partial class AUTH_GATEWAYTRANSACTIONMERCHANT
+    {
+
+        private string tERMINAL_IDField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string TERMINAL_ID
+        {
+            get
+            {
+                return this.tERMINAL_IDField;
+            }
+            set
+            {
+                this.tERMINAL_IDField = value;
+            }
+        }
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public partial class AUTH_GATEWAYTRANSACTIONPACKETACCOUNT
+    {
+
+        private object[] itemsField;
+
+        private ItemsChoiceType[] itemsElementNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ACCOUNT_NUMBER", typeof(string), Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("ACCOUNT_TYPE", typeof(accounttype), Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("ROUTING_NUMBER", typeof(string), Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("TOKEN", typeof(string), Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemsElementName")]
+        public object[] Items
+        {
+            get
+            {
+                return this.itemsField;
+            }
+            set
+            {
+                this.itemsField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ItemsElementName")]
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemsChoiceType[] ItemsElementName
+        {
+            get
+            {
+                return this.itemsElementNameField;
+            }
+            set
+            {
+                this.itemsElementNameField = value;
+            }
+        }
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public partial class AUTH_GATEWAYTRANSACTIONPACKETCONSUMERIDENTITY
+    {
+
+        private string itemField;
+
+        private ItemChoiceType itemElementNameField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("DOB_YEAR", typeof(string), Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public string Item
+        {
+            get
+            {
+                return this.itemField;
+            }
+            set
+            {
+                this.itemField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType ItemElementName
+        {
+            get
+            {
+                return this.itemElementNameField;
+            }
+            set
+            {
+                this.itemElementNameField = value;
+            }
+        }
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    public partial class AUTH_GATEWAYTRANSACTIONPACKETCHECK
+    {
+
+        private string cHECK_AMOUNTField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string CHECK_AMOUNT
+        {
+            get
+            {
+                return this.cHECK_AMOUNTField;
+            }
+            set
+            {
+                this.cHECK_AMOUNTField = value;
+            }
+        }
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "")]
+    public enum ccdidentifier
+    {
+
+        /// <remarks/>
+        R,
+
+        /// <remarks/>
+        F,
+
+        /// <remarks/>
+        V,
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "")]
+    public enum accounttype
+    {
+
+        /// <remarks/>
+        Checking,
+
+        /// <remarks/>
+        Savings,
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "")]
+    public enum statesandprovinces
+    {
+
+        /// <remarks/>
+        AL,
+
+        /// <remarks/>
+        AK,
+
+        /// <remarks/>
+        AZ,
+
+        /// <remarks/>
+        AR,
+
+        /// <remarks/>
+        CA,
+
+        /// <remarks/>
+        CO,
+
+        /// <remarks/>
+        CT,
+
+        /// <remarks/>
+        DE,
+
+        /// <remarks/>
+        DC,
+
+        /// <remarks/>
+        FL,
+
+        /// <remarks/>
+        GA,
+
+        /// <remarks/>
+        HI,
+
+        /// <remarks/>
+        ID,
+
+        /// <remarks/>
+        IL,
+
+        /// <remarks/>
+        IN,
+
+        /// <remarks/>
+        IA,
+
+        /// <remarks/>
+        KS,
+
+        /// <remarks/>
+        KY,
+
+        /// <remarks/>
+        LA,
+
+        /// <remarks/>
+        ME,
+
+        /// <remarks/>
+        MD,
+
+        /// <remarks/>
+        MA,
+
+        /// <remarks/>
+        MI,
+
+        /// <remarks/>
+        MN,
+
+        /// <remarks/>
+        MS,
+
+        /// <remarks/>
+        MO,
+
+        /// <remarks/>
+        MT,
+
+        /// <remarks/>
+        NE,
+
+        /// <remarks/>
+        NV,
+
+        /// <remarks/>
+        NH,
+
+        /// <remarks/>
+        NJ,
+
+        /// <remarks/>
+        NM,
+
+        /// <remarks/>
+        NY,
+
+        /// <remarks/>
+        NC,
+
+        /// <remarks/>
+        ND,
+
+        /// <remarks/>
+        OH,
+
+        /// <remarks/>
+        OK,
+
+        /// <remarks/>
+        OR,
+
+        /// <remarks/>
+        PA,
+
+        /// <remarks/>
+        PR,
+
+        /// <remarks/>
+        RI,
+
+        /// <remarks/>
+        SC,
+
+        /// <remarks/>
+        SD,
+
+        /// <remarks/>
+        TN,
+
+        /// <remarks/>
+        TX,
+
+        /// <remarks/>
+        UT,
+
+        /// <remarks/>
+        VT,
+
+        /// <remarks/>
+        VA,
+
+        /// <remarks/>
+        WA,
+
+        /// <remarks/>
+        WV,
+
+        /// <remarks/>
+        WI,
+
+        /// <remarks/>
+        WY,
+
+        /// <remarks/>
+        AB,
+
+        /// <remarks/>
+        BC,
+
+        /// <remarks/>
+        MB,
+
+        /// <remarks/>
+        NB,
+
+        /// <remarks/>
+        NL,
+
+        /// <remarks/>
+        NS,
+
+        /// <remarks/>
+        NT,
+
+        /// <remarks/>
+        NU,
+
+        /// <remarks/>
+        ON,
+
+        /// <remarks/>
+        PE,
+
+        /// <remarks/>
+        QC,
+
+        /// <remarks/>
+        SK,
+
+        /// <remarks/>
+        YT,
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema = false)]
+    public enum ItemsChoiceType
+    {
+
+        /// <remarks/>
+        ACCOUNT_NUMBER,
+
+        /// <remarks/>
+        ACCOUNT_TYPE,
+
+        /// <remarks/>
+        ROUTING_NUMBER,
+
+        /// <remarks/>
+        TOKEN,
+    }
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema = false)]
+    public enum ItemChoiceType
+    {
+
+        /// <remarks/>
+        DOB_YEAR,
+    }
+}
