@@ -8,7 +8,6 @@ using System.Text;
 using System.Web;
 
 using GiftCardTransaction.Business;
-using GiftCardTransaction.Common;
 using GiftCardTransaction.Entities;
 
 using GiftCardTransaction.TransactionEntities.Request_Response;

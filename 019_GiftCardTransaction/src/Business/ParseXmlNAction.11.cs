@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using ParadigmGateway.Utility;
 using GiftCardTransaction.Entities;
-using GiftCardTransaction.GiftCardTransactionRepository;
 using System.Data.Entity.Core.EntityClient;
 using GiftCardTransaction.TransactionEntities.Request_Response;
 namespace GiftCardTransaction.Business

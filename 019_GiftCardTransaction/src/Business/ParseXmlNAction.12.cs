@@ -3,12 +3,11 @@ using System.Linq;
 using System.Text;
 using System.Reflection;
 using GiftCardTransaction.Entities;
+using GiftCardTransaction.Model.GiftCardStructureAndEnum;
 using ParadigmGateway.Utility;
-using GiftCardTransaction.Data;
 using GiftCardTransaction.TransactionEntities;
 using GiftCardTransaction.TransactionEntities.Request_Response;
 using GiftCardTransaction.Utility;
-using GiftCardTransaction.TransactionData;
 namespace GiftCardTransaction.Business
 {
     public partial class ParseXmlNAction

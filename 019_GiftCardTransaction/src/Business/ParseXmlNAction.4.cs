@@ -1,5 +1,5 @@
-using GiftCardTransaction.DataAccess;
 using GiftCardTransaction.Entities;
+using GiftCardTransaction.Model.GiftCardStructureAndEnum;
 using GiftCardTransaction.Model;
 using GiftCardTransaction.TransactionEntities.Request_Response;
 using ParadigmGateway.Utility;
@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using log4net;
 using GiftCardTransaction.TransactionEntities;
-using GiftCardTransaction.EntityConvertor;
 using DigitalGiftCard;
 using ElvaDor.Utility;
 

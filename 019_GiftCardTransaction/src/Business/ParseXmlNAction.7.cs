@@ -13,9 +13,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web.Script.Serialization;
 using System.Web.ModelBinding;
-using OnlinePromoSqlAccess;
 using log4net;
-using GiftCardTransaction.GiftCardProcessorManager;
 
 namespace GiftCardTransaction.Business
 {

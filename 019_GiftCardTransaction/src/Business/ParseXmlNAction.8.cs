@@ -15,17 +15,11 @@ using Newtonsoft.Json;
 using System.Net.Http.Headers;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
-using GiftCardTransaction.TapEntities;
 using System.Data.Entity.SqlServer;
 using GiftCardTransaction.Entities;
-using GiftCardTransaction.LoyaltyEntities;
-using GiftCardTransaction.Business.LorsaZoGiftBalance;
 using System.Net.Http.Headers;
-using GiftCardTransaction.Business.SignUpWCF;
 using System.Web.UI.WebControls;
 using System.Security.Cryptography;
-using ParadigmGateway.NetworkComponents;
-using GiftCardTransaction.Business.UidCheck;
 
 namespace GiftCardTransaction.Business
 {

@@ -22,6 +22,7 @@ using static GiftCardTransaction.Business.ParseXmlNAction;
 using GiftCardTransaction.Model.GiftCardStructureAndEnum;
 using System.Data.Entity;
 using TwilioMessageServices.BusinessLayer;
+using ElvaDor.Utility;
 
 namespace GiftCardTransaction.DAL
 {

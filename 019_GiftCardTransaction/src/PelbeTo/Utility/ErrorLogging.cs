@@ -12,7 +12,7 @@ using log4net.Util;
 using System.Configuration;
 using log4net.Repository;
 
-namespace PelbeTo.Utility
+namespace ParadigmGateway.Utility
 {
     public static class ErrorLogging
     {

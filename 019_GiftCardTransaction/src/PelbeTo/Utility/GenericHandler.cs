@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 
-namespace PelbeTo.Utility
+namespace ParadigmGateway.Utility
 {
     public class GenericHandler
     {
