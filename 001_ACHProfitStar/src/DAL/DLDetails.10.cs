@@ -126,9 +126,9 @@ namespace ACHProfitStar.DAL
         }
 
         /// <summary>
-        /// Fetches the data fields defined for a location. Fields are collected into objDataFields,
-        /// which is never assigned to the response, so the returned object holds only credentials
-        /// and result values. Failures are logged and swallowed.
+        /// Fetches the data fields defined for a location. Fields are collected into objDataFields
+        /// and returned in datFields with the credentials and result values. Failures are logged
+        /// and swallowed.
         /// </summary>
         public GetDataFieldResponse GetDataFields(ACHProfitStar.ModelAch.GetDataFieldsRequest objGetDataFieldsRequest)
         {
@@ -175,6 +175,7 @@ namespace ACHProfitStar.DAL
                             objDataFields.Add(objRdcDataField);
                         }
                     }
+                    objGetDataFieldResponse.datFields = objDataFields.ToArray();
                     if (!object.Equals(result.Credentials, null))
                     {
                         objGetDataFieldResponse.PhoneKey = result.Credentials.PhoneKey;
@@ -502,19 +503,6 @@ namespace ACHProfitStar.DAL
                 ErrorLogging.LogError(ex);
             }
             return fileName;
-        }
-
-        /// <summary>
-        /// Replaces the values of PhoneKey and SecurityToken in serialized JSON with "***". The
-        /// pattern accepts escaped characters inside the string value, so a token containing \" is
-        /// masked as a whole. Only string values in the form "Name":"value" with no space around
-        /// the colon match; null or non-string values are left as they are.
-        /// </summary>
-        private static string MaskCredentials(string json)
-        {
-            if (string.IsNullOrEmpty(json))
-                return json;
-            return Regex.Replace(json, "\"(PhoneKey|SecurityToken)\":\"(?:[^\"\\\\]|\\\\.)*\"", "\"$1\":\"***\"");
         }
 
     }

@@ -13,6 +13,9 @@ using ACHProfitStar.Utility;
 using log4net;
 using Newtonsoft.Json;
 using ElvaDor.Utility;
+using AddItemResponse = ACHProfitStar.ModelAch.AddItemResponse;
+using GetDataFieldsRequest = ACHProfitStar.ModelAch.GetDataFieldsRequest;
+using GetSettingsResponse = ACHProfitStar.ModelAch.GetSettingsResponse;
 
 namespace ACHProfitStar.DAL
 {

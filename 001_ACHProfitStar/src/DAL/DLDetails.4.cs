@@ -16,6 +16,9 @@ using System.Threading.Tasks;
 using System.Data.SqlClient;
 using Newtonsoft.Json.Linq;
 using System.Web.Script.Serialization;
+using CreditToBankAccountResponse = ACHProfitStar.ModelAch.CreditToBankAccountResponse;
+using WSNotificationMethod = ACHProfitStar.com.ProfitStarPaymentValtwsdlReference.WSNotificationMethod;
+using WSPaymentOrigin = ACHProfitStar.com.ProfitStarPaymentValtwsdlReference.WSPaymentOrigin;
 
 
 namespace ACHProfitStar.DAL
@@ -117,10 +120,9 @@ namespace ACHProfitStar.DAL
                     // Index 13 is the @Message output parameter. The procedure fills it in, so it
                     // can only be read after ExecuteSqlCommand returns.
                     var AddToTransaction = Convert.ToString(param[13].Value);
-                    // ExecuteSqlCommand returns a row count, which is converted to text here. The
-                    // void request below is sent only when that text contains "Failed" and the
-                    // gateway's response code equals its response message.
-                    if (Convert.ToString(achTransactionResponse).Contains("Failed") && objAuthorizeTransactionResponse.ResponseCode == objAuthorizeTransactionResponse.ResponseMessage)
+                    // The void request below is sent only when the procedure's @Message contains
+                    // "Failed" and the gateway's response code equals its response message.
+                    if (AddToTransaction.Contains("Failed") && objAuthorizeTransactionResponse.ResponseCode == objAuthorizeTransactionResponse.ResponseMessage)
                     {
                         
                         // The void call identifies the payment by the gateway reference number. A

@@ -7,12 +7,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Web.Script.Serialization;
+using AuthorizeTransactionWithCustomerRequest = ACHProfitStar.ModelAch.AuthorizeTransactionWithCustomerRequest;
+using AuthorizeTransactionWithCustomerResponse = ACHProfitStar.ModelAch.AuthorizeTransactionWithCustomerResponse;
+using CaptureTransactionRequest = ACHProfitStar.ModelAch.CaptureTransactionRequest;
+using CaptureTransactionResponse = ACHProfitStar.ModelAch.CaptureTransactionResponse;
+using RefundTransactionResponse = ACHProfitStar.ModelAch.RefundTransactionResponse;
 
 namespace ACHProfitStar.DAL
 {
     public partial class DLDetails
     {
-        private static readonly HashSet<string> SensitiveLogFields = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "StoreKey", "SSN", "DLNumber", "AccountNumber", "AccNum" };
+        private static readonly HashSet<string> SensitiveLogFields = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "StoreKey", "SSN", "DLNumber", "AccountNumber", "AccNum", "SecurityToken" };
 
         /// <summary>
         /// AuthorizeTransactionWithCustomer
@@ -39,7 +44,7 @@ namespace ACHProfitStar.DAL
                 TransactionProcessingSoapClient objservice = new TransactionProcessingSoapClient();
                 WSCustomer objRequestBodyCustomer = new WSCustomer();
                 WSTransaction objRequestBodyTransaction = new WSTransaction();
-                AuthorizeTransactionWithCustomerRequest objAuthorizeTransactionWithCustomer = new AuthorizeTransactionWithCustomerRequest();
+                com.ProfitStarwsdlReference.AuthorizeTransactionWithCustomerRequest objAuthorizeTransactionWithCustomer = new com.ProfitStarwsdlReference.AuthorizeTransactionWithCustomerRequest();
                 AuthorizeTransactionWithCustomerRequestBody objRequestBody = new AuthorizeTransactionWithCustomerRequestBody();
                 #region Request Information
                 objRequestBody.storeId = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.StoreId;
@@ -63,8 +68,8 @@ namespace ACHProfitStar.DAL
                 objRequestBodyCustomer.PostalCode = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.PostalCode;
                 objRequestBodyCustomer.Country = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.Country;
                 objRequestBodyCustomer.EveningPhone = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.EveningPhone;
-                objRequestBodyCustomer.Address1 = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.EveningExt;
-                objRequestBodyCustomer.Address2 = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.DaytimePhone;
+                objRequestBodyCustomer.EveningExt = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.EveningExt;
+                objRequestBodyCustomer.DaytimePhone = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.DaytimePhone;
                 objRequestBodyCustomer.DaytimeExt = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.DaytimeExt;
                 objRequestBodyCustomer.Fax = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.Fax;
                 objRequestBodyCustomer.SSN = objAuthorizeTransactionWithCustomerRequest.AuthorizeTransactionWithCustomerData.CustomerData.SSN;

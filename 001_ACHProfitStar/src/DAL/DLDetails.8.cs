@@ -11,6 +11,8 @@ namespace ACHProfitStar.DAL
     using ACHProfitStar.Utility;
     using System.Web.Script.Serialization;
     using WCFRetailApi.Utility;
+    using AuthorizeRecurringTransactionResponse = ACHProfitStar.ModelAch.AuthorizeRecurringTransactionResponse;
+    using VoidTransactionResponse = ACHProfitStar.ModelAch.VoidTransactionResponse;
 
     /// <summary>
     /// Details of DAL Class
@@ -18,11 +20,6 @@ namespace ACHProfitStar.DAL
     public partial class DLDetails
     {
         #region Private Entities
-        /// <summary>
-        /// gets the entities obj.
-        /// </summary>
-        public ACHProfitStarEntities EntitiesObj { get; }
-
         /// <summary>
         /// The Merchant Id
         /// </summary>

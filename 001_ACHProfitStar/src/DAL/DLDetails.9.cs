@@ -11,6 +11,13 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Script.Serialization;
 using ElvaDor.Utility;
+using AddItemResponse = ACHProfitStar.ModelAch.AddItemResponse;
+using AuthenticateResponse = ACHProfitStar.ModelAch.AuthenticateResponse;
+using CreateBatchResponse = ACHProfitStar.ModelAch.CreateBatchResponse;
+using GetItemsRequest = ACHProfitStar.ModelAch.GetItemsRequest;
+using GetItemsResponse = ACHProfitStar.ModelAch.GetItemsResponse;
+using GetLocationsRequest = ACHProfitStar.ModelAch.GetLocationsRequest;
+using GetLocationsResponse = ACHProfitStar.ModelAch.GetLocationsResponse;
 
 namespace ACHProfitStar.DAL
 {
@@ -194,18 +201,6 @@ namespace ACHProfitStar.DAL
                 ErrorLogging.LogError(Ex);
             }
             return total;
-        }
-
-        /// <summary>
-        /// Serializes an object to JSON for the log with every "SecurityToken" string value
-        /// replaced by ***. The pattern skips escaped characters, so a token containing \" is still
-        /// masked in full. Only a key spelled exactly SecurityToken is masked. PhoneKey and other
-        /// fields are written as they are.
-        /// </summary>
-        private static string SerializeForLog(object value)
-        {
-            string json = new JavaScriptSerializer().Serialize(value);
-            return Regex.Replace(json, "\"SecurityToken\":\"(?:[^\"\\\\]|\\\\.)*\"", "\"SecurityToken\":\"***\"");
         }
 
         /// <summary>

@@ -15,10 +15,6 @@ namespace ACHProfitStar.DAL
 {
     public partial class DLDetails
     {
-        private string MerchantId;
-        private string TranId;
-        private string CustId;
-
         private ACHProfitStarEntities _Entities; // holds the reference to entities object
         public ACHProfitStarEntities EntitiesObj
         {
@@ -199,7 +195,7 @@ namespace ACHProfitStar.DAL
                 com.ProfitStarmRDC.GetLocationsResponse objResult = objClient.GetLocations(objRequest);
                 ErrorLogging.LogInfo("getLocations API response : result");
                 ErrorLogging.LogInfo(MaskCredentials(new JavaScriptSerializer().Serialize(objResult)));
-                foreach (Location locst in objResult.Locations)
+                foreach (com.ProfitStarmRDC.Location locst in objResult.Locations)
                 {
                     objGetLocationsResponse.IsEnabled = locst.IsEnabled;
                     objGetLocationsResponse.LocationNumber = locst.LocationNumber;

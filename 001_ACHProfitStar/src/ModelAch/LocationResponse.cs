@@ -56,4 +56,23 @@ namespace ACHProfitStar.ModelAch
         public string global_code { get; set; }
     }
 
+    /// <summary>
+    /// One geocoding match; only geometry.location is read.
+    /// </summary>
+    public class Result
+    {
+        public List<AddressComponent> address_components { get; set; }
+        public string formatted_address { get; set; }
+        public Geometry geometry { get; set; }
+        public string place_id { get; set; }
+        public PlusCode plus_code { get; set; }
+        public List<string> types { get; set; }
+    }
+
+    public class Geometry
+    {
+        public Location location { get; set; }
+        public string location_type { get; set; }
+        public Viewport viewport { get; set; }
+    }
 }
