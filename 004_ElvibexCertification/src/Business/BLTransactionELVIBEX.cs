@@ -3,7 +3,6 @@ using ElvibexCertification.Model;
 using ElvibexCertification.Utility;
 using Com.Prirevia.Ips.Gcag.Exceptions;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Service.TransbitRetailApi;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -927,7 +926,7 @@ namespace ElvibexCertification.Business
                 #endregion
                 if (strRequestTagAssign.Length > 62 && !string.IsNullOrEmpty(strRequestTagAssign[62]))
                 {
-                    var requestNationalUseData2 = new RequestNationalUseData();
+                    var requestNationalUseData2 = new ElvibexCertification.Model.RequestNationalUseData();
                     if (strRequestTagAssign.Length > 62 && !string.IsNullOrEmpty(strRequestTagAssign[62]))
                     {
                         string request = Convert.ToString(strRequestTagAssign[62]).Trim();
@@ -1211,7 +1210,7 @@ namespace ElvibexCertification.Business
             get
             {
                 string resourcePath = Convert.ToString(ConfigurationManager.AppSettings["ResourcePath"]);
-                resourcePath += "\\RetailResource.xml";
+                resourcePath = Path.Combine(resourcePath, "RetailResource.xml");
                 return resourcePath;
             }
         }

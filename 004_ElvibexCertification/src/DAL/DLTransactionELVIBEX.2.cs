@@ -1,8 +1,6 @@
-using ElvibexCertification.Entities;
 using log4net;
 using System.Data.SqlClient;
 using Utility;
-using AuthorizationAPI;
 namespace ElvibexCertification.DAL
 {
     public partial class DLTransactionELVIBEX

@@ -1,5 +1,3 @@
-using ElvibexCertification.BLL;
-using ElvibexCertification.Modal;
 using ElvibexCertification.Utility;
 using System;
 using System.Data.SqlClient;

@@ -1,17 +1,14 @@
 using Com.Prirevia.Ips.Gcag;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Messageformatter.Constants;
+using Com.Prirevia.Ips.Messageformatter; using static Com.Prirevia.Ips.Messageformatter.Constants;
 using log4net.Repository.Hierarchy;
 using Microsoft.SqlServer.Server;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ElvibexCertification.Model.EntityModel;
 using ElvibexCertification.Model;
-using Com.Prirevia.Ips.Messageformatter.Encryption;
 using ElvibexCertification.Utility;
 using System.Net.Http;
-using System.Windows.Forms;
 using System.Security.AccessControl;
 using System.ServiceModel.Channels;
 using Microsoft.Win32;

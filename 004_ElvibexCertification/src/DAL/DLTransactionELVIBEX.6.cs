@@ -1,7 +1,7 @@
 using ElvibexCertification.Model;
 using ElvibexCertification.Utility;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Messageformatter.Constants;
+using Com.Prirevia.Ips.Messageformatter; using static Com.Prirevia.Ips.Messageformatter.Constants;
 using Com.Prirevia.Ips.Processor;
 using System;
 using System.Collections.Generic;

@@ -1,17 +1,11 @@
-using ElvibexCertification.AmexlibraryGateway;
 using ElvibexCertification.Business;
-using ElvibexCertification.Business.Utility;
 using ElvibexCertification.Model;
-using ElvibexCertification.Model.Response;
 using ElvibexCertification.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
-using Encoding = ElvibexCertification.Business.Encoding;
 using StringEncoding = System.Text.Encoding;
-using ElvibexCertification.Business.Response;
-using ElvibexCertification.Business.Utilities;
 using System.Net.Sockets;
 using System.IO;
 using WCFGlobalBinAPI.Model;

@@ -13,7 +13,6 @@ using Com.Prirevia.Ips.Processor;
 using WCFGlobalBinAPI.BL;
 using WCFGlobalBinAPI.Model;
 using System.Security.Cryptography;
-using WCFParadigmGateway.Model;
 using System.Net;
 
 namespace ElvibexCertification.DAL

@@ -11,9 +11,6 @@ using Com.Prirevia.Ips.Gcag.Properties;
 using ElvibexCertification.Utility;
 using Com.Prirevia.Ips.Messageformatter;
 using static Com.Prirevia.Ips.Messageformatter.Constants;
-using WCFGlobalBinAPI;
-using AuthorizationAPI;
-using Dukpt;
 using BerTlv;
 
 namespace ElvibexCertification.DAL
@@ -29,7 +26,7 @@ namespace ElvibexCertification.DAL
                 string str_trans_date = ""; string str_trans_typ = ""; string str_trns_unpredic_num = "";
 
                 RequestISOMessage rqst_1100 = new RequestISOMessage();
-                AddressVerificationForm addrverificatn_frm = new AddressVerificationForm();
+                InformationVerificationForm addrverificatn_frm = new InformationVerificationForm();
                 ElvibexEncryptedPin enp = new ElvibexEncryptedPin();
                 Object thisLock = new Object();
                 List<GetUserDetails_Result> userdetails = null;

@@ -17,7 +17,7 @@ namespace ElvibexCertification.DAL
         /// <returns>return
         /// the converted input ByteArray to Hex string
         /// </returns>
-        public static string ByteArrayToHexString(byte[] Bytes)
+        public static string ByteArrayToHexString(this byte[] Bytes)
         {
             var Result = new StringBuilder(Bytes.Length * 2);
             const string HexAlphabet = "0123456789ABCDEF";
