@@ -1,4 +1,3 @@
-using MessageService.Twilio.TwilioMessageService;
 using System;
 using System.IO;
 using System.Linq;
@@ -8,11 +7,8 @@ using System.Web;
 using DraviVex.DataAccessLayer;
 using DraviVex.Utility;
 using System.Net.Mail;
-using DraviVex.Providers;
 using System.Data.Entity;
 using DraviVex.Models;
-using static DraviVex.Models.Enum;
-using static DraviVex.Models.WhatsAppModel;
 using System.Net.NetworkInformation;
 namespace DraviVex.BusinessLayer
 {

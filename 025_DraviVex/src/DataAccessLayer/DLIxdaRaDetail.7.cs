@@ -163,7 +163,7 @@ namespace DraviVex.DataAccessLayer
                         }
                         // The invoice row is updated only on approval. Any other result, including
                         // a decline, goes to the else branch and sets the invoice back to Due.
-                        if (achResponse.Result.ToLower() == IxdaraStaticValue.approval)
+                        if (achResponse.Result.ToLower() == IxdaRaMobileAppStaticValue.approval)
                         {
                             // The receipt number is 9 characters taken from index 2 of two
                             // Get6Digits results joined together, so the joined string must be at
@@ -195,7 +195,7 @@ namespace DraviVex.DataAccessLayer
                             ixdaRaDbEntity.SaveChanges();
                             objPaymentMethod.Message = "Transction Approved Amount:" + objPridelorinvoiceResponse.ResponseData.TotalAmount.ToString();
                             objPaymentMethod.Status = IxdaRaStructureAndEnum.MessageLog.Success.ToString();
-                            objPaymentMethod.StatusCode = IxdaraStaticValue.statusCodeSuccess.ToString();
+                            objPaymentMethod.StatusCode = IxdaRaMobileAppStaticValue.statusCodeSuccess.ToString();
                         }
                         else
                         {
@@ -216,7 +216,7 @@ namespace DraviVex.DataAccessLayer
             {
                 IxdaRaErrorLogging.LogError(Ex);
                 objPaymentMethod.Status = IxdaraGenericHandler.GetResourceValue("Failed", message);
-                objPaymentMethod.StatusCode = IxdaraStaticValue.statusCodeFailed.ToString();
+                objPaymentMethod.StatusCode = IxdaRaMobileAppStaticValue.statusCodeFailed.ToString();
                 objPaymentMethod.Message = IxdaraGenericHandler.GetResourceValue("ACHPaymentFailed", message);
             }
             return objPaymentMethod;

@@ -17,7 +17,6 @@ using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
 using DraviVex.Models;
 using System.Net.NetworkInformation;
-using static DraviVex.Entities.ModelClass;
 namespace DraviVex.DataAccessLayer
 {
     public partial class DLIxdaraDetail
@@ -146,16 +145,16 @@ namespace DraviVex.DataAccessLayer
         ///<summary>
         ///Declare Private Variable
         ///<summary>
-        string iosImageURL = ConfigurationManager.AppSettings["A_IxdaraLogoImagepath"];
-        string mailFrom = ConfigurationManager.AppSettings["A_InvoiceMailFrom"];
-        string mailPassword = ConfigurationManager.AppSettings["A_InvoiceMailPassword"];
-        string mailHost = ConfigurationManager.AppSettings["A_MailHost"];
-        string mailPort = ConfigurationManager.AppSettings["A_MailPort"];
-        string mailEnableSSL = ConfigurationManager.AppSettings["A_MailEnableSSL"];
+        string iosImageURL = System.Configuration.ConfigurationManager.AppSettings["A_IxdaraLogoImagepath"];
+        string mailFrom = System.Configuration.ConfigurationManager.AppSettings["A_InvoiceMailFrom"];
+        string mailPassword = System.Configuration.ConfigurationManager.AppSettings["A_InvoiceMailPassword"];
+        string mailHost = System.Configuration.ConfigurationManager.AppSettings["A_MailHost"];
+        string mailPort = System.Configuration.ConfigurationManager.AppSettings["A_MailPort"];
+        string mailEnableSSL = System.Configuration.ConfigurationManager.AppSettings["A_MailEnableSSL"];
 
         //for aws mail integration
-        string awsMailUserId = ConfigurationManager.AppSettings["MailUserId"];
-        string awsMailSenderPassword = ConfigurationManager.AppSettings["MailSenderPassword"];
+        string awsMailUserId = System.Configuration.ConfigurationManager.AppSettings["MailUserId"];
+        string awsMailSenderPassword = System.Configuration.ConfigurationManager.AppSettings["MailSenderPassword"];
 
     }
 }

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Text;
 using TwilioMessageServices.Model;
 using DraviVex.Entities;
-using DraviVex.BAL;
 using DraviVex.Models;
 using System.Web;
 using DraviVex.Utility;

@@ -163,7 +163,7 @@ namespace DraviVex.DataAccessLayer
 
             Country = "USA";
 
-            string invoiceurl = ConfigurationManager.AppSettings["MobileInvoiceURL"];
+            string invoiceurl = System.Configuration.ConfigurationManager.AppSettings["MobileInvoiceURL"];
             string invoiceNumberEncrypt = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(
                                                                                invoiceNumber));
 

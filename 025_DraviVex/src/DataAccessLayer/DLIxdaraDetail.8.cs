@@ -8,7 +8,6 @@ using System.Net.Mail;
 using System.Web;
 using System.Web.Configuration;
 using DraviVex.Entities;
-using DraviVex.Helper;
 using DraviVex.Models;
 
 namespace DraviVex.DataAccessLayer

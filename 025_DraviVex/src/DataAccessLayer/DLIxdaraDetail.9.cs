@@ -278,7 +278,7 @@ namespace DraviVex.DataAccessLayer
                                         imgPath = (!string.IsNullOrEmpty(UserDetail.BackgroundImagePath)) ? UserDetail.BackgroundImagePath : string.Empty;
                                     }
                                     Message = IxdaraGenericHandler.GetResourceValue("messageForReceipt", CurrentLanguage);
-                                    var url = ConfigurationManager.AppSettings["IxdaraReciptUrl"];
+                                    var url = System.Configuration.ConfigurationManager.AppSettings["IxdaraReciptUrl"];
                                     // The transaction id and "/Card" are Base64-encoded separately
                                     // and concatenated, not encoded as one string. Padding from
                                     // the first part can therefore appear in the middle of the
@@ -381,7 +381,7 @@ namespace DraviVex.DataAccessLayer
             // The QR data is the configured receipt URL followed by the escaped invoice number.
             // "&amp;" is used because the URL sits inside an HTML attribute, and the mail client
             // decodes it to '&' before the size parameter is sent.
-            var vourl = "https://api.qrserver.com/v1/create-qr-code/?data=" + ConfigurationManager.AppSettings["IxdaraReciptUrl"].ToString() + Uri.EscapeDataString(invoiceDetail.InvoiceNumber ?? string.Empty) + "&amp;size=50x50";
+            var vourl = "https://api.qrserver.com/v1/create-qr-code/?data=" + System.Configuration.ConfigurationManager.AppSettings["IxdaraReciptUrl"].ToString() + Uri.EscapeDataString(invoiceDetail.InvoiceNumber ?? string.Empty) + "&amp;size=50x50";
             // A null ImagePath also takes this branch. HtmlEncode of null then appends nothing to
             // the img source.
             if (invoiceDetail.ImagePath != "")

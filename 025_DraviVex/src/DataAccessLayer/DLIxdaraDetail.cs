@@ -5,15 +5,10 @@ using DraviVex.Models;
 using DraviVex.Entities;
 using DraviVex.Utility;
 using System.Data.Entity.Validation;
-using TwilioMessageServices.Models;
 using TwilioMessageServices.BusinessLayer;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
-using UAParser;
 using System.Web;
-using EMVRetail.Entities;
-using DraviVex.Models.Request;
-using DraviVex.Models.ResponseModel;
 using System.Data.OleDb;
 using System.Data;
 using Twilio;
@@ -25,7 +20,6 @@ namespace DraviVex.DataAccessLayer
     public partial class DLIxdaraDetail
     {
         #region Private Veriables
-        SendMessageDetail _objSendMessageDetail;
         #endregion
       
         #region PUBLIC METHODS

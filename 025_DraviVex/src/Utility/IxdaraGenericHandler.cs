@@ -13,7 +13,6 @@ using System.Transactions;
 using System.Web;
 using System.Web.Configuration;
 using System.Web.Script.Serialization;
-using System.Web.Services;
 using System.Xml;
 using System.Xml.Linq;
 using Newtonsoft.Json;

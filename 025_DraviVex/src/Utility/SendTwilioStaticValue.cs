@@ -1,5 +1,4 @@
 using System.Web;
-using static DraviVex.Entities.ModelClass;
 
 namespace DraviVex.Utility
 {

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace DraviVex.Models
+{
+    public class InvoiceOrderDiscount
+    {
+        public int ID { get; set; }
+        public string Discount { get; set; }
+        public Nullable<decimal> Price { get; set; }
+        public Nullable<int> InvoiceId { get; set; }
+        public Nullable<decimal> amount { get; set; }
+        public bool dollarOrPercent { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace DraviVex.Models
+{
+    public class WCFRequest
+    {
+        public string Request { get; set; }
+    }
+}
