@@ -5,12 +5,10 @@ using ElvibexRestaurant;
 using ElvibexRestaurant.DAL;
 using ElvibexRestaurant.Model;
 using System.Globalization;
-using ElvibexRestaurant.Utility;
 using WCFGlobalBinAPI.BL;
 using WCFGlobalBinAPI.Model;
 using ElvaDor.Utility;
 using ElvibexCertification.Utility;
-using ElvibexCertification.Model;
 using ElvibexRestaurant.Business;
 using WCFGlobalBinAPI.Utility;
 using System.Data.SqlClient;
@@ -21,7 +19,9 @@ namespace ElvibexCertification.DAL
     public partial class DLTransactionELVIBEX
     {
         //Added to check if any captured record exist.
-        public bool IsCaptureRefund(int stan, int userId)
+        // Named apart from the ticket service's IsCaptureRefund(int, int): both are on this one
+        // class, and this one looks in the restaurant database.
+        public bool IsCaptureRefundRestaurant(int stan, int userId)
         {
             // True only when an approved CreditSale on this trace for this user is still
             // uncaptured, which is shown by AcquirerRefData "0".
@@ -31,6 +31,24 @@ namespace ElvibexCertification.DAL
                 var trans = db.TransactionInfo.Where(x => x.SystemTrace == stan && x.UserId == userId && x.ApprovedOrDeclinedMessage == "Approved"
                  && x.AcquirerRefData == "0" && x.TransactionType == "CreditSale").FirstOrDefault();
                 if (trans != null)
+                    result = true;
+            }
+            return result;
+        }
+
+        // The restaurant database's counterpart of the ticket service's IsCaptureVoid(int, int):
+        // true when the approved transaction on this trace already has a captured row
+        // (AcquirerRefData "2") or a refund or reversal sharing its auth code for the same user.
+        public bool IsCaptureVoidRestaurant(int stan, int userId)
+        {
+            bool result = false;
+            using (var db = new ElvibexRestaurantEntities())
+            {
+                var check1 = db.TransactionInfo.Where(x => x.UserId == userId && x.SystemTrace == stan
+                 && x.ApprovedOrDeclinedMessage.Equals("Approved")).FirstOrDefault();
+                if (check1 != null && db.TransactionInfo.Where(x => x.AuthCode == check1.AuthCode && x.UserId == userId
+                 && (x.AcquirerRefData == "2" || x.TransactionType == ParadigmStaticValue.CreditRefundRequest
+                 || x.TransactionType == ParadigmStaticValue.CreditReversalRequest)).Count() > 0)
                     result = true;
             }
             return result;
@@ -87,7 +105,7 @@ namespace ElvibexCertification.DAL
                 }
 
                 // AcquirerRefData "2" marks a sale that has already been captured; the response
-                // below sets the same value on the capture. IsCaptureRefund treats "0" as a sale
+                // below sets the same value on the capture. IsCaptureRefundRestaurant treats "0" as a sale
                 // that is not yet captured.
                 if (authCode.AcquirerRefData == "2")
                 {
@@ -160,7 +178,7 @@ namespace ElvibexCertification.DAL
                 // The total includes the tip sent with the capture request. For example, a stored
                 // total of 50.00 with a TipAmount of 7.50 gives 57.50. This total is also the
                 // figure checked against the highest-ticket limit below.
-                objResponse.Total = transactionDetails.Total + Convert.ToDouble(objRequestISOMessage.TipAmount);
+                objResponse.Total = Convert.ToDouble(transactionDetails.Total) + Convert.ToDouble(objRequestISOMessage.TipAmount);
                 objResponse.TransactionAmount = Convert.ToString(transactionDetails.TransactionAmount);
                 objResponse.UserID = transactionDetails.UserId;
                 objResponse.OrderNumber =  ElvaDor.Utility.Miscellaneous.GetOrderNumber(systemTrace, objResponse.TerminalId);
@@ -182,7 +200,7 @@ namespace ElvibexCertification.DAL
                 objResponse.RetrievalRefNo = transactionDetails.RetrievalReferenceNumber;
                 objResponse.AccountNumber = transactionDetails.AccountNumber;
                 objResponse.ExpiryDate = transactionDetails.CardExpiryDate;
-                objResponse.TipAmount = objRequestISOMessage.TipAmount;
+                objResponse.TipAmount = Convert.ToDecimal(objRequestISOMessage.TipAmount);
                 objResponse.StateTaxPercent = Convert.ToDecimal(transactionDetails.StateTaxPercent);
                 objResponse.MunicipalTaxPercent = Convert.ToDecimal(transactionDetails.MunicipalTaxPercent);
                 objResponse.NonTaxableAmount = Convert.ToDouble(transactionDetails.NonTaxableTransAmount);
@@ -285,7 +303,7 @@ namespace ElvibexCertification.DAL
 
                     // The alert is sent only when the total is strictly above HighestTicket. A
                     // merchant with no record or no limit set gets no email.
-                    if (bank != null && bank.HighestTicket != null && objResponse.Total > bank.HighestTicket)
+                    if (bank != null && bank.HighestTicket != null && objResponse.Total > Convert.ToDouble(bank.HighestTicket))
                     {
                         emailRequest.Total = string.Format(ParadigmStaticValue.FormatString2DecimalPlace, objResponse.Total);
                         emailRequest.ToEmailId = bank.EmailAddress;
@@ -302,19 +320,6 @@ namespace ElvibexCertification.DAL
                 }
                 return responseMessage;
             }
-        }
-
-        //Added for trimming the last four digit from entire card number
-        private string GetCardNumber(string primaryAccountNumber)
-        {
-
-            // Returns the last four characters, or an empty string when the input is null, empty,
-            // or four characters or fewer.
-            string accountNumber = string.Empty;
-            if (!string.IsNullOrEmpty(primaryAccountNumber) && primaryAccountNumber.Length > 4)
-                accountNumber = primaryAccountNumber.Substring(primaryAccountNumber.Length - 4);
-
-            return accountNumber;
         }
 
     }

@@ -6,8 +6,6 @@ using System.Text;
 using System.Xml.Linq;
 using System.Data;
 using IPS = Com.Prirevia.Ips.Messageformatter;
-using ISOReqHandler;
-using ISOHandlerResponse;
 using System.Transactions;
 using System.Security.Cryptography;
 using Com.Prirevia.Ips.Gcag;
@@ -16,16 +14,14 @@ using Com.Prirevia.Ips.Gcag.Properties;
 using System.Net.Http;
 using System.Net.Security;
 using System.Data.SqlClient;
-using Dukpt;
 using System.Collections;
 using ElvibexRestaurant.Model;
 using ElvibexRestaurant.DAL;
-using ElvibexRestaurant.Utility;
-using Com.Prirevia.Ips.Gcag.Providers.UDP;
-using Com.Prirevia.Ips.HttpClient;
+using ElvibexCertification.Utility;
 using log4net;
 using BerTlv;
-using Resource = ElvibexRestaurant.Resource1;
+using Resource = ElvibexCertification.Resource1;
+using ElvibexEncryptedPin = ElvibexCertification.Model.ElvibexEncryptedPin;
 using static Com.Prirevia.Ips.Messageformatter.Constants;
 
 namespace ElvibexCertification.DAL

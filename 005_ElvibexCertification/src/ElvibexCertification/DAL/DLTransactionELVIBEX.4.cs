@@ -1,13 +1,12 @@
 using Com.Prirevia.Ips.Gcag.Properties;
 using Com.Prirevia.Ips.Messageformatter;
 using static Com.Prirevia.Ips.Messageformatter.Constants;
-using Dal.WCFParadigmGateway.Models;
 using System.Diagnostics;
 using ElvibexRestaurant.DAL;
 using ElvibexRestaurant.Model;
 using System;
 using System.Collections.Generic;
-using ElvibexRestaurant.Utility;
+using ElvibexCertification.Utility;
 using System.Linq;
 using System.Web;
 
@@ -30,7 +29,7 @@ namespace ElvibexCertification.DAL
             // On that path only ValidationInformation is set, so callers must check that field
             // before sending the message.
             Com.Prirevia.Ips.Gcag.Properties.RequestISOMessage objRequestISO = new Com.Prirevia.Ips.Gcag.Properties.RequestISOMessage();
-            List<ElvibexRestaurant.DAL.GetUserDetails_Result> table = null;
+            List<ElvibexCertification.DAL.GetUserDetails_Result> table = null;
             object batchId = new object();
             // The user id drives three lookups: the merchant category code, the stored-procedure
             // trace row and the stored sale rows. All of them must refer to the same user for the
@@ -64,7 +63,7 @@ namespace ElvibexCertification.DAL
                     // The first row from GetUserDetails supplies the next system trace for this
                     // user. The code reads SystemTrace from it directly, so the procedure must
                     // return at least one row for the user.
-                    ElvibexRestaurant.DAL.GetUserDetails_Result obj_db_user_detail = table.FirstOrDefault();
+                    ElvibexCertification.DAL.GetUserDetails_Result obj_db_user_detail = table.FirstOrDefault();
                     int systemtrac = 0;
                     systemtrac = obj_db_user_detail.SystemTrace;
                     // The trace field is six digits wide. Any value above 999999 restarts at 1 so

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using ElvibexRestaurant.DAL;
-using ElvibexRestaurant.Utility;
+using ElvibexCertification.Utility;
 
 namespace ElvibexCertification.DAL
 {

@@ -3,7 +3,7 @@ namespace ElvibexCertification.DAL
     using ElvibexRestaurant.Business;
     using ElvibexRestaurant.DAL;
     using ElvibexRestaurant.Model;
-    using ElvibexRestaurant.Utility;
+    using ElvibexCertification.Utility;
     using Microsoft.CSharp.RuntimeBinder;
     using System;
     using System.Collections.Generic;
@@ -17,12 +17,6 @@ namespace ElvibexCertification.DAL
 
     public partial class DLTransactionELVIBEX
     {
-        #region globle veriblae
-        public string SessionZPK = string.Empty;
-        private CustomerInfoRequest objCustomerInfo = new CustomerInfoRequest();
-
-        private string ZPK = string.Empty;
-        #endregion
 
         #region Refund By Trace
 
@@ -37,9 +31,9 @@ namespace ElvibexCertification.DAL
             ElvibexResponseField objResponse = new ElvibexResponseField();
             GlobalBinResp globalBinResp = new GlobalBinResp();
             GlobalBinBL globalBinBL = new GlobalBinBL();
-            if (objRequestISOMessage.MessageTypeIdentifier.Equals(ElvibexRestaurant.Resource1.MessageTypeRefund))
+            if (objRequestISOMessage.MessageTypeIdentifier.Equals(Resource1.MessageTypeRefund))
             {
-                if (IsCaptureRefund(Convert.ToInt32(objRequestISOMessage.SystemTraceAuditNumber), objRequestISOMessage.Userid)==true)
+                if (IsCaptureRefundRestaurant(Convert.ToInt32(objRequestISOMessage.SystemTraceAuditNumber), objRequestISOMessage.Userid)==true)
                 {
                     objResponseNDCString = ErrorFormatResponse("11", "Refund not allowed of Auth transaction");
                     return objResponseNDCString;
@@ -182,7 +176,7 @@ namespace ElvibexCertification.DAL
 
                         GenerateNAssignLotto generateLottoManager = new GenerateNAssignLotto();
                         objResponse = generateLottoManager.UpdateTransactionNAssignLotto(objResponse, (Int64)transactionInfo.TransactionID, false, false, true);
-                        generateLottoManager.UpdateTransactionResponse((long)objResponse.TransactionID, objResponse);
+                        generateLottoManager.UpdateTransactionResponse(objResponse.TransactionID, objResponse);
                         objResponseNDCString = FormatResponse(objResponse);
                     }
                     else
@@ -218,53 +212,5 @@ namespace ElvibexCertification.DAL
             return objResponseNDCString;
         }
         #endregion
-        public string Base64ToHex(string Base64string)
-        {
-            string hex = string.Empty;
-            try
-            {
-                hex = BitConverter.ToString(Convert.FromBase64String(Base64string)).Replace("-", "");
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return hex;
-        }
-        public string HexToBase64(string inputHex)
-        {
-            string Base64string = string.Empty;
-            try
-            {
-                inputHex = inputHex.Replace("-", "");
-                byte[] array = new byte[inputHex.Length / 2];
-                for (int i = 0; i < array.Length; i++)
-                {
-                    array[i] = Convert.ToByte(inputHex.Substring(i * 2, 2), 16);
-                }
-                Base64string = Convert.ToBase64String(array);
-
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return Base64string;
-        }
-
-
-        public static string HexToBinary(string HexNumber)
-        {
-            string binary = string.Empty;
-            try
-            {
-                binary = string.Join(string.Empty, HexNumber.Select(c => Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0')));
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return binary;
-        }
     }
 }

@@ -1,11 +1,9 @@
-using Com.Prirevia.Ips.Helper;
 using Com.Prirevia.Ips.Gcag.Properties;
 using Com.Prirevia.Ips.Messageformatter;
 using Com.Prirevia.Ips.Processor;
 using ElvibexRestaurant.DAL;
 using ElvibexRestaurant.Model;
-using ElvibexRestaurant.Security;
-using ElvibexRestaurant.Utility;
+using ElvibexCertification.Utility;
 using System;
 using System.Linq;
 using System.Net;
@@ -14,10 +12,10 @@ using System.Web.Script.Serialization;
 using ElvibexRestaurant.Business;
 using WCFGlobalBinAPI.Model;
 using WCFGlobalBinAPI.BL;
-using ElvibexRestaurant.Resources.languageFile;
 using System.Globalization;
 using ElvaDor.Utility;
-using Resource1 = ElvibexRestaurant.Resource1;
+using Resource1 = ElvibexCertification.Resource1;
+using Elvibex_Response = ElvibexCertification.Model.Elvibex_Response;
 
 namespace ElvibexCertification.DAL
 {
@@ -66,7 +64,7 @@ namespace ElvibexCertification.DAL
                         {
                             return FormatErrorMesaageData("Invalid User");
                         }
-                        if (user_data != null && user_data.IsBarred)
+                        if (user_data != null && user_data.IsBarred == true)
                         {
                             return FormatErrorMesaageData("Barred Merchant, Contact to your administrator");
                         }
@@ -150,7 +148,7 @@ namespace ElvibexCertification.DAL
                         }
                         else
                         {
-                            ServiceTax = this.CalculateTaxes(TransactionAmount, user.ServiceTax);
+                            ServiceTax = CalculateTaxes(TransactionAmount, user.ServiceTax);
                             serviceTaxPercent = Convert.ToDecimal(user.ServiceTax);
                         }
                     }
@@ -252,7 +250,7 @@ namespace ElvibexCertification.DAL
                         }
                         else
                         {
-                            ServiceTax = this.CalculateTaxes(TransactionAmount, user.ServiceTax);
+                            ServiceTax = CalculateTaxes(TransactionAmount, user.ServiceTax);
                             serviceTaxPercent = Convert.ToDecimal(user.ServiceTax);
                         }
                     }
@@ -321,7 +319,7 @@ namespace ElvibexCertification.DAL
                 // for Refund by trace process start here //
                 if (objRequestISOMessage.MessageTypeIdentifier.Equals(Resource1.MessageTypeRefund))
                 {
-                    if(IsCaptureRefund(Convert.ToInt32(objRequestISOMessage.SystemTraceAuditNumber), objRequestISOMessage.Userid)==true)
+                    if(IsCaptureRefundRestaurant(Convert.ToInt32(objRequestISOMessage.SystemTraceAuditNumber), objRequestISOMessage.Userid)==true)
                     {
                         strResponse = ErrorFormatResponse("11", "Refund not allowed of Auth transaction");
                         return strResponse;
@@ -344,7 +342,7 @@ namespace ElvibexCertification.DAL
                 }
                 else if (objRequestISOMessage.MessageTypeIdentifier == Resource1.Refund)
                 {
-                    if (IsCaptureVoid(Convert.ToInt32(objRequestISOMessage.SystemTraceAuditNumber), objRequestISOMessage.Userid) == true)
+                    if (IsCaptureVoidRestaurant(Convert.ToInt32(objRequestISOMessage.SystemTraceAuditNumber), objRequestISOMessage.Userid) == true)
                     {
                         strResponse = ErrorFormatResponse("11", "Void not allowed of captured transaction");
                         return strResponse;
@@ -587,10 +585,10 @@ namespace ElvibexCertification.DAL
                             objResponse.ApprovedOrDeclinedMessage = declinemessage;
                             objResponse.ResponseCode = resCode;
                             objResponse.Date = localTransStr;
-                            objResponse.Host = ElvibexRestaurant.Utility.ParadigmStaticValue.Host;
+                            objResponse.Host = ElvibexCertification.Utility.ParadigmStaticValue.Host;
                             objResponse.MerchantID = objRequestISOMessage.SENumber;
                             objResponse.TerminalId = objRequestISOMessage.CardAcceptorTerminalId;
-                            objResponse.Time = System.DateTime.UtcNow.TimeOfDay.ToString(ElvibexRestaurant.Utility.ParadigmStaticValue.TimeFormathhmmss);
+                            objResponse.Time = System.DateTime.UtcNow.TimeOfDay.ToString(ElvibexCertification.Utility.ParadigmStaticValue.TimeFormathhmmss);
                             objResponse.UserID = objRequestISOMessage.Userid;
                             objResponse.OrderNumber = ElvaDor.Utility.Miscellaneous.GetOrderNumber(systemTraceAuditNumber, objResponse.TerminalId);
                             objResponse.SystemTrace = Convert.ToString( systemTraceAuditNumber);
@@ -618,16 +616,16 @@ namespace ElvibexCertification.DAL
                                 globalBinDetailsResp = objGlobalBinBLL.GetGlobalBinDetail(EncryptManager.Decrypt(primaryAccountNumber));
                                 if (globalBinDetailsResp.DetailCardIndicator != null)
                                 {
-                                    objResponse.DetailCardIndicator = (Int32)(globalBinDetailsResp.DetailCardIndicator);
+                                    objResponse.DetailCardIndicator = globalBinDetailsResp.DetailCardIndicator.Value;
                                 }
                                 if (globalBinDetailsResp.DetailCardProduct != null)
                                 {
-                                    objResponse.DetailCardProduct = (Int32)(globalBinDetailsResp.DetailCardProduct);
+                                    objResponse.DetailCardProduct = globalBinDetailsResp.DetailCardProduct.Value;
                                 }
                             }
                             objResponse.ExpiryDate = expirationDate;
 
-                            objResponse.TipAmount = objRequestISOMessage.TipAmount;
+                            objResponse.TipAmount = Convert.ToDecimal(objRequestISOMessage.TipAmount);
                             objResponse.DeviceModel = objRequestISOMessage.DeviceModel;
                             objResponse.DeviceSerialNo = objRequestISOMessage.DeviceSerialNo;
                             objResponse.ActualCardType = objRequestISOMessage.ActualCardType;
@@ -763,7 +761,7 @@ namespace ElvibexCertification.DAL
                                 {
                                     authResetvationData = ResponseIsoMessage.AuthorizationResponseProperties.IccRelatedData.AuthorizationResponseCode;
                                     //consider only 2-500000000 byte eg if string is  00 REUQEST APPROVED then pick only 00
-                                    if (authResetvationData == ElvibexRestaurant.Resource1.ResponsedataIssuerhasdeclinedthetransaction)
+                                    if (authResetvationData == Resource1.ResponsedataIssuerhasdeclinedthetransaction)
                                     {
                                         issuerAuth = Resource1.Responsehex3035;
                                     }
@@ -869,7 +867,7 @@ namespace ElvibexCertification.DAL
                                                 {
                                                     if (objResponse.Total > Convert.ToDouble(merchtData.HighTickt))
                                                     {
-                                                        Email.Total = string.Format(ElvibexRestaurant.Utility.ParadigmStaticValue.FormatString2DecimalPlace, objResponse.Total);
+                                                        Email.Total = string.Format(ElvibexCertification.Utility.ParadigmStaticValue.FormatString2DecimalPlace, objResponse.Total);
                                                         Email.ToEmailId = merchtData.Email;
                                                         Email.MerchantDBAName = merchtData.MerchantName;
                                                         Email.CardNumber = EncryptManager.Decrypt(objResponse.AccountNumber);

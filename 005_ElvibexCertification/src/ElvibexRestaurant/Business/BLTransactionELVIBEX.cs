@@ -1,6 +1,6 @@
 using ElvibexCertification.DAL;
 using ElvibexRestaurant.Model;
-using ElvibexRestaurant.Utility;
+using ElvibexCertification.Utility;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -13,6 +13,7 @@ using System.Xml;
 using System.Xml.Linq;
 using ElvibexRestaurant.DAL;
 using Com.Prirevia.Ips.Gcag.Properties;
+using Resource1 = ElvibexCertification.Resource1;
 
 namespace ElvibexRestaurant.Business
 {
@@ -439,9 +440,9 @@ namespace ElvibexRestaurant.Business
                 if (strTags.Length > 24 && !string.IsNullOrEmpty(strTags[24]))
                 {
                     string subvalues = Convert.ToString(strTags[24]).Trim();
-                    objTransactionRequest.TipAmount = ((subvalues.Length > 4) ? Convert.ToDecimal(subvalues.Substring(4).Trim()) : Convert.ToDecimal(0));
+                    objTransactionRequest.TipAmount = ((subvalues.Length > 4) ? Convert.ToDouble(subvalues.Substring(4).Trim()) : Convert.ToDouble(0));
                 }
-                else { objTransactionRequest.TipAmount = Convert.ToDecimal(0); }
+                else { objTransactionRequest.TipAmount = Convert.ToDouble(0); }
                 #endregion
 
                 #region S025 ServerId
@@ -831,7 +832,7 @@ namespace ElvibexRestaurant.Business
                 #region 62 NationalUseData2                
                 if (strTags.Length > 62 && !string.IsNullOrEmpty(strTags[62]))
                 {
-                    RequestNationalUseData requestNationalUseData = new RequestNationalUseData();
+                    ElvibexCertification.Model.RequestNationalUseData requestNationalUseData = new ElvibexCertification.Model.RequestNationalUseData();
                     if (strTags.Length > 62 && !string.IsNullOrEmpty(strTags[62]))
                     { string subvalues = Convert.ToString(strTags[62]).Trim(); requestNationalUseData.ElectronicCommerceIndicator = ((subvalues.Length > 4) ? subvalues.Substring(4).Trim() : string.Empty); }
                     else { requestNationalUseData.ElectronicCommerceIndicator = string.Empty; }

@@ -11,7 +11,10 @@ using System.Reflection;
 using System.Security.Cryptography;
 using ElvibexRestaurant.Model;
 using ElvibexRestaurant.DAL;
-using ElvibexRestaurant.Utility;
+using ElvibexCertification.DAL;
+using UnadjustedServerDetail = BatchCloseOut.Entities.UnadjustedServerDetail;
+using ServerTransactionDetail = BatchCloseOut.Entities.ServerTransactionDetail;
+using ElvibexCertification.Utility;
 #endregion Using directives
 
 namespace ElvibexRestaurant.Business

@@ -2,11 +2,9 @@ using ElvibexTalriVik;
 using ElvibexTalriVik.Business;
 using ElvibexTalriVik.DAL;
 using ElvibexTalriVik.Model;
-using ElvibexTalriVik.Utility;
+using ElvibexCertification.Utility;
 using WCFGlobalBinAPI.BL;
 using WCFGlobalBinAPI.Model;
-using WCFParadigmGateway.Objects;
-using WCFParadigmGateway.Tables.CONF;
 using ElvaDor.Utility;
 using System;
 using System.Collections.Generic;
@@ -186,7 +184,7 @@ namespace ElvibexCertification.DAL
                     responce.Time = DateTime.UtcNow.TimeOfDay.ToString(ParadigmStaticValue.TimeFormathhmmss);
                     // The request amount replaces the stored total when given; an empty
                     // AmountOfTransaction keeps the original sale total.
-                    var total = string.IsNullOrEmpty(objRequestISOMessage.AmountOfTransaction) ? transactionDetails.Total
+                    var total = string.IsNullOrEmpty(objRequestISOMessage.AmountOfTransaction) ? Convert.ToDouble(transactionDetails.Total)
                         : Convert.ToDouble(objRequestISOMessage.AmountOfTransaction);
                     // Only a negative ReducedStateTax in the request adds the stored reduced state
                     // tax back into the total; for example a total of 10.00 with a stored reduced
@@ -220,7 +218,7 @@ namespace ElvibexCertification.DAL
                     responce.ReducedStateTax = objRequestISOMessage.ReducedStateTax > 0 ? objRequestISOMessage.ReducedStateTax : Convert.ToDecimal(transactionDetails.ReducedStateTax);
                     responce.FoodTransactionAmount = objRequestISOMessage.FoodTransactionAmount > 0 ? objRequestISOMessage.FoodTransactionAmount : transactionDetails.FoodTransactionAmount;
 
-                    responce.TipAmount = objRequestISOMessage.TipAmount;
+                    responce.TipAmount = Convert.ToDecimal(objRequestISOMessage.TipAmount);
                     responce.UserID = transactionDetails.UserId;
                     // The order number and the new system trace both come from the user's trace
                     // counter, not from the trace of the sale being captured.
@@ -326,20 +324,6 @@ namespace ElvibexCertification.DAL
             }
         }
 
-
-        /// <summary>
-        /// Returns the last four characters of the account number, or an empty string for null,
-        /// empty or four-or-fewer-character input; for example "4111111111111111" gives "1111".
-        /// </summary>
-        private string GetCardNumber(string primaryAccountNumber)
-        {
-            string cardnumber = string.Empty;
-            if (!string.IsNullOrEmpty(primaryAccountNumber) && primaryAccountNumber.Length > 4)
-            {
-                cardnumber = primaryAccountNumber.Substring(primaryAccountNumber.Length - 4);
-            }
-            return cardnumber;
-        }
 
         #endregion
     }

@@ -1,7 +1,7 @@
 using ElvibexTalriVik;
 using ElvibexTalriVik.DAL;
 using ElvibexTalriVik.Model;
-using ElvibexTalriVik.Utility;
+using ElvibexCertification.Utility;
 using BerTlv;
 using Com.Prirevia.Ips.Gcag.Properties;
 using System;
@@ -9,7 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using static Com.Prirevia.Ips.Messageformatter.Constants;
-using Resource1 = ElvibexTalriVik.Resource1;
+using Resource1 = ElvibexCertification.Resource1;
+using ElvibexEncryptedPin = ElvibexCertification.Model.ElvibexEncryptedPin;
 
 namespace ElvibexCertification.DAL
 {

@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using Com.Prirevia.Ips.Gcag.Connection;
 using Com.Prirevia.Ips.Gcag.Properties;
-using Com.Prirevia.Ips.Gcag.Advice;
-using Com.Prirevia.Ips.Gcag.DataProcessor;
-using Com.Prirevia.Ips.Networkconfiguration.Structures;
 using System.Web.Configuration;
 using System.Security.Cryptography;
 using Com.Prirevia.Ips.Gcag;
 using ElvibexTalriVik.DAL;
 using ElvibexTalriVik.Model;
-using ElvibexTalriVik.Utility;
+using ElvibexCertification.Utility;
 
 namespace ElvibexCertification.DAL
 {

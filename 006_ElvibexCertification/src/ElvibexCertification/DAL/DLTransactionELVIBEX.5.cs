@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using ElvibexTalriVik.Business;
 using ElvibexTalriVik.DAL;
 using ElvibexTalriVik.Model;
-using ElvibexTalriVik.Utility;
+using ElvibexCertification.Utility;
 using System.Linq;
 using WCFGlobalBinAPI.BL;
 using WCFGlobalBinAPI.Model;
@@ -14,9 +14,6 @@ namespace ElvibexCertification.DAL
 {
     public partial class DLTransactionELVIBEX
     {
-        private string ZPK = string.Empty;
-        public string SessionZPK = string.Empty;
-        private CustomerInfoRequest objCustomerInfo = new CustomerInfoRequest();
 
         #region Refund
         /// <summary>
@@ -34,7 +31,7 @@ namespace ElvibexCertification.DAL
             ElvibexResponseField objElvibexResponseField = new ElvibexResponseField();
             GlobalBinResp globalbinresp = new GlobalBinResp();
             GlobalBinBL blglobal = new GlobalBinBL();
-            if (objRequestISOMessage.MessageTypeIdentifier.Equals(ElvibexTalriVik.Resource1.MessageTypeRefund))
+            if (objRequestISOMessage.MessageTypeIdentifier.Equals(Resource1.MessageTypeRefund))
             {
                 if (IsCaptureRefund(Convert.ToInt32(objRequestISOMessage.SystemTraceAuditNumber), objRequestISOMessage.Userid))
                 {
@@ -218,69 +215,6 @@ namespace ElvibexCertification.DAL
            
             return strResponse;
         }
-        #endregion
-        #region Format Response Message
-
-       
-        public string Base64ToHex(string Base64string)
-        {
-            string HexString = string.Empty;
-
-            try
-            {
-                HexString = BitConverter.ToString(Convert.FromBase64String(Base64string)).Replace("-", "");
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-
-            return HexString;
-        }
-        public string HexToBase64(string inputHex)
-        {
-
-            string output = string.Empty;
-            try
-            {
-                inputHex = inputHex.Replace("-", "");
-
-                byte[] raw = new byte[inputHex.Length / 2];
-
-                for (int i = 0; i < raw.Length; i++)
-                {
-                    raw[i] = Convert.ToByte(inputHex.Substring(i * 2, 2), 16);
-                }
-                output = Convert.ToBase64String(raw);
-
-
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return output;
-        }
-        public static string HexToBinary(string HexNumber)
-        {
-            string strBinary = string.Empty;
-            try
-            {
-                strBinary = string.Join(string.Empty,
-                                 HexNumber.Select(
-                                   c => Convert.ToString(Convert.ToInt32(c.ToString(), 16), 2).PadLeft(4, '0')
-                                 )
-                            );
-            }
-            catch (Exception ex)
-            {
-                throw ex;
-            }
-            return strBinary;
-
-
-        }
-
         #endregion
     }
 }

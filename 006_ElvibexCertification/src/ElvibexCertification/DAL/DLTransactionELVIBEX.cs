@@ -2,7 +2,7 @@ using ElvibexTalriVik;
 using ElvibexTalriVik.Business;
 using ElvibexTalriVik.DAL;
 using ElvibexTalriVik.Model;
-using ElvibexTalriVik.Utility;
+using ElvibexCertification.Utility;
 using Com.Prirevia.Ips.Gcag.Properties;
 using Com.Prirevia.Ips.Messageformatter;
 using Com.Prirevia.Ips.Processor;
@@ -14,6 +14,7 @@ using System.Web.Script.Serialization;
 using WCFGlobalBinAPI.BL;
 using WCFGlobalBinAPI.Model;
 using ElvaDor.Utility;
+using Elvibex_Response = ElvibexCertification.Model.Elvibex_Response;
 
 namespace ElvibexCertification.DAL
 {
@@ -40,7 +41,7 @@ namespace ElvibexCertification.DAL
             ResponseISOMessage objOutput = new ResponseISOMessage();
             RequestISOMessage objInput = new RequestISOMessage();
             Elvibex_Response obj2 = new Elvibex_Response();
-            ElvibexTalriVik.DAL.User objUser = new ElvibexTalriVik.DAL.User();
+            ElvibexCertification.DAL.User objUser = new ElvibexCertification.DAL.User();
             GlobalBinResp objGlobalBin = new GlobalBinResp();
             GlobalBinBL objGlobalBinBL = new GlobalBinBL();
             dynamic UserDb = null;
@@ -67,14 +68,14 @@ namespace ElvibexCertification.DAL
                 {
                     using (var db = new ElvibexTicketEntities())
                     {
-                        ElvibexTalriVik.DAL.User rst = db.User.Where(p => (p.UserId == objRequestISOMessage.Userid && p.IsActive && ((p.CreditMerchantID == objRequestISOMessage.SENumber && p.CreditTerminalID == objRequestISOMessage.CardAcceptorTerminalId) || (p.DebitMerchantID == objRequestISOMessage.SENumber && p.DebitTerminalID == objRequestISOMessage.CardAcceptorTerminalId)))).FirstOrDefault();
+                        ElvibexCertification.DAL.User rst = db.User.Where(p => (p.UserId == objRequestISOMessage.Userid && p.IsActive && ((p.CreditMerchantID == objRequestISOMessage.SENumber && p.CreditTerminalID == objRequestISOMessage.CardAcceptorTerminalId) || (p.DebitMerchantID == objRequestISOMessage.SENumber && p.DebitTerminalID == objRequestISOMessage.CardAcceptorTerminalId)))).FirstOrDefault();
                         if (object.Equals(rst, null))
                         {
                             return strError = FormatErrorMesaageData("Invalid User");
                         }
                         else
                         {
-                            if (rst != null && rst.IsBarred)
+                            if (rst != null && rst.IsBarred == true)
                             {
                                 return strError = FormatErrorMesaageData("Barred Merchant, Contact to your administrator");
 
@@ -243,7 +244,7 @@ namespace ElvibexCertification.DAL
                 if (objRequestISOMessage.MessageTypeIdentifier == Resource1.Authorization)
                 {
                     objInput = Request_1100(objRequestISOMessage);
-                    ElvibexTalriVik.Utility.ErrorLogging.LogInfo("Elvibex Transaction Request:" + objInput?.AuthorizationRequestProperties?.MessageTypeIdentifier + " " + objInput?.AuthorizationRequestProperties?.SystemTraceAuditNumber);
+                    ElvibexCertification.Utility.ErrorLogging.LogInfo("Elvibex Transaction Request:" + objInput?.AuthorizationRequestProperties?.MessageTypeIdentifier + " " + objInput?.AuthorizationRequestProperties?.SystemTraceAuditNumber);
                 }
                 else if (objRequestISOMessage.MessageTypeIdentifier == Resource1.Refund)
                 {
@@ -267,7 +268,7 @@ namespace ElvibexCertification.DAL
                     objOutput = objInter.CreateAndSendAuthorizationRequest(objInput);
                     if (objOutput != null)
                     {
-                        ElvibexTalriVik.Utility.ErrorLogging.LogInfo("ElvibexResponse" + objOutput.AuthorizationResponseProperties?.MessageTypeIdentifier + " " + objOutput.AuthorizationResponseProperties?.ActionCode);
+                        ElvibexCertification.Utility.ErrorLogging.LogInfo("ElvibexResponse" + objOutput.AuthorizationResponseProperties?.MessageTypeIdentifier + " " + objOutput.AuthorizationResponseProperties?.ActionCode);
 
                         var someObject = objOutput.AuthorizationResponseProperties.IccRelatedData;
                         var someObjectType = someObject.GetType();
@@ -516,10 +517,10 @@ namespace ElvibexCertification.DAL
                             field.ApprovedOrDeclinedMessage = strError;
                             field.ResponseCode = ResponseCode;
                             field.Date = datex;
-                            field.Host = ElvibexTalriVik.Utility.ParadigmStaticValue.Host;
+                            field.Host = ElvibexCertification.Utility.ParadigmStaticValue.Host;
                             field.MerchantID = objRequestISOMessage.SENumber;
                             field.TerminalId = objRequestISOMessage.CardAcceptorTerminalId;
-                            field.Time = DateTime.UtcNow.TimeOfDay.ToString(ElvibexTalriVik.Utility.ParadigmStaticValue.TimeFormathhmmss);
+                            field.Time = DateTime.UtcNow.TimeOfDay.ToString(ElvibexCertification.Utility.ParadigmStaticValue.TimeFormathhmmss);
                             field.UserID = objRequestISOMessage.Userid;
                             field.OrderNumber = ElvaDor.Utility.Miscellaneous.GetOrderNumber(TraceNumber, field.TerminalId);
                             field.SystemTrace = Convert.ToString(TraceNumber);
@@ -767,7 +768,7 @@ namespace ElvibexCertification.DAL
             }
             catch (Exception ex)
             {
-                ElvibexTalriVik.Utility.ErrorLogging.LogError(ex);
+                ElvibexCertification.Utility.ErrorLogging.LogError(ex);
                 throw;
             }
         }

@@ -1,7 +1,8 @@
 using ElvibexCertification.DAL;
 using ElvibexTalriVik.Model;
-using ElvibexTalriVik.Utility;
+using ElvibexCertification.Utility;
 using Com.Prirevia.Ips.Gcag.Properties;
+using Resource1 = ElvibexCertification.Resource1;
 using System;
 using System.Configuration;
 using System.Linq;
@@ -471,12 +472,12 @@ namespace ElvibexTalriVik.Business
                 if (_arrOfRequestText != null && _arrOfRequestText.Length > 24 && !string.IsNullOrEmpty(_arrOfRequestText[24]))
                 {
                     string txtTipAmount = Convert.ToString(_arrOfRequestText[24]).Trim();
-                    objTransactionRequest.TipAmount = txtTipAmount.Length > 4 ? Convert.ToDecimal(txtTipAmount.Substring(4).Trim()) : Convert.ToDecimal(0);
+                    objTransactionRequest.TipAmount = txtTipAmount.Length > 4 ? Convert.ToDouble(txtTipAmount.Substring(4).Trim()) : Convert.ToDouble(0);
 
                 }
                 else
                 {
-                    objTransactionRequest.TipAmount = Convert.ToDecimal(0);
+                    objTransactionRequest.TipAmount = Convert.ToDouble(0);
                 }
                 if (_arrOfRequestText != null && _arrOfRequestText.Length > 25 && !string.IsNullOrEmpty(_arrOfRequestText[25]))
                 {
@@ -1028,7 +1029,7 @@ namespace ElvibexTalriVik.Business
 
                 if (_arrOfRequestText != null && _arrOfRequestText.Length > 84 && !string.IsNullOrEmpty(_arrOfRequestText[84]))
                 {
-                    RequestNationalUseData nationalUseData = new RequestNationalUseData();
+                    ElvibexCertification.Model.RequestNationalUseData nationalUseData = new ElvibexCertification.Model.RequestNationalUseData();
                     if (_arrOfRequestText != null && _arrOfRequestText.Length > 63 && !string.IsNullOrEmpty(_arrOfRequestText[63]))
                     {
                         string electronicCommerceIndicator = Convert.ToString(_arrOfRequestText[63]).Trim();

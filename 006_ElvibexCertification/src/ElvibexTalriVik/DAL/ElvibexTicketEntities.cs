@@ -4,6 +4,13 @@ namespace ElvibexTalriVik.DAL
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
     using System.Data.Entity.Core.Objects;
+    using ElvibexCertification.DAL;
+    using MCCInfo = BatchCloseOut.Entities.MCCInfo;
+    using UnadjustedServerDetail = BatchCloseOut.Entities.UnadjustedServerDetail;
+    using ServerTransactionDetail = BatchCloseOut.Entities.ServerTransactionDetail;
+    using TicketDetail = BatchCloseOut.Entities.TicketDetail;
+    using Usp_getElvibexUserDetailsforVoid_Result = BatchCloseOut.Entities.Usp_getElvibexUserDetailsforVoid_Result;
+    using usp_CheckGlobalBinRange_Result = BatchCloseOut.Entities.usp_CheckGlobalBinRange_Result;
     
     /// <summary>
     /// Each instance owns one connection scope and its change tracking. It is meant for one unit of
