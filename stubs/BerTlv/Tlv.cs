@@ -11,6 +11,8 @@ namespace BerTlv
         public string HexValue { get; private set; }
         /// <summary>Length of the value in bytes.</summary>
         public int Length { get; private set; }
+        /// <summary>Length of the value in bytes, written in hex.</summary>
+        public string HexLength { get { return Length.ToString("X"); } }
         public ICollection<Tlv> Children { get; private set; }
 
         private Tlv(string hexTag, byte[] value, ICollection<Tlv> children)

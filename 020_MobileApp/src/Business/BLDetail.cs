@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using MobileApp.Model;
 using MobileApp.DAL;
+using CashTrackingModel = MobileApp.Model.CashTrackingModel;
 
 namespace MobileApp.Business
 {

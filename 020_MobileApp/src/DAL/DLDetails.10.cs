@@ -10,7 +10,7 @@ using log4net;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         #region Payment Data
 

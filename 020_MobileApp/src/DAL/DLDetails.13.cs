@@ -1,13 +1,4 @@
-using MobileApp.BAL;
-using MobileApp.Common;
-using MobileApp.Common.Cache;
-using MobileApp.Common.PaymentLegacy;
 using MobileApp.Model;
-using MobileApp.Model.Model;
-using MobileApp.Model.POSRedeemModels;
-using MobileApp.Model.ThirdPartyModels;
-using MobileApp.Operations;
-using NCR.Restaurant.BusinessLogicalObjects;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using MobileApp.Utility;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         #region Public Methods
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using Objects.ObjResponse.v1;
 using Newtonsoft.Json;
 using ElvaDor.Utility;
 using System.IO;

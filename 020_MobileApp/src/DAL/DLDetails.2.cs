@@ -1,6 +1,5 @@
 using BerTlv;
 using MobileApp.Model;
-using MobileApp.Model.ApiModels;
 using MobileApp.Model.TableModel;
 using MobileApp.Utility;
 using System;
@@ -16,12 +15,9 @@ using System.Security.Cryptography.X509Certificates;
 using System.Data.SqlClient;
 using System.Web;
 using ZendeskApp;
-using MobileApp.DAL.TableDetails;
 using System.Threading.Tasks;
 using DigitalGiftCard;
-using Dukpt;
 using ClosedXML.Excel;
-using ClosedXML.Excel.CalcEngine;
 
 namespace MobileApp.DAL
 {

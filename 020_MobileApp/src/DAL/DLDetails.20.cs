@@ -10,10 +10,8 @@ using MobileApp.Model;
 using MobileApp.Utility;
 using System.Net.Http.Headers;
 using System.Data.SqlClient;
-using MobileApp.BAL;
 using System.Data.Entity.Validation;
 
-using MobileApp.Model.ACH.ProfitStar;
 using System.Xml.Serialization;
 using System.Management;
 

@@ -10,14 +10,9 @@ using System.Xml.Serialization;
 
 using MobileApp;
 using MobileApp.Model;
-using MobileApp.Services.Helper;
-using MobileApp.Services;
 using MobileApp.Utility;
-using Dukpt;
-using MobileApp.Service;
 using System.IO;
 using System.Drawing.Imaging;
-using MobileApp.ZendeskService;
 using TwilioMessageServices;
 using System.Net.Http;
 using ElvaDor.Utility;

@@ -9,9 +9,8 @@ using System.Web;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
-        private string iosImageURL;
 
         public string UpdateInvoicePayment(InvoicePaymentRequest invoicePaymentRequest)
         {

@@ -42,7 +42,7 @@ namespace MobileApp.DAL
                         List<USP_GetParentUserList_Result> objusrDetail = _db.USP_GetParentUserList(userLogin.UserName).ToList();
                         if (objusrDetail != null && objusrDetail.Count > 0)
                         {
-                            int usrList = _db.MobileUserDetails.Where(x => x.EmailId == userLogin.UserName && x.Password == userPassword && x.IsActive == true && !x.IsDeleted).Count();
+                            int usrList = _db.MobileUserDetails.Where(x => x.EmailId == userLogin.UserName && x.Password == userPassword && x.IsActive == true && x.IsDeleted != true).Count();
                             if (usrList < 1)
                             {
                                 userLoginResponse.Message = GenericHandler.GetResourceValue("WrongPassword", userLogin.Language == null ? string.Empty : userLogin.Language);

@@ -20,9 +20,7 @@ using System.Data.SqlClient;
 using System.Reflection;
 using BerTlv;
 using ElvaDor.Utility;
-using Dukpt;
 using System.Web;
-using DigitalGiftCard.WalletPay;
 
 namespace MobileApp.DAL
 {

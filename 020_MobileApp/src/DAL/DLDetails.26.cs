@@ -1,4 +1,3 @@
-using Dukpt;
 using GiactServices;
 using MobileApp.Model;
 using MobileApp.Utility;

@@ -1,5 +1,4 @@
 using BerTlv;
-using Dukpt;
 using MobileApp.Model;
 using MobileApp.Model.TableModel;
 using MobileApp.Utility;

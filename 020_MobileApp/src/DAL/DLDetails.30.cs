@@ -4,6 +4,7 @@ using System.Linq;
 using MobileApp.Model;
 using MobileApp.Utility;
 using ClosedXML.Excel;
+using TableModel = MobileApp.Model.TableModel;
 
 namespace MobileApp.DAL
 {

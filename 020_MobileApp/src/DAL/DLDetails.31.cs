@@ -1,18 +1,13 @@
 using MobileApp.DAL;
 using MobileApp.Model;
-using MobileApp.Model.RequestModel;
-using MobileApp.Model.ResponseModel;
 using MobileApp.Utility;
 using Newtonsoft.Json;
-using ProfitStarsDM;
 using System;
 using System.Configuration;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity.Validation;
 using System.Linq;
-using EOD;
-using FirstDataMerchantApp;
 
 namespace MobileApp.DAL
 {
@@ -528,11 +523,11 @@ namespace MobileApp.DAL
                                     var lstObjRegister = MobileApp_Entities.AddRegister.Where(x => x.UserId == 0 && x.ParentUserId == userId && x.IsActive == true && x.IsDeleted == false).ToList();
                                     if (lstObjRegister != null && lstObjRegister.Count > 0)
                                     {
-                                        foreach (var objRegister in lstObjRegister)
+                                        foreach (var objHouseRegister in lstObjRegister)
                                         {
                                             var objUserRegisterDetails4 = new UserCashTrackRegisterDetails.UserRegisterDetails();
                                             List<UserCashTrackRegisterDetails.UserRegisterDetails.HouseEmployee> houseEmployee = new List<UserCashTrackRegisterDetails.UserRegisterDetails.HouseEmployee>();
-                                            var Employess = MobileApp_Entities.MobileUserDetails.Where(x => x.SubUserId == objUserLoginResponseData.UserId && x.RegisterId == objRegister.CT_UserId && x.IsActive == true && x.IsDeleted == false && x.Parent_UserId == objRegister.ParentUserId).ToList();
+                                            var Employess = MobileApp_Entities.MobileUserDetails.Where(x => x.SubUserId == objUserLoginResponseData.UserId && x.RegisterId == objHouseRegister.CT_UserId && x.IsActive == true && x.IsDeleted == false && x.Parent_UserId == objHouseRegister.ParentUserId).ToList();
                                             if (Employess != null && Employess.Count > 0)
                                             {
                                                 foreach (var emp in Employess)
@@ -546,20 +541,20 @@ namespace MobileApp.DAL
                                                     houseEmployee.Add(objUserRegisterHouseEmployee);
                                                 }
                                                 objUserRegisterDetails4.houseEmployees = houseEmployee;
-                                                objUserRegisterDetails4.RegisterId = objRegister.CT_UserId;
-                                                objUserRegisterDetails4.RegisterName = objRegister.CT_UserName;
-                                                objUserRegisterDetails4.MacAddress = objRegister.MacAddress;
-                                                objUserRegisterDetails4.AssignTo = objRegister.AssignTo;
-                                                objUserRegisterDetails4.UserId = objRegister.UserId;
-                                                objUserRegisterDetails4.ParentUserId = objRegister.ParentUserId;
-                                                objUserRegisterDetails4.DeviceName = objRegister.DeviceName;
-                                                objUserRegisterDetails4.RoleId = objRegister.RoleId;
-                                                objUserRegisterDetails4.RoleName = objRegister.RoleName;
-                                                objUserRegisterDetails4.isEmployeeAllowedToCashDrawer = objRegister.isEmployeeAllowedToCashDrawer;
-                                                objUserRegisterDetails4.isEmployeeAllowedToCashInOut = objRegister.isEmployeeAllowedToCashInOut;
-                                                objUserRegisterDetails4.IsTPT = objRegister.IsTPT;
-                                                objUserRegisterDetails4.IsBluetooth = objRegister.IsBluetooth;
-                                                objUserRegisterDetails4.IsMerchantAssignHouse = objRegister.IsMerchantAssignHouse;
+                                                objUserRegisterDetails4.RegisterId = objHouseRegister.CT_UserId;
+                                                objUserRegisterDetails4.RegisterName = objHouseRegister.CT_UserName;
+                                                objUserRegisterDetails4.MacAddress = objHouseRegister.MacAddress;
+                                                objUserRegisterDetails4.AssignTo = objHouseRegister.AssignTo;
+                                                objUserRegisterDetails4.UserId = objHouseRegister.UserId;
+                                                objUserRegisterDetails4.ParentUserId = objHouseRegister.ParentUserId;
+                                                objUserRegisterDetails4.DeviceName = objHouseRegister.DeviceName;
+                                                objUserRegisterDetails4.RoleId = objHouseRegister.RoleId;
+                                                objUserRegisterDetails4.RoleName = objHouseRegister.RoleName;
+                                                objUserRegisterDetails4.isEmployeeAllowedToCashDrawer = objHouseRegister.isEmployeeAllowedToCashDrawer;
+                                                objUserRegisterDetails4.isEmployeeAllowedToCashInOut = objHouseRegister.isEmployeeAllowedToCashInOut;
+                                                objUserRegisterDetails4.IsTPT = objHouseRegister.IsTPT;
+                                                objUserRegisterDetails4.IsBluetooth = objHouseRegister.IsBluetooth;
+                                                objUserRegisterDetails4.IsMerchantAssignHouse = objHouseRegister.IsMerchantAssignHouse;
                                                 userRegisterDetails.Add(objUserRegisterDetails4);
                                             }
                                         }

@@ -1,15 +1,9 @@
 using BerTlv;
-using DigitalGiftCard.Model;
-using DigitalGiftCard.Services.Utility;
-using DigitalGiftCard.Services.Utility.Manager;
 using MobileApp.Business;
 using MobileApp.Model;
 using MobileApp.Utility;
-using MobileApp.Utility.Authorize_Net;
-using MobileApp.Utility.Twilio;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Parago.WCF.Gateway.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -18,6 +18,10 @@ using ElvaDor.Utility;
 using Newtonsoft.Json;
 using System.Net.Http;
 using GiactServices;
+using ErrorLogging = MobileApp.Utility.ErrorLogging;
+using MessageLog = MobileApp.Utility.MessageLog;
+using GenericHandler = MobileApp.Utility.GenericHandler;
+using EmailRequest = MobileApp.Model.EmailRequest;
 
 namespace MobileApp.DAL
 {

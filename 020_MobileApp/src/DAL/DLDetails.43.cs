@@ -1,4 +1,3 @@
-using Paymentech;
 using System;
 using System.Linq;
 using System.Collections.Generic;
@@ -33,6 +32,7 @@ using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using System.Drawing.Imaging;
 using GiactServices;
+using EmailRequest = MobileApp.Model.EmailRequest;
 namespace MobileApp.DAL
 {
     public partial class DLDetails

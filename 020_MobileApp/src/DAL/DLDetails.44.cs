@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
 
 

@@ -9,7 +9,7 @@ using System.Text;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         #region Get Tag name, length and value on TagName
 

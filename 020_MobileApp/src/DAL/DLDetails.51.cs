@@ -1,13 +1,11 @@
 using System;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using MobileApp.Utility;
 using System.Configuration;
 using System.Data.Entity.Core.Objects;
-using MobileApp.Utility.Logger;
 using System.Web.Security;
 using MobileApp.Model;
 using System.Web.Script.Serialization;
@@ -15,9 +13,6 @@ using System.Net.Mail;
 using System.Net.Mime;
 using GiactServices;
 using System.Data.Entity;
-using SelraTroDbEntities;
-using CoreW2.BusinessCores;
-using CoreW2.Models.BO;
 using System.Net.Http;
 using Amazon.S3.Transfer;
 using Amazon.S3;
@@ -26,13 +21,9 @@ using Amazon.S3.Model;
 using ZendeskApp;
 
 using MobileApp.DAL;
-using MobileApp.Email.BusinessLayer;
-using DigitalGiftCard.BusinessLayer;
-using DigitalGiftCard.BusinessLayer.AceEntities;
-using PushNotifications.BusinessLayer;
 using System.IO.Compression;
 using ClosedXML.Excel;
-using Dukpt;
+using MobileDigitalGiftCardDetails = GiftCardTransaction.Entities.MobileDigitalGiftCardDetails;
 
 namespace MobileApp.DAL
 {

@@ -11,28 +11,24 @@ using System.Runtime.ExceptionServices;
 using System.ServiceModel;
 using ElvaDor;
 using System.Net.Sockets;
-using static MobileApp.Model.FrchiseGroupStaticClass.FranchiseGroup;
 using Newtonsoft.Json;
 using System.Dynamic;
 using System.Security.Cryptography;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using DigitalGiftCard;
-using MobileApp.Model.PhoenixEODModel;
 using System.Net.Mail;
 using System.Collections.Concurrent;
 using System.Xml.Serialization;
 using System.Data.OleDb;
 using System.Configuration.Provider;
 using System.Data.SqlClient;
-using MobileApp.Model.LoyalityGroup;
 using Tanneryd.BulkOperations.EF6;
 
 namespace MobileApp.DAL
 {
     public partial class DLDetails
     {
-        TwilioMessageServices.BusinessLayer.SendMessageDetail _objSendMessageDetail;
         /// <summary>
         /// This function is use to add a new modifier group or update an existing one, together with its modifiers, for the merchant of the logged in user.
         /// </summary>

@@ -8,16 +8,12 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Web;
-using static MobileApp.Utility.MessageLog;
-using static MobileApp.Model.RestaurantListResponse;
-using static MobileApp.Model.UserState;
 using log4net;
 using System.Data.Entity.SqlServer;
 using System.Data.Entity;
 using System.Transactions;
 using Tanneryd.BulkOperations.EF6;
 using System.Data.Entity.Core;
-using MobileApp.App_Start;
 
 namespace MobileApp.DAL
 {

@@ -1,6 +1,4 @@
-using MobileApp.API.Controllers;
 using MobileApp.Business;
-using MobileApp.DAL.Common;
 using MobileApp.Model;
 using MobileApp.Utility;
 using System;

@@ -1,7 +1,5 @@
 namespace MobileApp.DAL
 {
-    using ACH;
-    using ACH.Model;
     using ACHProfitStar;
     using System;
     using System.Collections.Generic;
@@ -10,12 +8,10 @@ namespace MobileApp.DAL
     using System.Web;
     using System.Text;
     using log4net;
-    using Dukpt;
     using System.Web.Script.Serialization;
     using System.Security.Cryptography;
     using MobileApp.Model;
     using MobileApp.Business;
-    using MobileApp.Model.StaticTableDTO;
     using System.Data.Entity.Core.Objects;
     using Utility;
     using System.ServiceModel.Web;

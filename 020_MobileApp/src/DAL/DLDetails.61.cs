@@ -5,7 +5,6 @@ using System.Linq;
 using System.Web;
 using MobileApp.Model;
 using System.Data.SqlClient;
-using MobileApp.AppCodes;
 using DigitalGiftCard;
 using System.IO;
 using System.Configuration;
@@ -13,11 +12,10 @@ using log4net;
 using System.Net.Mail;
 using System.Net.NetworkInformation;
 using ElvaDor.Utility;
-using MobileApp.Extensions;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         #region Payment Mailer
 

@@ -6,18 +6,14 @@ using MobileApp.Model;
 using MobileApp.Utility;
 using System.Web;
 using System.Web.Script.Serialization;
-using CCAvenuePayment;
 using System.Web.Security;
 using System.Data.SqlClient;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
-using MobileApp.Helper;
 using System.Data;
 using static MobileApp.Utility.MobileAppStaticValue;
-using PayProGWControllers.NetLinkProNamespace_V8_5;
 using DataTable = System.Data.DataTable;
-using PaymentController.SharedCode;
 
 namespace MobileApp.DAL
 {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Tanneryd.BulkOperations.EF6;
 using log4net;
-using Dukpt;
 using System.Web.Configuration;
 using System.Xml.Serialization;
 using ACHProfitStar;

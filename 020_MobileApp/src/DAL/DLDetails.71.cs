@@ -10,7 +10,6 @@ using ACHProfitStar;
 using DigitalGiftCard;
 using GiactServices;
 using System.Security;
-using WCFParadigmGateway.BusinessModel;
 
 namespace MobileApp.DAL
 {

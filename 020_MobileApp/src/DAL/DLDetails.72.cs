@@ -1,10 +1,8 @@
 using ACHProfitStar;
-using BelviRia.IdentifyIDScan.Models;
 using System;
 using System.Configuration;
 using System.Net.Http.Headers;
 using System.Web;
-using MobileApp.Common;
 using MobileApp.Model;
 using Newtonsoft.Json;
 using System.IO;
@@ -15,7 +13,6 @@ using System.IO.Compression;
 using System.Data.SqlClient;
 using System.Data.Entity.Core.Objects;
 using Newtonsoft.Json.Linq;
-using MobileApp.Model.GiactModels;
 using ClosedXML.Excel;
 
 namespace MobileApp.DAL

@@ -10,7 +10,6 @@ namespace MobileApp.DAL
 {
     public partial class DLDetails
     {
-        BLQuantityManagement blQuantitymanage;
 
         public OrderVoidResponse VoidOrder(OrderVoidRequest orderVoidRequest)
         {

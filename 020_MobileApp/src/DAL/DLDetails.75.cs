@@ -1,15 +1,11 @@
 using ACHProfitStar.DAL;
-using ACHProfitStar.Model;
 using ACHProfitStar.ModelAch;
 using Amazon;
 using Amazon.S3;
 using Amazon.S3.Model;
 using Amazon.S3.Transfer;
-using Dukpt;
 using MobileApp.Business;
 using MobileApp.Model;
-using MobileApp.Model.RalrevikDashBoard;
-using MobileApp.Model.WooCommerce;
 using MobileApp.Utility;
 using Newtonsoft.Json;
 using System;

@@ -284,7 +284,7 @@ namespace MobileApp.DAL
                                     int? mpdCreatedOn = getPaymentDetailsResult.MPDCreatedOn;
                                     int CashierId = mpdCreatedOn.GetValueOrDefault();
                                     bool? mpdIsSubUser = getPaymentDetailsResult.MPDIsSubUser;
-                                    string employeeNameById = this.getEmployeeNameById(appEntities, CashierId, mpdIsSubUser);
+                                    string employeeNameById = this.getEmployeeNameById(appEntities, CashierId, mpdIsSubUser.GetValueOrDefault());
                                     local.CashierName = employeeNameById;
                                     paymentDetail.IsTipAdjusted = new bool?(getPaymentDetailsResult.MPDIsTipAdjusted);
                                     paymentDetail.OrderNumber = getPaymentDetailsResult.MPDOrderNumber;

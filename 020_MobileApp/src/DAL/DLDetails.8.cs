@@ -8,8 +8,6 @@ using System.Web.Script.Serialization;
 using System.Security;
 using System.Data.Entity;
 using System.Data.SqlClient;
-using SqlDataAccess;
-using MobileApp.Repository.Interface;
 
 namespace MobileApp.DAL
 {

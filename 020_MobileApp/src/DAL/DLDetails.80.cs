@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         public MobilePaymentDetailResponse captureBulkTransaction(TipAdjustmentInRestaurant Request, MerchantInfo objMerchantInfo, MobileApp_Entities databaseEntities)
         {

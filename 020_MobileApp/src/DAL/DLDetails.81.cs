@@ -8,7 +8,7 @@ using System.Web.Script.Serialization;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         public MobilePaymentDetailResponse captureWithTipAmount(TipAdjustmentInRestaurant Request, MerchantInfo objMerchantInfo, MobileApp_Entities databaseEntities)
         {

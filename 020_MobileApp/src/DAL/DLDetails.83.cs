@@ -1,4 +1,3 @@
-using log4net.Config;
 using log4net;
 using MobileApp.Model;
 using MobileApp.Utility;

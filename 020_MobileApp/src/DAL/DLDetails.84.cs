@@ -15,7 +15,7 @@ namespace MobileApp.DAL
     /// <summary>
     /// DigitalGiftCardDetails Data Access class.
     /// </summary>
-    public class DLDetails
+    public partial class DLDetails
     {
         #region Class region
 

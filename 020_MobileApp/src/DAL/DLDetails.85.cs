@@ -1,5 +1,4 @@
 using MobileApp.Model;
-using MobileApp.Model.Model;
 using MobileApp.Model.TableModel;
 using MobileApp.Utility;
 using System;
@@ -8,7 +7,6 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using static MobileApp.Model.ListGiftTransactionResponse;
 
 namespace MobileApp.DAL
 {

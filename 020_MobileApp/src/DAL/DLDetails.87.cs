@@ -1,18 +1,12 @@
-using MobileApp.Consts;
-using MobileApp.DAL.Common;
-using MobileApp.Models;
 using System;
 using System.Linq;
 using System.Web;
 using System.Data;
 using System.Data.SqlClient;
-using MobileApp.DBModel.Models;
-using MobileApp.DBModel;
-using MobileApp.Models.APIResponse;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         /// <summary>
         /// Purpose: get refund employee name

@@ -17,7 +17,6 @@ using System.Web.UI;
 using System.Net.Http;
 using static MobileApp.Utility.MobileAppStaticValue;
 using System.ServiceModel.Configuration;
-using MobileApp.Service;
 using Newtonsoft.Json;
 
 namespace MobileApp.DAL

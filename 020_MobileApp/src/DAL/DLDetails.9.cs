@@ -6,7 +6,7 @@ using System.Web;
 
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         /// <summary>
         /// Returns null only when no payment has the given number; errors are logged and do not

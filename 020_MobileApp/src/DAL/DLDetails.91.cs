@@ -1,5 +1,3 @@
-using BerSource.ATH;
-using Dukpt;
 using MobileApp.Model;
 using MobileApp.Utility;
 using System;
@@ -24,7 +22,6 @@ namespace MobileApp.DAL
         string mailEnableSSL = ConfigurationManager.AppSettings["MailEnableSSL"];
 
 
-        MobileApp.Business.BLQuantityManagement blQuantitymanage = new Business.BLQuantityManagement();
 
         /// <summary>
         /// To get batch detail report

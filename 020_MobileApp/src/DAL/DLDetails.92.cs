@@ -1,7 +1,5 @@
 using log4net;
 using Microsoft.SqlServer.Server;
-using MobileApp.BL;
-using MobileApp.Common;
 using MobileApp.Model;
 using System;
 using System.Collections.Generic;
@@ -16,10 +14,9 @@ using System.Net;
 using System.Net.Http;
 using System.Runtime.ConstrainedExecution;
 using static System.Net.Mime.MediaTypeNames;
-using MobileApp.Common;
 namespace MobileApp.DAL
 {
-    public class DLDetails
+    public partial class DLDetails
     {
         /// <summary>
         /// Saves discounts for one split payment; every entry is taken to belong to the same

@@ -1,7 +1,6 @@
 using MobileApp.Model;
 using MobileApp.Model.TableModel;
 using MobileApp.Utility;
-using MobileApp.Model.DalResponse;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,14 +11,9 @@ using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using Amazon.S3.Model;
 using System.Web.UI;
-using MobileApp.Model.Order.Request;
-using MobileApp.Model.Order.Response;
-using MobileApp.Model.DAL.DE;
-using Amazon.Runtime.Internal;
 using Tanneryd.BulkOperations.EF6;
 using System.Data.Entity;
 using System.Net.Http;
-using MobileApp.Model.Hold.Response;
 
 namespace MobileApp.DAL
 {

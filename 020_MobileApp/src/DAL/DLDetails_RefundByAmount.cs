@@ -14,6 +14,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web.Script.Serialization;
+using Items = MobileApp.Model.Items;
 namespace MobileApp.DAL
 {
     public partial class DLDetails

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using static MobileApp.Model.SyncInfoModel;
+using MobileApp.Model.SyncInfoModel;
 
 namespace MobileApp.DAL
 {

@@ -2,7 +2,6 @@ using ACHProfitStar.DAL;
 using ACHProfitStar.ModelAch;
 using GiactServices.Models;
 using MobileApp.Model;
-using MobileApp.Model.Request;
 using MobileApp.Model.TableModel;
 using MobileApp.Utility;
 using Newtonsoft.Json;
@@ -19,6 +18,7 @@ using System.Security.Cryptography;
 using MobileApp.Business;
 using System.Data.SqlClient;
 using System.Data.Entity;
+using Items = MobileApp.Model.Items;
 
 namespace MobileApp.DAL
 {

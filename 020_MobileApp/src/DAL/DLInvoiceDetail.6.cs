@@ -10,7 +10,7 @@ namespace MobileApp.DAL
     /// whole payment or a split payment. Methods that take a MobileApp_Entities use the caller's
     /// context and leave its disposal to the caller; the others open and dispose their own.
     /// </summary>
-    public class DLInvoiceDetail
+    public partial class DLInvoiceDetail
     {
         /// <summary>
         /// This method is use to get item modifiers from ItemId and invoiceId

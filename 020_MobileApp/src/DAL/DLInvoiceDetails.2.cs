@@ -9,34 +9,14 @@ using System.IO;
 using MobileApp.Utility;
 using System.Runtime.CompilerServices;
 using BerTlv;
-using ProfitStars.DevConnect.ACH;
-using prepaid.UserSummary;
-using MobileApp.Model.WaitingListModel;
-using static MobileApp.Model.customerProfileInfo;
 using Newtonsoft.Json.Linq;
 using TwilioMessageServices;
 using System.Web;
-using Dukpt.Commands;
 
-using Renci.SshNet;
-using KioskApp.Model;
-using Dukpt;
-using Dukpt.Utility;
-using DigitialGiftCard.Utility;
-using DigitialGiftCard.Model;
-using digital_sdk.Credit;
-using ArtemBruncevskis.BaseI.Messages;
-using System.Data.Objects;
-using ProfitStars.DevConnect.ACH;
-using Microsoft.Office.Interop.Excel;
 using DataTable = System.Data.DataTable;
-using Microsoft.Office.Interop.Excel;
-using Application = Microsoft.Office.Interop.Excel.Application;
 using System.Data.OleDb;
 using System.Web.UI;
 using MobileApp.Model.TableModel;
-using DigitialGiftCard.Gateway;
-using DigitialGiftCard.Gateway.Model;
 
 namespace MobileApp.DAL
 {

@@ -1,5 +1,4 @@
 using MobileApp.Model;
-using MobileApp.Model.Helper;
 using MobileApp.Utility;
 using Newtonsoft.Json;
 using System;

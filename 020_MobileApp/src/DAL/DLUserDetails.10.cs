@@ -4,18 +4,13 @@ using System.Linq;
 using System.Web;
 using System.Net.Http;
 using System.Web.Configuration;
-using MobileApp.DataServices;
 using MobileApp.Model;
 using MobileApp.Model.CashTrackingModel;
 using MobileApp.Utility;
 using System.Net.Http.Headers;
 using System.Xml.Serialization;
-using MobileApp.BusinessLogic;
 using MobileApp.DAL;
 
-using MobileApp.Model.Common;
-using MobileApp.Model.Menu;
-using MobileApp.Model.UserModel;
 
 
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
+using CashTrackingModel = MobileApp.Model.CashTrackingModel;
 
 namespace MobileApp.DAL
 {

@@ -1,6 +1,3 @@
-using MobileApp.BE.Utility;
-using MobileApp.Common;
-using MobileApp.Common.Class;
 using MobileApp.Utility;
 using System;
 using System.Data;

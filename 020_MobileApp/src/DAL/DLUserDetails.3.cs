@@ -1,5 +1,4 @@
 using MobileApp.Model.CashTrackingModel;
-using MobileApp.Model.POSTools;
 using MobileApp.Utility;
 using System;
 using System.Collections.Generic;

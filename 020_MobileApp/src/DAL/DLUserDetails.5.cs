@@ -5,17 +5,8 @@ using System.Linq;
 using System.Web;
 using System.Data.SqlClient;
 using MobileApp.Model;
-using MobileApp.Model.APIModel;
 using MobileApp.Model.CashTrackingModel;
-using MobileApp.Model.UserPermissionCashRegister;
 using MobileApp.Utility;
-using static MobileApp.Model.APIModel.AccountPermissionResponse;
-using static MobileApp.Utility.EmailHelper;
-using MobileApp.Model.EmployeeModel;
-using MobileApp.Model.PaymentMethodModel;
-using MobileApp.Model.ipadmenu;
-using MobileApp.Model.RpmModusLink;
-using MobileApp.Model.RestaurantInventory;
 
 namespace MobileApp.DAL
 {

@@ -9,6 +9,7 @@ using MobileApp.Utility;
 using Tanneryd.BulkOperations.EF6;
 using Newtonsoft.Json;
 using MobileApp.Model.CashTrackingModel;
+using CashTrackingModel = MobileApp.Model.CashTrackingModel;
 
 namespace MobileApp.DAL
 {

@@ -1,27 +1,19 @@
 using MobileApp.Model;
 using MobileApp.Model.CashTrackingModel;
 using MobileApp.Utility;
-using MobileApp.ViewModel;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
-using MobileApp.Services;
-using WCFParadigm.Utility;
-using MobileApp.Static;
 using log4net;
-using static MobileApp.Model.CustomModel;
 using TwilioMessageServices;
 using System.Data;
-using DigitalSOLUTIONS.DigitalGiftCard;
 using System.Data.Entity;
-using static MobileApp.Model.GiactACHModel;
 using Tanneryd.BulkOperations.EF6;
 using System.Security.Policy;
 using System.Net.Mail;
-using static MobileApp.Model.AddressValidationModel;
 using System.Data.Entity.Validation;
 
 namespace MobileApp.DAL

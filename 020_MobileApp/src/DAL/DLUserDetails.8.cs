@@ -15,16 +15,9 @@ using System.Data.Entity;
 using static MobileApp.Utility.GenericHandler;
 using System.Data;
 using DigitalGiftCard;
-using MobileApp.ACH;
 using System.Xml.Serialization;
-using static MobileApp.Model.InviteUserRequest;
-using ZendeskApi_v2.Models.Groups;
-using static MobileApp.Model.UserModel.SubUserModel;
-using static MobileApp.Model.UserModel.RegisterModel;
-using static MobileApp.Model.UserModel.RegisterPrintModel;
 using MobileApp.Model.CashTrackingModel;
-using static MobileApp.Utility.GenericHandlerV1;
-using static MobileApp.Model.CashTrackingModel.FinalCashCountRequest;
+using MobileApp.Utility;
 
 namespace MobileApp.DAL
 {

@@ -9,9 +9,8 @@ namespace MobileApp.DAL
     /// <summary>
     /// Data layer for user details
     /// </summary>
-    public class DLUserDetails
+    public partial class DLUserDetails
     {
-        DLDetails objDLDetails;
 
         // Cash Tracking
         /// <summary>

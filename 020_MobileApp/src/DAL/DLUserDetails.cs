@@ -1,12 +1,12 @@
 using log4net;
 using MobileApp.Model;
-using MobileApp.Model.BillPaymentModel;
 using MobileApp.Utility;
 using System;
 using System.Data.Entity.Validation;
 using System.Linq;
 using System.Transactions;
 using static MobileApp.Utility.GenericHandler;
+using CashTrackingModel = MobileApp.Model.CashTrackingModel;
 
 namespace MobileApp.DAL
 {

@@ -153,7 +153,7 @@ namespace MobileApp.DAL
                         objInvoiceDetail.SendVia = sendVia;
                         objInvoiceDetail.CustomerMobileNumber = phoneNo;
                         objInvoiceDetail.CustomerEmailId = email;
-                        objCashReceiptResponse = GenerateResponse(objInvoiceDetail, Language, Invoice: "Invoice", appName, countryCodeKey: resendReceiptRequest.CountryCodeKeyValue, optionalWhatappNumber: resendReceiptRequest.WhatsappNumber);
+                        objCashReceiptResponse = GenerateResponse(objInvoiceDetail, Language, InvoiceType: "Invoice", appName, CountryCodeKeyValue: resendReceiptRequest.CountryCodeKeyValue, WhatsappNumber: resendReceiptRequest.WhatsappNumber);
                         objCashReceiptResponse.Status = GenericHandler.GetResourceValue("Success", Language);
                         objCashReceiptResponse.StatusCode = MobileAppStaticValue.statusCodeSuccess;                        
                     }
@@ -237,7 +237,7 @@ namespace MobileApp.DAL
                         objInvoiceDetail.Parent_InvoiceNumber = objInvoiceResponse.ResponseData.Parent_InvoiceNumber;
                         objInvoiceDetail.IsRecurringPayment = objInvoiceResponse.ResponseData.IsRecurringPayment;
                         objInvoiceDetail.Parent_UserID = Convert.ToInt32(results.Parent_UserId);
-                        objCashReceiptResponse = GenerateResponse(objInvoiceDetail, Language, Invoice: "Reminder", appName: appName, customMessage, invoiceReminderRequest.CountryCodeKeyValue,invoiceReminderRequest.WhatsappNumber);
+                        objCashReceiptResponse = GenerateResponse(objInvoiceDetail, Language, InvoiceType: "Reminder", AppName: appName, customMessage, invoiceReminderRequest.CountryCodeKeyValue,invoiceReminderRequest.WhatsappNumber);
                         objCashReceiptResponse.Message = GenericHandler.GetResourceValue("ReminderSent", Language);
                         objCashReceiptResponse.Status = GenericHandler.GetResourceValue("Success", Language);
                         objCashReceiptResponse.StatusCode = MobileAppStaticValue.statusCodeSuccess;
@@ -359,13 +359,13 @@ namespace MobileApp.DAL
                         case "invoice":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             var bodyInvoice = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyInvoice, Language, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyInvoice, Language, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             break;
                         case "emv":
                         case "card":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             var bodyCard = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCard, Language, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCard, Language, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             break;
                         case "cash":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
@@ -373,12 +373,12 @@ namespace MobileApp.DAL
                             if (orderDiscounts != null)
                             {
                                 var bodyCash = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCash, Language, null, orderDiscounts, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCash, Language, null, orderDiscounts, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             }
                             else
                             {
                                 var bodyCash = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCash, Language, null, orderDiscounts, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCash, Language, null, orderDiscounts, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             }
                             break;
                         case "refund":
@@ -387,44 +387,44 @@ namespace MobileApp.DAL
                             if (orderDiscounts != null)
                             {
                                 var bodyRefund = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyRefund, Language, null, orderDiscounts, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyRefund, Language, null, orderDiscounts, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             }
                             else
                             {
                                 var bodyRefund = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyRefund, Language, null, orderDiscounts, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                                objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyRefund, Language, null, orderDiscounts, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             }
                             break;
                         case "redeem":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             var body = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, body, Language, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, body, Language, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             break;
                         case "recurring":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             var bodyRecurring = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyRecurring, Language, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyRecurring, Language, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             break;
                         case "ach":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             orderDiscounts = invoiceResponse.ResponseData.OrderDiscounts;
                             var bodyAch = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyAch, Language, null, invoiceResponse.ResponseData.OrderDiscounts, paymentDetails: paymentDetail,isReviewGenerationEnable: isReviewGenerationEnable,appName:appName,country:countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyAch, Language, null, invoiceResponse.ResponseData.OrderDiscounts, paymentDetail: paymentDetail,IsReviewGeneration: isReviewGenerationEnable,AppName: appName,CountryCode: countryCodeKey);
                             break;
                         case "check":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             var bodyCheck = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCheck, Language, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyCheck, Language, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             break;
                         case "mrdc":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             var bodyMrdc = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyMrdc, Language, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyMrdc, Language, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             break;
                         case "athmovil":
                             paymentDetail = invoiceResponse.ResponseData.PaymentDetails;
                             var bodyAthmovil = PopulateMailerBody(objInvoiceDetail, invoiceResponse.ResponseData.MerchantInfo, invoiceResponse.ResponseData.CustomerInfo, invoiceResponse.ResponseData.Items, tenderType, null, paymentDetail, isReviewGenerationEnable, IsReceiptLogoFlagEnable, orderDiscounts, splitItemsDiscounts);
-                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyAthmovil, Language, paymentDetails: paymentDetail, isReviewGenerationEnable: isReviewGenerationEnable, appName: appName, country: countryCodeKey);
+                            objCashReceiptResponse = GenerateResponseForMail(objInvoiceDetail, invoiceResponse.ResponseData.Items, invoiceResponse.ResponseData.MerchantInfo, bodyAthmovil, Language, paymentDetail: paymentDetail, IsReviewGeneration: isReviewGenerationEnable, AppName: appName, CountryCode: countryCodeKey);
                             break;
                 }
                 objCashReceiptResponse.Status = GenericHandler.GetResourceValue("Success", Language);

@@ -28,5 +28,8 @@ namespace MobileApp.DAL
         /// Navigation back to the owning invoice, matched through InvoiceID.
         /// </summary>
         public virtual InvoiceDetails InvoiceDetails { get; set; }
+        public string createdBy { get; set; }
+        public int UserId { get; set; }
+        public bool IsDeleted { get; set; }
     }
 }

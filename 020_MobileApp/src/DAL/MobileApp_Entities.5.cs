@@ -1,4 +1,3 @@
-using MobileApp.Models;
 using System;
 using System.Data.Entity;
 

@@ -5,6 +5,7 @@ namespace MobileApp.DAL
     using System.Data.Entity.Core.Objects;
     using System.Linq;
     using System.Data.Entity.Infrastructure;
+    using MobileDigitalGiftCardDetails = GiftCardTransaction.Entities.MobileDigitalGiftCardDetails;
 
     public partial class MobileApp_Entities : DbContext
     {

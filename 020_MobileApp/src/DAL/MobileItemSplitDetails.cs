@@ -34,5 +34,9 @@ namespace MobileApp.DAL
         public Nullable<System.DateTime> ModifiedDate { get; set; }
         public Nullable<double> PaidODAmount { get; set; }
         public Nullable<double> PaidTaxAmount { get; set; }
+        public string Act { get; set; }
+        public string RemainQuantity { get; set; }
+        public string Split { get; set; }
+        public bool IsDelete { get; set; }
     }
 }

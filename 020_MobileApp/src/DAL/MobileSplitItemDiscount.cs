@@ -18,5 +18,6 @@ namespace MobileApp.DAL
         /// The flag picks dollars or percent for Amount.
         /// </summary>
         public bool dollarOrPercent { get; set; }
+        public string Dollar { get; set; }
     }
 }

@@ -97,5 +97,8 @@ namespace MobileApp.DAL
         public string Type { get; set; }
         public Nullable<int> InvoiceId { get; set; }
         public string ItemReference { get; set; }
+        public int TransactionFeeToMerchantType { get; set; }
+        public string TransactionFeeToMerchant { get; set; }
+        public string InterchangeFee { get; set; }
     }
 }

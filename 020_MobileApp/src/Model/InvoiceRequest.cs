@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Dynamic;
 using Newtonsoft.Json;
-using MobileApp.BLL;
 
 namespace MobileApp.Model
 {

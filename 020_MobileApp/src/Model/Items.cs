@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using MobileApp.Resources;
 
 namespace MobileApp.Model
 {

@@ -1,4 +1,3 @@
-using MobileApp.Common;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;
 using System.Web;

@@ -1,4 +1,3 @@
-using MobileApp.ViewModel;
 
 namespace MobileApp.Model
 {

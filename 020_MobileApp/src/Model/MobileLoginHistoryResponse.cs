@@ -1,4 +1,3 @@
-using MobileApp.Common;
 using MobileApp.Utility;
 using System.Collections.Generic;
 using System.Security.Cryptography;

@@ -1492,6 +1492,8 @@ namespace MobileApp.Model
         public bool Status { get; set; }
         public string TableNumber { get; set; }
         public string Usertabledata { get; set; }
+        public string ResponseResult { get; set; }
+        public RemainItemsResponseDataBody ResponseBody { get; set; }
     }
     #endregion
 

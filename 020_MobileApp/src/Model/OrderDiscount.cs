@@ -14,5 +14,6 @@ namespace MobileApp.Model
         public decimal? Amount { get; set; }
         public bool DollarOrPercent { get; set; }
         public bool CustomDiscount { get; set; }
+        public string DueDateInDays { get; set; }
     }
 }

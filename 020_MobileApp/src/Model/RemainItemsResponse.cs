@@ -63,5 +63,6 @@ namespace MobileApp.Model
         /// </summary>
         public bool IsUserVerfied { get; set; }
         public bool IsRefundAllow { get; set; }
+        public ResponseData ResponseResult { get; set; }
     }
 }

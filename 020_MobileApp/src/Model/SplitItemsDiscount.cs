@@ -16,5 +16,7 @@ namespace MobileApp.Model
         public Nullable<decimal> Price { get; set; }
         public Nullable<decimal> Amount { get; set; }
         public string Discount { get; set; }
+        public int ItemId { get; set; }
+        public string OrderDiscountID { get; set; }
     }
 }

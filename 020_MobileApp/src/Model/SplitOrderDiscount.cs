@@ -22,5 +22,6 @@ namespace MobileApp.Model
         public int SplitId { get; set; }
         public bool CustomDiscount { get; set; }
 
+        public string OrderDiscountID { get; set; }
     }
 }

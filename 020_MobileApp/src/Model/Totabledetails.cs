@@ -39,5 +39,10 @@ namespace MobileApp.Model
         public int Tableid { get; set; }
         public string Tablename { get; set; }
         public bool isSelected { get; set; }
+        public string TableName { get; set; }
+        public int TableId { get; set; }
+        public bool IsTableAssigned { get; set; }
+        public bool IsTableOrder { get; set; }
+        public string AssignedTo { get; set; }
     }
 }

@@ -293,4 +293,30 @@ namespace MobileApp.Utility
         FilterId = 4
     }
     #endregion
+    /// <summary>
+    /// Codes of the payment methods an invoice allows (InvoiceRequest.AllowedPaymentMethod).
+    /// </summary>
+    public enum AppAllowedPaymentmethod
+    {
+        ACH = 1,
+        CardTransaction = 2,
+        ApplePay = 3,
+        GooglePay = 4,
+        SamsungPay = 5,
+        WalletPay = 6,
+        GiftCard = 7
+    }
+    /// <summary>
+    /// The same codes under the names the recurring-invoice code uses.
+    /// </summary>
+    public enum PaymentMethods
+    {
+        ACH = 1,
+        Card = 2,
+        ApplePay = 3,
+        GooglePay = 4,
+        SamsungPay = 5,
+        WalletPay = 6,
+        GiftCardPay = 7
+    }
 }

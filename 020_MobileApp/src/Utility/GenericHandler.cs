@@ -15,6 +15,7 @@ using MobileApp.DAL;
 using System.Threading.Tasks;
 using System.Net.Http;
 using Newtonsoft.Json;
+using static ElvibexCertification.DAL.StringExtensions;
 
 namespace MobileApp.Utility
 {

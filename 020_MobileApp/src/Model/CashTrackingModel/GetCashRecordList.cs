@@ -8,7 +8,7 @@ namespace MobileApp.Model.CashTrackingModel
     public class GetCashRecordList
     {
         public string Message { get; set; }
-        public string StatusCode { get; set; }
+        public int StatusCode { get; set; }
         public string Status { get; set; }
         public List<GetCashRecords> ResponseData { get; set; }
     }

@@ -1,4 +1,3 @@
-using DAL.CashTracking;
 using MobileApp.DAL;
 using System.Collections.Generic;
 

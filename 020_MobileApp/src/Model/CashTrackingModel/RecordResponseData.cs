@@ -1,4 +1,3 @@
-using DAL.CashTracking;
 using System.Collections.Generic;
 using System.Web;
 

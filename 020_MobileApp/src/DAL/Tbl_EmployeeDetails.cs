@@ -1,0 +1,9 @@
+namespace MobileApp.DAL
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class Tbl_EmployeeDetails
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+
+namespace MobileApp.Model
+{
+    public class EmailRequest
+    {
+        public string ToEmailId { get; set; }
+        public string ToBCCEmailId { get; set; }
+        public string Subject { get; set; }
+        public string Body { get; set; }
+        public string ToCCEmailId { get; set; }
+        public string Host { get; set; }
+        public bool EnableSsl { get; set; }
+        public bool UseDefaultCredentials { get; set; }
+        public string FromPassword { get; set; }
+        public string FromEmailAddress { get; set; }
+        public string FromEmailId { get; set; }
+        public int Port { get; set; }
+    }
+}

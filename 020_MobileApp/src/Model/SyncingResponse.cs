@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+namespace MobileApp.Model
+{
+    public class SyncingResponse
+    {
+        public SyncingResponseData ResponseData { get; set; }
+        public string Status { get; set; }
+        public string StatusCode { get; set; }
+        public string Message { get; set; }
+    }
+}

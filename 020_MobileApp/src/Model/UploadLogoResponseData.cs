@@ -1,0 +1,9 @@
+using System;
+using System.Collections.Generic;
+
+namespace MobileApp.Model
+{
+    public class UploadLogoResponseData
+    {
+    }
+}
