@@ -1,4 +1,3 @@
-using CashService.AdapterLayer;
 using CashService.TransactionEntities;
 using CashService.Utility;
 using Newtonsoft.Json;

@@ -10,7 +10,7 @@ using CashService.TransactionEntities;
 
 namespace CashService.Business
 {
-    public static class ParseXmlNAction
+    public static partial class ParseXmlNAction
     {
         public static TransactionJsonResponse DuplicateReceiptDetail(string UserName, string CloverGeneratedId, string SystemTrace)
         {
@@ -128,17 +128,17 @@ namespace CashService.Business
                         objTrans = new TransactionJsonResponse();
                         objTrans.IVULottoNumber = string.IsNullOrEmpty(VIFLoTonumber) ? string.Empty : CashTransactionStaticValue.ControlPrint + VIFLoTonumber;
                         objTrans.IVUDrawInfo = string.Empty;
-                        objTrans.MuncipalTax = VIFLoTo.MuncipalTax;
-                        objTrans.SalesTax = VIFLoTo.SalesTax;
+                        objTrans.MuncipalTax = Convert.ToDecimal(VIFLoTo.MuncipalTax);
+                        objTrans.SalesTax = Convert.ToDecimal(VIFLoTo.SalesTax);
                         objTrans.SystemTrace = VIFLoTo.SystemTrace;
-                        objTrans.Total = VIFLoTo.TotalAmount;
+                        objTrans.Total = Convert.ToDecimal(VIFLoTo.Total);
                         objTrans.TransactionAmount = VIFLoTo.TaxableAmount;
                         objTrans.TransactionID = VIFLoTo.TransactionID;
                         objTrans.TransactionType = VIFLoTo.TransactionType;
                         objTrans.MerchantAddress = Address;
                         objTrans.ResponseCode = responseCode;
                         objTrans.CloverGeneratedId = VIFLoTo.CloverGeneratedId;
-                        objTrans.ServiceTaxAmount = VIFLoTo.ServiceTax;
+                        objTrans.ServiceTaxAmount = Convert.ToDecimal(VIFLoTo.ServiceTax);
                         objTrans.NonTaxableAmount = VIFLoTo.NonTaxableAmount;
                         objTrans.ControlSignature = string.IsNullOrEmpty(VIFLoTonumber) ? string.Empty : CashTransactionStaticValue.ControlSignature;
 

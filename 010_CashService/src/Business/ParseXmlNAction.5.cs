@@ -1,4 +1,3 @@
-using CashService.Models;
 using CashService.Utility;
 using System;
 using System.Linq;

@@ -4,20 +4,13 @@ using System.Text;
 using CashService.Entities;
 using CashService.TransactionEntities;
 using CashService.Utility;
-using CashService.TwilioMessageServices;
-using CashService.ZendeskApp;
-using System.Data.Linq.SqlClient;
 using System.Data;
 using System.Data.SqlClient;
 using System.Transactions;
 using System.Web.Script.Serialization;
 using System.Security.Cryptography;
 using System.Net.Security;
-using WCFGlobalBinAPI;
 using System.Runtime.Serialization.Json;
-using CalvoVia;
-using WalletUNUtility = CashService.Utility.UNUtility;
-using WalletUNMerchantTenderInfo = CashService.WalletService.UN.MerchantTenderInfo;
 using System.Data.SqlTypes;
 
 namespace CashService.Business
@@ -138,17 +131,17 @@ namespace CashService.Business
                         {
                             IVULottoNumber = string.IsNullOrEmpty(ivlottoNumber) ? string.Empty : CashTransactionStaticValue.ControlPrint + ivlottoNumber,
                             IVUDrawInfo = string.Empty,
-                            MuncipalTax = trans.MuncipalTax,
-                            SalesTax = trans.SalesTax,
+                            MuncipalTax = Convert.ToDecimal(trans.MuncipalTax),
+                            SalesTax = Convert.ToDecimal(trans.SalesTax),
                             SystemTrace = trans.SystemTrace,
-                            Total = trans.TotalAmount,
+                            Total = Convert.ToDecimal(trans.Total),
                             TransactionAmount = trans.TaxableAmount,
                             TransactionID = trans.TransactionID,
                             TransactionType = trans.TransactionType,
                             MerchantAddress = businessAddress,
                             ResponseCode = responseMessage,
                             CloverGeneratedId = trans.CloverGeneratedId,
-                            ServiceTaxAmount = trans.ServiceTax,
+                            ServiceTaxAmount = Convert.ToDecimal(trans.ServiceTax),
                             NonTaxableAmount = trans.NonTaxableAmount,
                             ControlSignature = string.IsNullOrEmpty(ivlottoNumber) ? string.Empty : CashTransactionStaticValue.ControlSignature,
                             BusinessName = user.FirstName + " " + user.LastName

@@ -7,7 +7,6 @@ using log4net;
 using MobileApp.Utility;
 using ZendeskApp;
 using CashService.TransactionEntities;
-using MobileApp.Common.CommonModels;
 using MobileApp.Business;
 namespace CashService.Business
 {

@@ -1,6 +1,5 @@
 using log4net;
 using CashService.Entities;
-using CashService.TransactionData;
 using CashService.TransactionEntities;
 using CashService.Utility;
 using System;
@@ -9,8 +8,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
-using ZendeskApp.Zendesk.Tickets.ApiRequests;
-using ZendeskApp.Zendesk.Tickets.ApiResponses;
 
 namespace CashService.Business
 {

@@ -1,4 +1,5 @@
 using System.Web;
+using GlobalBinDetails = WCFGlobalBinAPI.Model;
 
 namespace CashService.TransactionEntities
 {

@@ -1,0 +1,13 @@
+namespace CashService.Entities
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class BusinessDetail
+    {
+        public long ID { get; set; }
+        public string BusinessPhoneNumber { get; set; }
+        public long MerchantId { get; set; }
+        public string TimeZoneName { get; set; }
+    }
+}

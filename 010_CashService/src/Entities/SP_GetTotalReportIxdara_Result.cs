@@ -1,0 +1,9 @@
+namespace CashService.Entities
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class SP_GetTotalReportIxdara_Result
+    {
+    }
+}

@@ -1,0 +1,44 @@
+namespace CashService.Entities
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class User
+    {
+        public int UserId { get; set; }
+        public string Address { get; set; }
+        public Nullable<System.TimeSpan> AutoHostTime { get; set; }
+        public string CountryCode { get; set; }
+        public string CreatedBy { get; set; }
+        public Nullable<System.DateTime> CreatedOn { get; set; }
+        public string CreditMerchantID { get; set; }
+        public string CreditTerminalID { get; set; }
+        public string CurrencyCode { get; set; }
+        public string DeviceType { get; set; }
+        public string EmailId { get; set; }
+        public string FirstName { get; set; }
+        public bool IsActive { get; set; }
+        public bool IsAdmin { get; set; }
+        public bool IsReducedStateTax { get; set; }
+        public bool IsServiceTax { get; set; }
+        public Nullable<bool> IsTaxAutoCalculate { get; set; }
+        public bool IsTaxesEnables { get; set; }
+        public string LastName { get; set; }
+        public string MerchantZipCode { get; set; }
+        public string MiddleName { get; set; }
+        public string ModifiedBy { get; set; }
+        public Nullable<System.DateTime> ModifiedOn { get; set; }
+        public double MunicipalTaxs { get; set; }
+        public string Password { get; set; }
+        public decimal ReducedStateTax { get; set; }
+        public double SaleTax { get; set; }
+        public Nullable<int> SecurityCodeID { get; set; }
+        public string SellerID { get; set; }
+        public double ServiceTax { get; set; }
+        public int SystemTrace { get; set; }
+        public string TimeZone { get; set; }
+        public string Token { get; set; }
+        public string UserName { get; set; }
+        public Nullable<bool> isAutoHost { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace CashService.TransactionEntities
+{
+    public class InstantFundResponseData
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CashService.TransactionEntities
+{
+    public class StringResponse
+    {
+        public string StringResponseResult { get; set; }
+    }
+}
