@@ -26,6 +26,24 @@ namespace MobileApp.Business
         private List<MobileInventoryDetails> dbInventoryItems;
         private List<MobilePriceType> dbPriceTypes;
 
+        /// <summary>
+        /// Takes the uploading user from the merchant's document of that location.
+        /// </summary>
+        public BLInventoryBulkUpload(BulkItemUploadRequest bulkItemUploadRequest)
+        {
+            using (var dbContext = new MobileApp_Entities())
+            {
+                MerchantDocument merchantDocument = dbContext.MerchantDocument.Where(x => x.MerchantId == bulkItemUploadRequest.MerchantID && x.LocationNumber == bulkItemUploadRequest.LocationNumber).FirstOrDefault();
+                if (merchantDocument != null)
+                {
+                    UserID = merchantDocument.UserId;
+                    MobileApp.DAL.User user = dbContext.User.Where(x => x.UserId == UserID).FirstOrDefault();
+                    Username = user?.UserName;
+                    EmailId = user?.EmailId;
+                }
+            }
+        }
+
         public Notification UploadExcelFile(BulkItemUploadRequest bulkItemUploadRequest)
         {
             Notification notification = new Notification();

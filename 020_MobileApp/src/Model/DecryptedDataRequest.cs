@@ -11,5 +11,7 @@ namespace MobileApp.Model
         public string MerchantID { get; set; }
         public int UserID { get; set; }
         public string CardNumber { get; set; }
+        public string PaymentDeviceID { get; set; }
+        public string PaymentDeviceName { get; set; }
     }
 }

@@ -21,5 +21,6 @@ namespace MobileApp.Model
         public string SendVia { get; set; }
         public int UserId { get; set; }
         public string PhoneNumber { get; set; }
+        public bool IsAlternatEmail { get; set; }
     }
 }
