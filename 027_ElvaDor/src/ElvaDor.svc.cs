@@ -136,10 +136,10 @@ namespace ElvaDor
         }
 
 
-        public GiactServices.Models.GverifyResponse GiactServices(GiactServices.Models.GverifyRequest objRequest)
+        public global::GiactServices.Models.GverifyResponse GiactServices(global::GiactServices.Models.GverifyRequest objRequest)
         {
-            GiactServices.Models.GverifyResponse response = new GiactServices.Models.GverifyResponse();
-            GiactServices.Giact obj = new GiactServices.Giact();
+            global::GiactServices.Models.GverifyResponse response = new global::GiactServices.Models.GverifyResponse();
+            global::GiactServices.Giact obj = new global::GiactServices.Giact();
 
             try
             {
@@ -157,10 +157,10 @@ namespace ElvaDor
             return response;
         }
 
-        public GiactServices.Models.GverifyResponse GAuthenticatewithGiact(GiactServices.Models.GverifyRequest objRequest)
+        public global::GiactServices.Models.GverifyResponse GAuthenticatewithGiact(global::GiactServices.Models.GverifyRequest objRequest)
         {
-            GiactServices.Models.GverifyResponse response = new GiactServices.Models.GverifyResponse();
-            GiactServices.Giact obj = new GiactServices.Giact();
+            global::GiactServices.Models.GverifyResponse response = new global::GiactServices.Models.GverifyResponse();
+            global::GiactServices.Giact obj = new global::GiactServices.Giact();
 
             try
             {
@@ -180,10 +180,10 @@ namespace ElvaDor
             return response;
         }
 
-        public GiactServices.Models.GverifyResponse GIdentifywithGiact(GiactServices.Models.GverifyRequest objRequest)
+        public global::GiactServices.Models.GverifyResponse GIdentifywithGiact(global::GiactServices.Models.GverifyRequest objRequest)
         {
-            GiactServices.Models.GverifyResponse response = new GiactServices.Models.GverifyResponse();
-            GiactServices.Giact obj = new GiactServices.Giact();
+            global::GiactServices.Models.GverifyResponse response = new global::GiactServices.Models.GverifyResponse();
+            global::GiactServices.Giact obj = new global::GiactServices.Giact();
 
             try
             {

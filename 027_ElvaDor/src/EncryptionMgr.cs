@@ -1,4 +1,4 @@
-using ElvibexCertification.Utility;
+using ParadigmGateway.Utility;
 using System;
 using System.Text;
 using System.Security.Cryptography;

@@ -7,7 +7,7 @@ using System.ServiceModel.Web;
 namespace ElvaDor
 {
     [ServiceContract]
-    public interface IParadigmGateway
+    public partial interface IParadigmGateway
     {
 
         #region GiftCard
@@ -126,7 +126,7 @@ namespace ElvaDor
         MobileApp.Model.UserLoginResponse UserLogin(MobileApp.Model.UserLoginRequest loginUserRequest);
 
         [OperationContract]
-        [WebInvoke(Method = "POST", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         MobileApp.Model.GenerateTokenResponse GenerateToken(string LoggedInUserName, string Password, bool IsSubUser, int ParentUserId);
 
         #endregion Mobile APP API
@@ -160,7 +160,7 @@ namespace ElvaDor
         /// <param name="ParentUserId"></param>
         /// <returns></returns>
         [OperationContract]
-        [WebInvoke(Method = "POST", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json, BodyStyle = WebMessageBodyStyle.WrappedRequest)]
         MobileApp.Model.GenerateTokenDetailResponse GenerateNewToken(string EmailId,int ParentUserId);
 
         #endregion Generate New API Token

@@ -65,7 +65,7 @@ namespace ElvaDor
         #endregion
         #region Apple Pay
 
-        public static AppleDecryptedPayment DecryptApplePaymentToken(ApplePayDeviceRequest applePayRequest)
+        public AppleDecryptedPayment DecryptApplePaymentToken(ApplePayDeviceRequest applePayRequest)
         {
             AppleDecryptedPayment resolvedData = new AppleDecryptedPayment();
             try

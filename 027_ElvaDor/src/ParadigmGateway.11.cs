@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.Configuration;
-using Paradigm;
 using System.Xml.Serialization;
 using System.Reflection;
 using System.Web.Script.Serialization;

@@ -10,7 +10,6 @@ using MobileApp.Business;
 using MobileApp.Model;
 using MobileApp.Utility;
 using static MobileApp.Business.BLDetail;
-using static MobileApp.Model.COFandRecurringModel;
 
 namespace ElvaDor
 {

@@ -13,9 +13,6 @@ using System.Web.Script.Serialization;
 using System.Net.Mail;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using WCFParadigmGateway.EMVTransactionService;
-using WCFParadigmGateway.Model;
-using WCFParadigmGateway.RetailTransactionService;
 using ElvaDor.Utility;
 
 namespace ElvaDor

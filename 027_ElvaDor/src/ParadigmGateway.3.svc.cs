@@ -473,12 +473,12 @@ public GetCustomersResponse GetCustomers(GetCustomersReqst objGetCustomersReqst)
         /// </summary>
         /// <param name="objAuthorizeTransactionRequest">Request object containing - ACH Payment Details</param>
         /// <returns>Returns Authorize Transaction Response.</returns>
-        public AuthorizeTransactionResponse AuthorizeTransaction(AuthorizeTransactionReq objAuthorizeTransactionRequest)
+        public ACHProfitStar.ModelAch.AuthorizeTransactionResponse AuthorizeTransaction(ACHProfitStar.ModelAch.AuthorizeTransactionReq objAuthorizeTransactionRequest)
         {
             string currentMethodName = MethodBase.GetCurrentMethod().Name;
             this.WriteLog("Authorize Transaction Request: " + new JavaScriptSerializer().Serialize(objAuthorizeTransactionRequest));
             this.WriteLog("start function " + currentMethodName);
-            AuthorizeTransactionResponse response = new AuthorizeTransactionResponse();
+            ACHProfitStar.ModelAch.AuthorizeTransactionResponse response = new ACHProfitStar.ModelAch.AuthorizeTransactionResponse();
             try
             {
                 BLDetails BL = new BLDetails();

@@ -1,13 +1,10 @@
-using MobileApp.BAL;
 using MobileApp.Business;
 using MobileApp.Model;
-using MobileApp.RO;
 using MobileApp.Utility;
 using System;
 using System.Reflection;
 using System.Web;
 using System.Web.Script.Serialization;
-using static MobileApp.Model.Request.UserLocationRequest;
 
 namespace ElvaDor
 {

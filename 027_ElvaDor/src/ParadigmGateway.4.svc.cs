@@ -7,7 +7,6 @@ using System.ServiceModel.Activation;
 using WCFRetailApi;
 using COFandRecurringShedule;
 using System.Reflection;
-using Paradigm.Gateway.Web.LogFile;
 using ZendeskApp;
 using System.Collections.Concurrent;
 using System.Timers;
@@ -15,7 +14,6 @@ using System.Security.Cryptography;
 using System.Data;
 using System.ServiceModel.Web;
 
-using System.Web.Services;
 
 
 using System.Web.Script.Serialization;
@@ -24,11 +22,9 @@ using System.Web;
 using System.Data.SqlClient;
 
 using DigitalGiftCard;
-using GiftCardTransaction.Request;
 using ElvaDor;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using GooglePay.PaymentDataCryptography.Model.Request;
 using System.Security.Authentication;
 
 namespace ElvaDor

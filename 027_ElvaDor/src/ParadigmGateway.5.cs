@@ -1,4 +1,3 @@
-using EMVRetail.Paradigm.Models;
 using GiftCardTransaction.Business;
 using MobileApp.Model;
 using MobileApp.Utility;

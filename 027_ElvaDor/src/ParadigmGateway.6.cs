@@ -36,13 +36,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Activation;
 using ACHProfitStar.ModelAch;
 using ACHProfitStar.BAL;
-using GooglePayDecryption.ModelAndHandler.PaymentDataHandler;
-using DigitalGiftDAL.RepositoryClasses;
 using System.Net.Http;
-using GooglePayDecryption.ModelAndHandler.Utilities;
-using DigitalGiftCard.ModelAndHandler.Models.DigitalGiftCard.Request;
-using DigitalGiftCard.ModelAndHandler.Models.DigitalGiftCard.Response;
-using DigitalGiftCard.ModelAndHandler.Utilities;
 
 
 namespace ElvaDor

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Web.Script.Serialization;
-using WCFParadigmGateway.Business;
 
 namespace ElvaDor
 {

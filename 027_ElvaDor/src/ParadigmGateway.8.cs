@@ -15,8 +15,10 @@ using CashService.Utility;
 using CashService.Business;
 
 using MobileApp.Model;
-using MobileApp.Model.VoiceOrdering;
 using MobileApp.Business;
+using TransactionRequest = CashService.TransactionEntities.TransactionRequest;
+using TransactionResponseModel = CashService.TransactionEntities.TransactionResponseModel;
+using MerchantInfo = CashService.TransactionEntities.MerchantInfo;
 
 using ElvaDor.Utility;
 

@@ -328,7 +328,7 @@ namespace ElvaDor
             try
             {
                 if (!string.IsNullOrEmpty(Request))
-                    result = Task.Run(() => DigitalGiftCard.GiftCardHandler.ApplePushNotificationforOffer(Request)).ToString();
+                    result = Task.Run(() => DigitalGiftCard.GiftCardHandler.ApplePushNotificationforOffer(Request)).Result;
             }
             catch (Exception Ex)
             {

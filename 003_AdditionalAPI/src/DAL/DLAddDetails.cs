@@ -13,13 +13,12 @@ using System.Security.Cryptography;
 using System.Web.Configuration;
 using AdditionalAPI.Utility;
 using System.Reflection;
-using System.Web.Http;
 using EMVRetail.TransactionBuilder;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PelbeTo.Business;
 using AdditionalAPI.Model.Constant;
-using AuthenticationHandler.Core;
+using WCFRetailApi.Utility;
 using System.Security;
 using System.Web.Script.Serialization;
 using ACHProfitStar.ModelAch;
@@ -295,7 +294,7 @@ namespace AdditionalAPI.DAL
                     string rMerchantid = ObjcreateCustProfileRequest.profile.paymentProfiles.billTo.MerchantId;
                     string cardNumber = ObjcreateCustProfileRequest.profile.paymentProfiles.payment.creditCard.cardNumber;
                     int customerProfileId = Convert.ToInt32(ObjcreateCustProfileRequest.profile.paymentProfiles.payment.customerProfileId);
-                    if (string.IsNullOrEmpty(cardNumber) && string.IsNullOrEmpty(RequestRoutingNumber) && string.IsNullOrEmpty(cardNumber) && string.IsNullOrEmpty(expiryDate))
+                    if (string.IsNullOrEmpty(cardNumber) && string.IsNullOrEmpty(RequestRoutingNumber) && string.IsNullOrEmpty(RequestAccountNumber) && string.IsNullOrEmpty(expiryDate))
                     {
                         ObjResponse.ResponseMessage = "Please Provide Any Payment Detail !";
                         return ObjResponse;
@@ -1299,7 +1298,7 @@ namespace AdditionalAPI.DAL
                                 string gatewayResponse = string.Empty;
                                 if (TokenHandler.ValidateToken())
                                 {
-                                    ECommerceHandleRequest handleRequest = new ECommerceHandleRequest();
+                                    ParadigmGateway.Business.ECommerceHandleRequest handleRequest = new ParadigmGateway.Business.ECommerceHandleRequest();
                                     string[] requestParts = gatewayRequest.Split('&');
                                     if (requestParts.Length == 3)
                                     {
@@ -2039,47 +2038,47 @@ namespace AdditionalAPI.DAL
 
             indexvalue = _new.IndexOf("&S03=");
             indexvaluelast = _new.IndexOf("&S04=");
-            if (indexvalue != -1 || indexvaluelast != -1)
+            if (indexvalue != -1 && indexvaluelast != -1)
             {
                 _new = _new.Substring(0, indexvalue + 5) + _new.Substring(indexvaluelast);
             }
 
             indexvalue = _new.IndexOf("&S04=");
             indexvaluelast = _new.IndexOf("&S05=");
-            if (indexvalue != -1 || indexvaluelast != -1)
+            if (indexvalue != -1 && indexvaluelast != -1)
             {
                 _new = _new.Substring(0, indexvalue + 5) + _new.Substring(indexvaluelast);
             }
 
             indexvalue = _new.IndexOf("&S06=");
             indexvaluelast = _new.IndexOf("&S07=");
-            if (indexvalue != -1 || indexvaluelast != -1)
+            if (indexvalue != -1 && indexvaluelast != -1)
             {
                 _new = _new.Substring(0, indexvalue + 5) + _new.Substring(indexvaluelast);
             }
 
             indexvalue = _new.IndexOf("&S07=");
             indexvaluelast = _new.IndexOf("&S08=");
-            if (indexvalue != -1 || indexvaluelast != -1)
+            if (indexvalue != -1 && indexvaluelast != -1)
             {
                 _new = _new.Substring(0, indexvalue + 5) + _new.Substring(indexvaluelast);
             }
 
             indexvalue = _new.IndexOf("&S12=");
             indexvaluelast = _new.IndexOf("&S13=");
-            if (indexvalue != -1 || indexvaluelast != -1)
+            if (indexvalue != -1 && indexvaluelast != -1)
             {
                 _new = _new.Substring(0, indexvalue + 5) + _new.Substring(indexvaluelast);
             }
             indexvalue = _new.IndexOf("&S37=");
             indexvaluelast = _new.IndexOf("&S38=");
-            if (indexvalue != -1 || indexvaluelast != -1)
+            if (indexvalue != -1 && indexvaluelast != -1)
             {
                 _new = _new.Substring(0, indexvalue + 5) + _new.Substring(indexvaluelast);
             }
             indexvalue = _new.IndexOf("&S48=");
             indexvaluelast = _new.IndexOf("&S49=");
-            if (indexvalue != -1 || indexvaluelast != -1)
+            if (indexvalue != -1 && indexvaluelast != -1)
             {
                 _new = _new.Substring(0, indexvalue + 5) + _new.Substring(indexvaluelast);
             }

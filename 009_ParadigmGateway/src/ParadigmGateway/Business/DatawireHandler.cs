@@ -204,120 +204,124 @@ namespace ParadigmGateway.Business
             }
         }
 
+        /// <summary>
+        /// DataServiceDiscovery
+        /// </summary>
         private void ServiceDiscovery(string payLoadMessage, string firstdataId)
         {
-            string strMethodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder traceContents = new StringBuilder();
-            traceContents.Append("payLoadMessage : ");
-            traceContents.Append(payLoadMessage);
-            traceContents.Append(Environment.NewLine);
-            traceContents.Append("firstdataId : ");
-            traceContents.Append(firstdataId);
-            traceContents.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(strMethodName, traceContents.ToString());
+            string currentFuncName = MethodBase.GetCurrentMethod().Name;
+            var funcStartTraceBuilder = new StringBuilder();
+            funcStartTraceBuilder.Append("payLoadMessage : "); funcStartTraceBuilder.Append(payLoadMessage); funcStartTraceBuilder.Append(Environment.NewLine);
+            funcStartTraceBuilder.Append("firstdataId : "); funcStartTraceBuilder.Append(firstdataId); funcStartTraceBuilder.Append(Environment.NewLine);
+            GenericHandler.CreateFunctionStartTrace(currentFuncName, funcStartTraceBuilder.ToString());
             try
             {
+                // Each discovery URL is tried in order. The first one that yields at least one
+                // endpoint that answered a ping is used, and the rest are skipped.
                 if (objDatawireEntities.DiscoveryUrls != null && objDatawireEntities.DiscoveryUrls.Count > 0)
                 {
-                    foreach (string discoveryurl in objDatawireEntities.DiscoveryUrls)
+                    foreach (var url in objDatawireEntities.DiscoveryUrls)
                     {
                         try
                         {
-                            string response = SendServiceDiscoveryRequest(discoveryurl + "/" + objDatawireEntities.ServiceId);
-
-                            if (!string.IsNullOrEmpty(response))
+                            string serviceDiscoveryResponse = SendServiceDiscoveryRequest(url + "/" + objDatawireEntities.ServiceId);
+                            if (!string.IsNullOrEmpty(serviceDiscoveryResponse))
                             {
-                                GetServiceUrlData(response);
-                                // Ping results are ordered by measured transaction time, so the
-                                // fastest endpoint ends up at index 0 and becomes ActiveUrl.
-                                Collection<DatawireServiceUrls> providerUrls = new Collection<DatawireServiceUrls>(objDatawireEntities.ServiceProviderUrls.OrderBy(o => o.TransactionTime).ToList());
-                                if (providerUrls.Count > 0)
+                                GetServiceUrlData(serviceDiscoveryResponse);
+                                // Endpoints are sorted by ping time in ascending order, so index 0
+                                // below is the fastest one that responded.
+                                List<DatawireServiceUrls> sortList = objDatawireEntities.ServiceProviderUrls.OrderBy(o => o.TransactionTime).ToList();
+                                Collection<DatawireServiceUrls> orderedValue = new Collection<DatawireServiceUrls>(sortList);
+                                if (orderedValue.Count > 0)
                                 {
-                                    objDatawireEntities.AssignServiceUrl(providerUrls);
-                                    // Index 0 is read after AssignServiceUrl has replaced the list
-                                    // with the sorted one, so it refers to the fastest endpoint.
+                                    objDatawireEntities.AssignServiceUrl(orderedValue);
                                     objDatawireEntities.ActiveUrl = objDatawireEntities.ServiceProviderUrls[0].Url;
                                     objDatawireEntities.MaxNumberOfTransaction = objDatawireEntities.ServiceProviderUrls[0].MaximumTransactionInPackage;
+                                    // A new active endpoint starts with a count of zero and a
+                                    // fresh time, which gives it a full hour and a full package
+                                    // allowance in IsValidTransaction.
                                     objDatawireEntities.TransactionCount = 0;
                                     objDatawireEntities.TransactionTime = DateTime.Now;
                                     GenericHandler.AddUpdateDatawireValues(objDatawireEntities, firstdataId, true, true);
-                                    // Stops at the first discovery URL that yields at least one
-                                    // reachable provider, so the remaining discovery URLs are not
-                                    // queried.
+                                    // Break the loop if correct values are obtained from service discovery.
                                     break;
                                 }
-                                GenericHandler.CreateFunctionEndTrace(strMethodName);
+                                else
+                                    GenericHandler.CreateFunctionEndTrace(currentFuncName);
                             }
                         }
                         catch (WebException)
                         {
                         }
                     }
-
-                    // Reached when no discovery URL produced a provider that answered its ping.
-                    // The stored message is returned by SendTransaction in place of the normal
-                    // response and then cleared.
+                    // When no endpoint can be reached, a message is left in the instance field.
+                    // SendTransaction returns that message in place of the transaction response
+                    // and then clears it.
                     if (objDatawireEntities.ServiceProviderUrls.Count == 0)
                     {
                         unreachableUrlResponse = GenericHandler.GetResourceValue(DatawireReturnMessage.UnreachableUrlResponse);
                     }
                 }
             }
-            catch (Exception ex)
+
+            catch (Exception exception)
             {
-                ErrorLogging.LogTrace(GenericHandler.TraceLog.ToString());
-                GenericHandler.TraceLog.Clear();
-                ErrorLogging.LogError(ex);
-                ErrorLogging.LogError(ex.InnerException);
-                throw;
+                ErrorLogging.LogError(exception);
             }
         }
 
+        /// <summary>
+        /// SendServiceDiscoveryRequest
+        /// </summary>
+        /// <param name="requestUrl"></param>
+        /// <returns></returns>
         private string SendServiceDiscoveryRequest(string requestUrl)
         {
-            string strMethodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder traceContents = new StringBuilder();
-            traceContents.Append("requestUrl : ");
-            traceContents.Append(requestUrl);
-            traceContents.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(strMethodName, traceContents.ToString());
-            string serviceDiscoveryResponse = string.Empty;
+            string currentFuncName = MethodBase.GetCurrentMethod().Name;
+            var funcStartTraceBuilder = new StringBuilder();
+            funcStartTraceBuilder.Append("requestUrl : "); funcStartTraceBuilder.Append(requestUrl); funcStartTraceBuilder.Append(Environment.NewLine);
+            GenericHandler.CreateFunctionStartTrace(currentFuncName, funcStartTraceBuilder.ToString());
+
+            var xml = string.Empty;
             try
             {
+                // The client reference is advanced for discovery requests too, so each request
+                // carries its own reference.
                 SetClientRefId();
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(requestUrl);
-                request.UserAgent = GenericHandler.GetResourceValue(DatawireReturnMessage.UserAgent);
-                request.Method = "GET";
-                request.Headers.Add(HttpRequestHeader.CacheControl, "no-cache");
-                request.KeepAlive = true;
-                // This sets process-wide settings on ServicePointManager: TLS 1.1/1.2 only, and
-                // certificates accepted only when there are no SSL policy errors. The settings
-                // affect every later request in the process, not just this one.
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-                ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
+                var packageRequest = (HttpWebRequest)WebRequest.Create(requestUrl);
+                packageRequest.UserAgent = GenericHandler.GetResourceValue(DatawireReturnMessage.UserAgent);
+                packageRequest.Method = "GET";
+                packageRequest.Headers.Add(HttpRequestHeader.CacheControl, "no-cache");
+                packageRequest.KeepAlive = true;
 
-				HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                // These settings apply to the whole process, not just this request. The
+                // certificate check accepts only chains with no policy errors.
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
+                ServicePointManager.ServerCertificateValidationCallback =
+                    delegate (object send, System.Security.Cryptography.X509Certificates.X509Certificate certificate,
+                        System.Security.Cryptography.X509Certificates.X509Chain chain, SslPolicyErrors sslPolicyErrors)
+                    { return sslPolicyErrors == SslPolicyErrors.None; };
 
-                Stream datastream = response.GetResponseStream();
-                if (datastream != null)
+                // A non-success HTTP status throws here, and the catch returns an empty string so
+                // that the caller skips this discovery URL.
+                var packageResponse = (HttpWebResponse)packageRequest.GetResponse();
+                var packageStream = packageResponse.GetResponseStream();
+                if (packageStream != null)
                 {
-                    StreamReader reader = new StreamReader(datastream, Encoding.UTF8);
-                    serviceDiscoveryResponse = reader.ReadToEnd();
-                    response.Close();
-                    reader.Close();
+                    var packageReader = new StreamReader(packageStream, Encoding.UTF8);
+                    xml = packageReader.ReadToEnd();
+                    packageResponse.Close();
+                    packageReader.Close();
                 }
                 objDatawireEntities.SystemLastUsed = DateTime.Now;
-                GenericHandler.CreateFunctionEndTrace(strMethodName);
+                GenericHandler.CreateFunctionEndTrace(currentFuncName);
             }
-            catch (Exception ex)
-            {                
-                ErrorLogging.LogTrace(GenericHandler.TraceLog.ToString());
-                GenericHandler.TraceLog.Clear();
-                ErrorLogging.LogError(ex);
-                ErrorLogging.LogError(ex.InnerException);
-                throw;
+
+            catch (Exception exception)
+            {
+                ErrorLogging.LogError(exception);
             }
-            return serviceDiscoveryResponse;
+            return xml;
         }
 
         public string SendTransaction(int userId, string payload, string firstdataId, string Industry)
@@ -380,112 +384,128 @@ namespace ParadigmGateway.Business
             return response;
         }
 
+        /// <summary>
+        /// SendDataWireAndFirstDataTransaction
+        /// </summary>
+        /// <param name="payloadMessageData"></param>
+        /// <param name="firstdataId"></param>
+        /// <returns></returns>
         private string SendDataWireAndFirstDataTransaction(string payloadMessageData, string firstdataId)
         {
-            string strMethodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder traceContents = new StringBuilder();
-            traceContents.Append("payloadMessageData : ");
-            traceContents.Append(payloadMessageData);
-            traceContents.Append(Environment.NewLine);
-            traceContents.Append("firstdataId : ");
-            traceContents.Append(firstdataId);
-            traceContents.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(strMethodName, traceContents.ToString());
-            string finalOutput = string.Empty;
+            string currentFuncName = MethodBase.GetCurrentMethod().Name;
+            var funcStartTraceBuilder = new StringBuilder();
+            funcStartTraceBuilder.Append("payloadMessageData : "); funcStartTraceBuilder.Append(payloadMessageData); funcStartTraceBuilder.Append(Environment.NewLine);
+            funcStartTraceBuilder.Append("firstdataId : "); funcStartTraceBuilder.Append(firstdataId); funcStartTraceBuilder.Append(Environment.NewLine);
+
+            GenericHandler.CreateFunctionStartTrace(currentFuncName, funcStartTraceBuilder.ToString());
+
+            var responseData = string.Empty;
             try
             {
-                if (!IsValidTransaction())
-                {
-                    ServiceDiscovery(payloadMessageData, firstdataId);
-                }
+                // Discovery runs again only when there is no usable endpoint, its package count is
+                // used up, or more than an hour has passed since the last transaction.
+                if (!IsValidTransaction()) ServiceDiscovery(payloadMessageData, firstdataId);
 
-                // If discovery found nothing, ActiveUrl is empty, no request is sent, and an empty
-                // output is returned. SendTransaction may then swap it for the unreachable
-                // message.
-                if (!string.IsNullOrEmpty(objDatawireEntities.ActiveUrl))
-                {
-                    finalOutput = SendHttpRequest(DataWireRequestType.SimpleTransaction, string.Empty, string.Empty, payloadMessageData);
-                }
+                // If discovery produced no active endpoint, nothing is sent and the method returns
+                // an empty string.
+                if (!string.IsNullOrEmpty(objDatawireEntities.ActiveUrl)) responseData = SendHttpRequest(DataWireRequestType.SimpleTransaction, payloadData: payloadMessageData);
 
-                if (!string.IsNullOrEmpty(finalOutput))
+                if (!string.IsNullOrEmpty(responseData))
                 {
-                    string responseCode = GetStatus(finalOutput);
-                    string returncode = GetReturnCode(finalOutput);
-                    // The counter is advanced when the return code is missing or equals the
-                    // success value. Only such responses count toward MaxNumberOfTransaction and
-                    // refresh the one-hour window.
-                    if (string.IsNullOrEmpty(returncode) || returncode.Equals(GenericHandler.GetResourceValue(DatawireReturnMessage.StatusSuccess)))
+                    var status = GetStatus(responseData);
+
+                    // A response with no return code counts as a success, as does one whose code
+                    // equals StatusSuccess. Both add to the count that limits how many
+                    // transactions one discovery result can serve.
+                    var xmlReturnCode = GetReturnCode(responseData);
+                    if (!string.IsNullOrEmpty(xmlReturnCode))
                     {
+                        if (!xmlReturnCode.Equals(GenericHandler.GetResourceValue(DatawireReturnMessage.StatusSuccess)))
+                        {
+                        }
+                        else
+                        {
+                            // Increment transaction count after successful transaction
+                            objDatawireEntities.TransactionCount += 1;
+                            objDatawireEntities.TransactionTime = DateTime.Now;
+                            GenericHandler.AddUpdateDatawireValues(objDatawireEntities, firstdataId, true, true);
+                        }
+                    }
+                    else
+                    {
+                        // Increment transaction count after successful transaction
                         objDatawireEntities.TransactionCount += 1;
                         objDatawireEntities.TransactionTime = DateTime.Now;
                         GenericHandler.AddUpdateDatawireValues(objDatawireEntities, firstdataId, true, true);
                     }
-
-                    // A Retry status resends on the same endpoint up to three times. retryCount is
-                    // an instance field that is never reset in this class, so those three attempts
-                    // are shared across all calls on this handler.
-                    if (!string.IsNullOrEmpty(responseCode) && responseCode.ToLower().Equals(GenericHandler.GetResourceValue(DatawireReturnMessage.Retry)))
+                    // The Retry status is checked even after the count has been incremented, so a
+                    // retried send counts once for each response received.
+                    if (!string.IsNullOrEmpty(status) && status.ToLower().Equals(GenericHandler.GetResourceValue(DatawireReturnMessage.Retry)))
                     {
                         retryCount++;
-                        if (retryCount <= 3)
+                        // Up to three retries reuse the same endpoint. After that the active
+                        // endpoint is removed and the transaction is resent to the next one in
+                        // ping order.
+                        if (!(retryCount > 3))
                         {
-                            finalOutput = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
+                            responseData = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
                         }
                         else
                         {
-                            // When retries run out, the active endpoint is dropped and the next
-                            // fastest one is tried. First throws if ActiveUrl no longer matches
-                            // any listed provider.
+                            // First throws if the active URL is no longer in the list.
                             objDatawireEntities.ServiceProviderUrls.Remove(objDatawireEntities.ServiceProviderUrls.First(provider => provider.Url.Equals(objDatawireEntities.ActiveUrl)));
-
-                            if (objDatawireEntities.ServiceProviderUrls != null && objDatawireEntities.ServiceProviderUrls.Count > 0)
+                            if (objDatawireEntities.ServiceProviderUrls != null)
                             {
+                                // ElementAt throws when the list has become empty after the
+                                // removal.
                                 objDatawireEntities.ActiveUrl = objDatawireEntities.ServiceProviderUrls.ElementAt(0).Url;
-                                finalOutput = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
+                                responseData = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
                                 GenericHandler.AddUpdateDatawireValues(objDatawireEntities, firstdataId, true, true);
                             }
                             else
                             {
-                                // With no providers left, ActiveUrl is cleared and persisted. On
-                                // the recursive call IsValidTransaction then fails, which forces a
-                                // new service discovery.
                                 objDatawireEntities.ActiveUrl = string.Empty;
                                 GenericHandler.AddUpdateDatawireValues(objDatawireEntities, firstdataId, true, true);
-                                finalOutput = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
+                                responseData = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
                             }
                         }
+
+
                     }
 
-
                 }
-                GenericHandler.CreateFunctionEndTrace(strMethodName);
+                GenericHandler.CreateFunctionEndTrace(currentFuncName);
             }
             catch (WebException)
             {
-                // The Count check runs before the null check, so a null list throws here instead
-                // of taking the else branch.
+                // On a network failure the active endpoint is dropped and the next fastest one is
+                // tried. The recursion stops once ActiveUrl is empty, because then nothing is
+                // sent. The order of these two checks matters: Count is read before the null test,
+                // so a null list throws here.
                 if (objDatawireEntities.ServiceProviderUrls.Count > 0 && objDatawireEntities.ServiceProviderUrls != null)
                 {
                     objDatawireEntities.ServiceProviderUrls.Remove(objDatawireEntities.ServiceProviderUrls.First(provider => provider.Url.Equals(objDatawireEntities.ActiveUrl)));
                     if (objDatawireEntities.ServiceProviderUrls.Count > 0)
-                    {
                         objDatawireEntities.ActiveUrl = objDatawireEntities.ServiceProviderUrls.ElementAt(0).Url;
-                    }
                     else
-                    {
                         objDatawireEntities.ActiveUrl = string.Empty;
-                    }
                     GenericHandler.AddUpdateDatawireValues(objDatawireEntities, firstdataId, true, true);
-                    finalOutput = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
+                    responseData = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
                 }
                 else
                 {
+                    // Once no endpoints are left, ActiveUrl is cleared and the call is repeated so
+                    // that IsValidTransaction fails and discovery runs again.
                     objDatawireEntities.ActiveUrl = string.Empty;
                     GenericHandler.AddUpdateDatawireValues(objDatawireEntities, firstdataId, true, true);
-                    finalOutput = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
+                    responseData = SendDataWireAndFirstDataTransaction(payloadMessageData, firstdataId);
                 }
             }
-            return finalOutput;
+            catch (Exception)
+            {
+                throw;
+            }
+            return responseData;
         }
 
         private bool IsValidTransaction()
@@ -525,114 +545,124 @@ namespace ParadigmGateway.Business
             return transactionAvailable;
         }
 
-        private string SendHttpRequest(DataWireRequestType requestType, string sequenceNumber = "", string pingUrl = "", string payloadData = "")
+        /// <summary>
+        /// Common method to send HTTP Request for all activities.
+        /// </summary>
+        /// <param name="requestType"></param>
+        /// <param name="sequenceNumber"></param>
+        /// <param name="pingUrl"></param>
+        /// <param name="payloadData"></param>
+        /// <returns></returns>
+        private string SendHttpRequest(DataWireRequestType requestType, string sequenceNumber = "", string pingUrl = "",
+            string payloadData = "")
         {
-            string strMethodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder traceContents = new StringBuilder();
-            traceContents.Append("requestType : ");
-            traceContents.Append(requestType);
-            traceContents.Append(Environment.NewLine);
-            traceContents.Append("sequenceNumber : ");
-            traceContents.Append(sequenceNumber);
-            traceContents.Append(Environment.NewLine);
-            traceContents.Append("pingUrl : ");
-            traceContents.Append(pingUrl);
-            traceContents.Append(Environment.NewLine);
-            traceContents.Append("payloadData : ");
-            traceContents.Append(payloadData);
-            traceContents.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(strMethodName, traceContents.ToString());
-            HttpWebRequest request = null;
-            byte[] byteArray = null;
-            string output = string.Empty;
+            string currentFuncName = MethodBase.GetCurrentMethod().Name;
+            var funcStartTraceBuilder = new StringBuilder();
+            funcStartTraceBuilder.Append("requestType : "); funcStartTraceBuilder.Append(requestType); funcStartTraceBuilder.Append(Environment.NewLine);
+            funcStartTraceBuilder.Append("sequenceNumber : "); funcStartTraceBuilder.Append(sequenceNumber); funcStartTraceBuilder.Append(Environment.NewLine);
+            funcStartTraceBuilder.Append("pingUrl : "); funcStartTraceBuilder.Append(pingUrl); funcStartTraceBuilder.Append(Environment.NewLine);
+            funcStartTraceBuilder.Append("payloadData : "); funcStartTraceBuilder.Append(payloadData); funcStartTraceBuilder.Append(Environment.NewLine);
 
+            GenericHandler.CreateFunctionStartTrace(currentFuncName, funcStartTraceBuilder.ToString());
+
+            HttpWebRequest request = null;
+            byte[] messageDataBytes = null;
+            string xml = string.Empty;
             switch (requestType)
             {
                 case DataWireRequestType.Registration:
-                    // The numeric argument selects which message template is generated: 1
-                    // registration, 2 activation, 3 ping, 4 simple transaction, 5 session start, 6
-                    // session transaction.
-                    string regXml = GenericHandler.GenerateDataWireXml(1, objDatawireEntities);
-                    byteArray = Encoding.UTF8.GetBytes(regXml);
+                    // The number passed to GenerateDataWireXml selects the message template.
+                    // Registration alone keeps the ClientRefId set when the entity was built and
+                    // does not advance it.
+                    var xmlRegData = GenericHandler.GenerateDataWireXml(1, objDatawireEntities);
+                    messageDataBytes = Encoding.UTF8.GetBytes(xmlRegData);
                     request = (HttpWebRequest)WebRequest.Create(GenericHandler.DataWireRegistrationUrl);
                     break;
                 case DataWireRequestType.Activation:
-                    // Registration does not call SetClientRefId because SendRegistrationRequest
-                    // has already set the reference. Every other request type takes a fresh one.
                     SetClientRefId();
-                    string activationXml = GenericHandler.GenerateDataWireXml(2, objDatawireEntities);
-                    byteArray = Encoding.UTF8.GetBytes(activationXml);
+                    var xmlActivationData = GenericHandler.GenerateDataWireXml(2, objDatawireEntities);
+                    messageDataBytes = Encoding.UTF8.GetBytes(xmlActivationData);
                     request = (HttpWebRequest)WebRequest.Create(GenericHandler.DataWireRegistrationUrl);
                     break;
                 case DataWireRequestType.Ping:
                     SetClientRefId();
-                    string pingXml = GenericHandler.GenerateDataWireXml(3, objDatawireEntities);
-                    byteArray = Encoding.UTF8.GetBytes(pingXml);
+                    var xmlPingData = GenericHandler.GenerateDataWireXml(3, objDatawireEntities);
+                    messageDataBytes = Encoding.UTF8.GetBytes(xmlPingData);
                     request = (HttpWebRequest)WebRequest.Create(pingUrl);
                     break;
                 case DataWireRequestType.SimpleTransaction:
                     SetClientRefId();
-                    string simpleTransactionXml = GenericHandler.GenerateDataWireXml(4, objDatawireEntities);
-                    // The payload is inserted after the service ID element, and then the XML
-                    // header is prepended. Parsing happens in AddPayLoadElementWithMessaage, so
-                    // the header has to be added afterwards.
-                    simpleTransactionXml = AddPayLoadElementWithMessaage(simpleTransactionXml, payloadData);
-                    simpleTransactionXml = GenericHandler.GetDataWireXmlHeader + simpleTransactionXml;
-                    GenericHandler.CreateFunctionStartTrace("XML send to First Data: ", simpleTransactionXml);
-                    byteArray = Encoding.UTF8.GetBytes(simpleTransactionXml);
+                    var xmlSimpleTransactionData = GenericHandler.GenerateDataWireXml(4, objDatawireEntities);
+                    xmlSimpleTransactionData = AddPayLoadElementWithMessaage(xmlSimpleTransactionData, payloadData);
+                    // The XML header is prepended after the payload is inserted, because
+                    // AddPayLoadElementWithMessaage re-serialises through XElement, which drops
+                    // any declaration.
+                    xmlSimpleTransactionData = GenericHandler.GetDataWireXmlHeader + xmlSimpleTransactionData;
+                    GenericHandler.CreateFunctionStartTrace("XML send to First Data: ", xmlSimpleTransactionData);
+                    messageDataBytes = Encoding.UTF8.GetBytes(xmlSimpleTransactionData);
                     request = (HttpWebRequest)WebRequest.Create(objDatawireEntities.ActiveUrl);
                     break;
                 case DataWireRequestType.InitiateSession:
                     SetClientRefId();
-                    string initiateSessionXml = GenericHandler.GenerateDataWireXml(5, objDatawireEntities);
-                    initiateSessionXml = AddPayLoadElementWithMessaage(initiateSessionXml, payloadData);
-                    initiateSessionXml = GenericHandler.GetDataWireXmlHeader + initiateSessionXml;
-                    byteArray = Encoding.UTF8.GetBytes(initiateSessionXml);
+                    var xmlInitiateTransSessionData = GenericHandler.GenerateDataWireXml(5, objDatawireEntities);
+                    xmlInitiateTransSessionData = AddPayLoadElementWithMessaage(xmlInitiateTransSessionData, payloadData);
+                    xmlInitiateTransSessionData = GenericHandler.GetDataWireXmlHeader + xmlInitiateTransSessionData;
+                    messageDataBytes = Encoding.UTF8.GetBytes(xmlInitiateTransSessionData);
                     request = (HttpWebRequest)WebRequest.Create(objDatawireEntities.ActiveUrl);
                     break;
                 case DataWireRequestType.SessionTransaction:
                     SetClientRefId();
-                    string sessionTransaction = GenericHandler.GenerateDataWireXml(6, objDatawireEntities);
-                    sessionTransaction = AddPayLoadElementWithMessaage(sessionTransaction, payloadData);
-                    sessionTransaction = GenericHandler.GetDataWireXmlHeader + sessionTransaction;
-                    byteArray = Encoding.UTF8.GetBytes(sessionTransaction);
+                    var xmlTransSessionData = GenericHandler.GenerateDataWireXml(6, objDatawireEntities);
+                    xmlTransSessionData = AddPayLoadElementWithMessaage(xmlTransSessionData, payloadData);
+                    xmlTransSessionData = GenericHandler.GetDataWireXmlHeader + xmlTransSessionData;
+                    messageDataBytes = Encoding.UTF8.GetBytes(xmlTransSessionData);
                     request = (HttpWebRequest)WebRequest.Create(objDatawireEntities.ActiveUrl);
                     break;
+                default:
+                    break;
             }
-            // request stays null only for a request type not handled above, in which case an empty
-            // string is returned without a network call.
             if (request != null)
             {
                 request.UserAgent = GenericHandler.GetResourceValue(DatawireReturnMessage.UserAgent);
                 request.Method = "POST";
-                request.ContentLength = byteArray.Length;
+                // ContentLength must equal the UTF-8 byte count, not the string length, or
+                // multi-byte characters would cut the body short.
+                request.ContentLength = messageDataBytes.Length;
                 request.KeepAlive = true;
                 request.Headers.Add(HttpRequestHeader.CacheControl, "no-cache");
                 request.ContentType = "text/xml";
-                // The stopwatch is only ever started, never stopped or read here, so it keeps
-                // accumulating across requests.
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.SystemDefault;
+                ServicePointManager.ServerCertificateValidationCallback =
+                    delegate (object send, System.Security.Cryptography.X509Certificates.X509Certificate certificate,
+                        System.Security.Cryptography.X509Certificates.X509Chain chain, SslPolicyErrors sslPolicyErrors)
+                    { return sslPolicyErrors == SslPolicyErrors.None; };
+
+                // Start the stopwatch.
                 StartTimer();
-                using (Stream writer = request.GetRequestStream())
+
+                using (Stream requestStream = request.GetRequestStream())
                 {
-                    writer.Write(byteArray, 0, byteArray.Length);
+                    requestStream.Write(messageDataBytes, 0, messageDataBytes.Length);
                 }
-                // Network failures surface as WebException from here. Callers rely on that to
-                // trigger failover or to mark a ping unreachable.
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-
-                Stream dataStream = response.GetResponseStream();
-                if (dataStream != null)
+                // Errors from connecting or from a non-success status escape as WebException. The
+                // transaction path catches them to switch endpoints, and the other callers log
+                // them.
+                var receiveResponse = (HttpWebResponse)request.GetResponse();
+                var receiveStream = receiveResponse.GetResponseStream();
+                if (receiveStream != null)
                 {
-                    StreamReader reader = new StreamReader(dataStream, Encoding.UTF8);
-
-                    output = reader.ReadToEnd();
-                    response.Close();
+                    var reader = new StreamReader(receiveStream, Encoding.UTF8);
+                    xml = reader.ReadToEnd();
+                    receiveResponse.Close();
                     reader.Close();
                 }
+                // SystemLastUsed is set only after a response is read, and SetClientRefId uses it
+                // to decide when to reset the daily counter.
                 objDatawireEntities.SystemLastUsed = DateTime.Now;
             }
-            GenericHandler.CreateFunctionEndTrace(strMethodName);
-            return output;
+            GenericHandler.CreateFunctionEndTrace(currentFuncName);
+            return xml;
         }
 
         private static string GetStatus(string xmlString)
@@ -880,52 +910,147 @@ namespace ParadigmGateway.Business
             }
         }
 
+        /// <summary>
+        /// Set Client Reference Id
+        /// </summary>
         private void SetClientRefId()
         {
-            string strMethodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder traceContents = new StringBuilder();
-            traceContents.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(strMethodName, traceContents.ToString());
-            // Depends on SystemLastUsed, which is set only after a request gets a response. A
-            // failed request therefore leaves the day-gap check measured from the last successful
-            // one.
-            TimeSpan difference = DateTime.Now.Subtract(objDatawireEntities.SystemLastUsed);
-            // A gap of a whole day or more since the last request restarts the counter, so the
-            // first reference of a new day is 1. Otherwise the counter continues from the stored
-            // reference, not from the field, so a handler loaded from storage keeps counting where
-            // the previous one stopped.
-            if (difference.Days > 0)
-            {
+            string currentFuncName = MethodBase.GetCurrentMethod().Name;
+            var funcStartTraceBuilder = new StringBuilder();
+            funcStartTraceBuilder.Append(Environment.NewLine);
+            GenericHandler.CreateFunctionStartTrace(currentFuncName, funcStartTraceBuilder.ToString());
+
+            // Days counts only whole days since the last request, so 23 hours of idle time keeps
+            // the counter running and 25 hours starts it again at 1.
+            TimeSpan days = DateTime.Now.Subtract(objDatawireEntities.SystemLastUsed);
+            // reset every day
+            if (days.Days > 0)
                 clientRefId = 0;
-            }
             else
             {
-                string clntRefId = objDatawireEntities.ClientRefId;
-                // The stored client reference is the zero-padded counter followed by a suffix
-                // ending in 'V'; everything before the last 'V' is parsed back to an int. If the
-                // suffix resource has no 'V', LastIndexOf returns -1 and Remove throws.
-                clientRefId = Convert.ToInt32(clntRefId.Remove(clntRefId.LastIndexOf('V')));
+                var currentRef = objDatawireEntities.ClientRefId;
+                // The stored ClientRefId is the zero-padded counter followed by a suffix, and the
+                // counter is taken as everything before the last 'V'. With a stored value of
+                // "000041V…" the counter becomes 41 and the next reference is 42. If the suffix
+                // has no 'V', LastIndexOf returns -1 and Remove throws.
+                clientRefId = Convert.ToInt32(currentRef.Remove(currentRef.LastIndexOf('V')));
             }
-            // The counter is bumped after being reset or reloaded, so every request made through
-            // this method carries a fresh reference, e.g. stored "000041" plus suffix gives 42,
-            // sent as "000042" plus the same suffix.
-            clientRefId++;
-            string CLRId = GenericHandler.CheckZeroPaddingForElements(clientRefId, 6) + GenericHandler.GetResourceValue(DatawireReturnMessage.ClientRefId);
-            objDatawireEntities.ClientRefId = CLRId;
-            GenericHandler.CreateFunctionEndTrace(strMethodName);
+
+            // The counter is always advanced before use, so the first reference of a new day is 1,
+            // padded to six digits.
+            clientRefId = clientRefId + 1;
+            // The six-digit padding holds counter values up to 999999.
+            var clientRefIdValue = GenericHandler.CheckZeroPaddingForElements(clientRefId, 6) + GenericHandler.GetResourceValue(DatawireReturnMessage.ClientRefId);
+            objDatawireEntities.ClientRefId = clientRefIdValue;
+            GenericHandler.CreateFunctionEndTrace(currentFuncName);
         }
 
+        /// <summary>
+        /// Start the request stopwatch.
+        /// </summary>
         public void StartTimer()
         {
-            string strMethodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder traceContents = new StringBuilder();
-            traceContents.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(strMethodName, traceContents.ToString());
+            string currentFuncName = MethodBase.GetCurrentMethod().Name;
+            var funcStartTraceBuilder = new StringBuilder();
+            funcStartTraceBuilder.Append(Environment.NewLine);
+            GenericHandler.CreateFunctionStartTrace(currentFuncName, funcStartTraceBuilder.ToString());
             objStopWatch.Start();
-            GenericHandler.CreateFunctionEndTrace(strMethodName);
+            GenericHandler.CreateFunctionEndTrace(currentFuncName);
         }
 
 
         #endregion
+        /// <summary>
+        /// Send Transaction
+        /// </summary>
+        /// <param name="payload"></param>
+        /// <param name="firstdataId"></param>
+        /// <param name="FirstaDateResponse"></param>
+        /// <param name="FirstaDatePayLoad"></param>
+        /// <returns></returns>
+        public string SendTransaction(int userId, string payload, string firstdataId, ref StringBuilder FirstaDateResponse, ref StringBuilder FirstaDatePayLoad)
+        {
+            string currentFuncName = MethodBase.GetCurrentMethod().Name;
+            var funcStartTraceBuilder = new StringBuilder();
+            funcStartTraceBuilder.Append("userId : "); funcStartTraceBuilder.Append(userId); funcStartTraceBuilder.Append(Environment.NewLine);
+            funcStartTraceBuilder.Append("payload : "); funcStartTraceBuilder.Append(payload); funcStartTraceBuilder.Append(Environment.NewLine);
+            funcStartTraceBuilder.Append("firstdataId : "); funcStartTraceBuilder.Append(firstdataId); funcStartTraceBuilder.Append(Environment.NewLine);
+
+            GenericHandler.CreateFunctionStartTrace(currentFuncName, funcStartTraceBuilder.ToString());
+            string returnString = string.Empty;
+            try
+            {
+
+                var datawireInfo = new ECommerce.Entities.DatawireInfo();
+                using (var entities = new ECommerce.Entities.ECommerceEntities())
+                {
+                    // The user must have a record that matches both the user id and the
+                    // identifier. Otherwise FirstOrDefault returns null, the catch logs the error,
+                    // and an empty result is returned.
+                    var userFirstData = entities.UserFirstdata.Include("FirstDataDatawire").Where(p => p.UserID == userId && p.FirstDataId == firstdataId);
+                    objDatawireEntities = GenericHandler.GetDatawireValues(userFirstData.FirstOrDefault().FirstDataDatawire.DatawireId, out datawireInfo);
+                    returnString = SendDataWireAndFirstDataTransaction(payload, firstdataId);
+                    GenericHandler.CreateFunctionEndTrace(currentFuncName);
+                }
+            }
+            catch (Exception exception)
+            {
+                ErrorLogging.LogError(exception);
+            }
+            finally
+            {
+                // The payload and the result are appended even when sending failed, so the
+                // caller's logs always get one line of each per call.
+                FirstaDatePayLoad.AppendLine(payload);
+                FirstaDateResponse.AppendLine(returnString);
+            }
+
+            // The unreachable-endpoint message replaces whatever the transaction returned, but
+            // only after the caller's response log has recorded the raw result.
+            if (!string.IsNullOrEmpty(unreachableUrlResponse))
+            {
+                returnString = unreachableUrlResponse;
+            }
+            unreachableUrlResponse = string.Empty;
+            return returnString;
+        }
+        /// <summary>
+        /// This method is used register the datawire services
+        /// </summary>
+        /// <param name="firstDataId"></param>
+        /// <returns></returns>
+        public bool RegisterWithDataWire(string firstDataId, out string datawireId, out string _statusCode)
+        {
+            var infoLogString = new System.Text.StringBuilder();
+            infoLogString.Append("firstDataId : ");
+            infoLogString.Append(firstDataId);
+            infoLogString.Append(Environment.NewLine);
+            infoLogString.Append("datawireId : ");
+            infoLogString.Append(Environment.NewLine);
+            GenericHandler.CreateFunctionStartTrace("RegisterWithDataWire", infoLogString.ToString());
+            string status = string.Empty;
+            bool isRegistrationSuccess = false;
+            try
+            {
+                if (!string.IsNullOrEmpty(firstDataId))
+                {
+                    //Send DatawireRegistration Request
+                    status = SendRegistrationRequest(firstDataId);
+
+                    // Success requires the returned text to equal the resource value. The success
+                    // path returns the lower-case enum name, so the two must match.
+                    isRegistrationSuccess = status.Equals(GenericHandler.GetResourceValue(DatawireReturnMessage.RegistrationSuccess));
+                }
+                GenericHandler.CreateFunctionEndTrace("RegisterWithDataWire");
+               
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogError(ex);
+            }
+            datawireId = objDatawireEntities.DID;
+            _statusCode = status;
+            return isRegistrationSuccess;
+        }
     }
 }

@@ -1,5 +1,6 @@
 using ParadigmGateway.Entities;
 using ParadigmGateway.Utility;
+using CurrencyCode = PelbeTo.Entities.CurrencyCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,6 +2,7 @@ using CAPKeyDownload.Business;
 using CAPKeyDownload.Entities;
 using ParadigmGateway.Entities;
 using ParadigmGateway.Utility;
+using CurrencyCode = PelbeTo.Entities.CurrencyCode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -106,36 +107,6 @@ namespace ParadigmGateway.Business
             return SetTableProperties(objTable36);
         }
 
-        //This function convert the properties of the object supplied to TLV formate 
-        public string SetTableProperties(Object tableToFill)
-        {
-            string currentMethodName = MethodBase.GetCurrentMethod().Name;
-
-            StringBuilder sbParameter = new StringBuilder();
-            sbParameter.Append("tableToFill : ");
-            sbParameter.Append(tableToFill);
-            sbParameter.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(currentMethodName, sbParameter.ToString());
-            //Get all the properties of the object supplied 
-            PropertyInfo[] properties = tableToFill.GetType().GetProperties();
-            String strResult = string.Empty;
-            // Property order comes from reflection, which is not guaranteed to be declaration
-            // order, and the table fields are simply concatenated. Null or empty properties add
-            // nothing, so an all-empty table yields only its length prefix.
-            foreach (var prop in properties)
-            {
-                string strValue = Convert.ToString(prop.GetValue(tableToFill));
-                if (!string.IsNullOrEmpty(strValue))
-                {
-                    strResult += strValue;
-                }
-            }
-            
-            //call function to set the length of the data with TLV formate 
-            strResult = SetAdditionalTableLength(strResult) + strResult;
-            GenericHandler.CreateFunctionEndTrace(currentMethodName);
-            return strResult;
-        }
         #endregion
 
         #region TLV DataWire length format
@@ -317,23 +288,6 @@ namespace ParadigmGateway.Business
             return response.ToString();
         }
 
-        private bool IsPartialAuth(int userid)
-        {
-            try
-            {
-                using (var context = new CAPKeyParadigmDataContext())
-                {
-                    // A missing user makes FirstOrDefault return null, which throws and is caught,
-                    // so an unknown user and any database error both read as no partial approval.
-                    var orgDetailss = context.User.Where(x => x.UserId == userid).FirstOrDefault().IsPartialAuth;
-                    return orgDetailss;
-                }
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
 
         public string ConvertToHex_Test(string data)
         {

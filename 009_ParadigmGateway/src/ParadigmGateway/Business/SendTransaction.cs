@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using ParadigmGateway.Entities;
-using ParadigmGateway.DataAccess;
 using ParadigmGateway.Utility;
+using CurrencyCode = PelbeTo.Entities.CurrencyCode;
 using System.Reflection;
 using System.Globalization;
 using EMVRetail.Business;
@@ -18,31 +18,6 @@ namespace ParadigmGateway.Business
 
         #region Methods
 
-        /// <summary>
-        /// This method converts the plain text to base64 string.
-        /// </summary>
-        /// <param name="toEncode">Value to convert in base64.</param>
-        /// <returns>Return value after converting in base64.</returns>
-        private string EncodeTo64(string toEncode)
-        {
-            string StrFunctionName = MethodBase.GetCurrentMethod().Name;
-
-            StringBuilder StrParameterValue = new StringBuilder();
-            StrParameterValue.Append("toEncode : ");
-            StrParameterValue.Append(toEncode);
-            StrParameterValue.Append(Environment.NewLine);
-
-            GenericHandler.CreateFunctionStartTrace(StrFunctionName, StrParameterValue.ToString());
-
-            // ASCII encoding turns any character outside the ASCII range into '?' before the
-            // Base64 encoding.
-            byte[] toEncodeAsBytes = Encoding.ASCII.GetBytes(toEncode);
-            string returnValue = Convert.ToBase64String(toEncodeAsBytes);
-
-            GenericHandler.CreateFunctionEndTrace(StrFunctionName);
-
-            return returnValue;
-        }
 
         /// <summary>
         /// This method builds the message that we need to send to FDERC.
@@ -90,51 +65,6 @@ namespace ParadigmGateway.Business
             return MessageId + Data;
         }
 
-        /// <summary>
-        /// This method set the message ID
-        /// </summary>
-        /// <param name="objMessageType">Type of message to send to FDERC</param>
-        /// <returns>Message ID</returns>
-        private string SetMessageID(MessageType objMessageType)
-        {
-            string StrFunctionName = MethodBase.GetCurrentMethod().Name;
-
-            StringBuilder StrParameterValue = new StringBuilder();
-            StrParameterValue.Append("objMessageType : ");
-            StrParameterValue.Append(objMessageType);
-            StrParameterValue.Append(Environment.NewLine);
-
-            GenericHandler.CreateFunctionStartTrace(StrFunctionName, StrParameterValue.ToString());
-
-            string result = string.Empty;
-
-            try
-            {
-                // Capkey is the only message type with an ID. Every other type throws, which
-                // BuildMessage then logs and rethrows.
-                if (objMessageType == MessageType.Capkey)
-                {
-                    result = ParadigmStaticValue.MessageType_Zero8ZeroZero;
-                }
-               
-                else
-                {
-                    throw new Exception("Message ID is not defined for this MessageType.");
-                }
-
-                GenericHandler.CreateFunctionEndTrace(StrFunctionName);
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogTrace(GenericHandler.TraceLog.ToString());
-                GenericHandler.TraceLog.Clear();
-                ErrorLogging.LogError(ex);
-                ErrorLogging.LogError(ex.InnerException);
-                throw new Exception(ex.Message);
-            }
-
-            return result;
-        }
 
         /// <summary>
         /// This method builds the CAP key request message.
@@ -246,77 +176,6 @@ namespace ParadigmGateway.Business
             return result;
         }
 
-        /// <summary>
-        /// This method permits to get the data in a dictionary to build the message.
-        /// </summary>
-        /// <param name="objTransactionEntities">Transaction Entities</param>
-        /// <returns>Data for building message in Key Value Pair</returns>
-        public Dictionary<Element, string> FillData(Iso8583TransactionEntities objTransactionEntities)
-        {
-            string StrFunctionName = MethodBase.GetCurrentMethod().Name;
-
-            StringBuilder StrParameterValue = new StringBuilder();
-            StrParameterValue.Append("objTransactionEntities : ");
-            StrParameterValue.Append(objTransactionEntities);
-            StrParameterValue.Append(Environment.NewLine);
-
-            GenericHandler.CreateFunctionStartTrace(StrFunctionName, StrParameterValue.ToString());
-
-            Dictionary<Element, string> result = new Dictionary<Element, string>();
-
-            try
-            {
-                Dictionary<Element, string> tempResult = new Dictionary<Element, string>();
-
-                PropertyInfo[] properties = objTransactionEntities.GetType().GetProperties();
-                Iso8583BitmapDefinition objBitmap = new Iso8583BitmapDefinition();
-
-                foreach (PropertyInfo objProperty in properties)
-                {
-                    // Only properties whose name matches a property on Iso8583BitmapDefinition
-                    // become message fields. Renaming either side silently drops the field.
-                    PropertyInfo objPI = objBitmap.GetType().GetProperty(objProperty.Name);
-
-                    if (objPI != null)
-                    {
-                        Element element = (Element)objPI.GetValue(objBitmap);
-                        var objValue = objProperty.GetValue(objTransactionEntities);
-
-                        // Null and empty values are skipped, so they never get a bitmap bit.
-                        if (!string.IsNullOrEmpty(Convert.ToString(objValue)))
-                        {
-                            objValue = ApplyISOFormatting(element, objValue);
-                            // BCD and HD fields are converted with ApplyDatawireFormat after the
-                            // ISO formatting, so any length indicator added there is converted
-                            // along with the data.
-                            if (element.Format == FormatType.BCD || element.Format == FormatType.HD)
-                            {
-                                objValue = ApplyDatawireFormat(Convert.ToString(objValue));
-                            }
-                            // Add throws if two properties map to the same Element, and the whole
-                            // message build fails.
-                            tempResult.Add(element, Convert.ToString(objValue));
-                        }
-                    }
-                }
-
-                // The order is by ElementID, which both SetBitmap and the field concatenation
-                // depend on.
-                result = tempResult.OrderBy(x => x.Key.ElementID).ToDictionary(x => x.Key, x => x.Value);
-
-                GenericHandler.CreateFunctionEndTrace(StrFunctionName);
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogTrace(GenericHandler.TraceLog.ToString());
-                GenericHandler.TraceLog.Clear();
-                ErrorLogging.LogError(ex);
-                ErrorLogging.LogError(ex.InnerException);
-                throw new Exception(ex.Message);
-            }
-
-            return result;
-        }
 
         /// <summary>
         /// This method applies the proper formatting on the element before adding on collection
@@ -545,100 +404,7 @@ namespace ParadigmGateway.Business
             return result;
         }
 
-        /// <summary>
-        /// This method formats the merchant zip code.
-        /// </summary>
-        /// <param name="entityProperty">Entities property defined by Element Class.</param>
-        /// <param name="data">Merchant zip code</param>
-        /// <returns>Merchant zip code preceded by the pipe separator.</returns>
-        private string FormatMerchantZipCode(Element entityProperty, string data)
-        {
-            string StrFunctionName = MethodBase.GetCurrentMethod().Name;
 
-            StringBuilder StrParameterValue = new StringBuilder();
-            StrParameterValue.Append("entityProperty : ");
-            StrParameterValue.Append(entityProperty);
-            StrParameterValue.Append(Environment.NewLine);
-            StrParameterValue.Append("data : ");
-            StrParameterValue.Append(data);
-            StrParameterValue.Append(Environment.NewLine);
-
-            GenericHandler.CreateFunctionStartTrace(StrFunctionName, StrParameterValue.ToString());
-
-            string result = data;
-            string pad = string.Empty;
-            int lendata = data.Length;
-
-            // Only an odd-length code gets a "0" plus its length as a prefix. An even-length code
-            // gets no length at all. For example, "12345" becomes the pipe followed by "0512345".
-            if (lendata % 2 > 0)
-            {
-                pad = "0" + lendata.ToString();
-            }
-
-            result = pad + result;
-            // The pipe separator always comes first, ahead of any length prefix.
-            result = ParadigmStaticValue.pipe.ToString() + result;
-
-            GenericHandler.CreateFunctionEndTrace(StrFunctionName);
-
-            return result;
-        }
-
-        /// <summary>
-        /// This method will format the currency conversion indicator and the amount
-        /// </summary>
-        /// <param name="currencyCode">Three-digit number of a country’s currency</param>
-        /// <param name="value">Transaction amount</param>
-        /// <returns>Formatted amount</returns>
-        public static string FormatAmount(string currencyCode, double value)
-        {
-            string StrFunctionName = MethodBase.GetCurrentMethod().Name;
-
-            StringBuilder StrParameterValue = new StringBuilder();
-            StrParameterValue.Append("currencyCode : ");
-            StrParameterValue.Append(currencyCode);
-            StrParameterValue.Append(Environment.NewLine);
-            StrParameterValue.Append("value : ");
-            StrParameterValue.Append(value);
-            StrParameterValue.Append(Environment.NewLine);
-
-            GenericHandler.CreateFunctionStartTrace(StrFunctionName, StrParameterValue.ToString());
-
-            // The value is split on the current culture's decimal separator. One part means a
-            // whole number and two parts mean the value is rounded to 2 places. Any other count
-            // throws.
-            char[] splitter = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.ToCharArray();
-            var fullOrDecimal = value.ToString().Split(splitter);
-            string result = string.Empty;
-            
-            switch (fullOrDecimal.Length)
-            {
-                case 1:
-                    break;
-                case 2:
-                    value = Math.Round(value, 2);
-                    break;
-                default:
-                    throw new InvalidOperationException("Something bad happened!");
-            }
-
-            GenericHandler.CreateFunctionEndTrace(StrFunctionName);
-
-            if (currencyCode == CurrencyCode.US)
-            {
-                // For US currency the amount goes to cents by dropping the ".". For example, 12.5
-                // becomes "12.50", then "1250".
-                result = String.Format("{0:0.00}", value).Replace(".", "");
-
-            }
-            // The result is always 12 characters, so 1250 becomes "000000001250". For a currency
-            // code other than US the result stays empty here and comes back as twelve Zero
-            // characters.
-            result = result.PadLeft(12, ParadigmStaticValue.Zero);
-
-            return result;
-        }
 
         /// <summary>
         /// This method format the numeric data.

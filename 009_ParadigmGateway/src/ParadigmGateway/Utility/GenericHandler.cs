@@ -16,20 +16,48 @@ using System.Globalization;
 using System.Xml.Linq;
 using System.Configuration;
 using System.Reflection;
+using System.Security.Cryptography;
 
 namespace ParadigmGateway.Utility
 {
     public class GenericHandler
     {
         const string datawireHeaderXML = "<?xml version='1.0' encoding='UTF-8'?><!DOCTYPE Request PUBLIC '-//Datawire Communication Networks INC//DTD VXN XML Version 3.0//EN' 'http://www.datawire.net/xmldtd/srs.dtd'>";
-        private static string ResourceFilePath { get => Convert.ToString(ConfigurationManager.AppSettings["ResourcePath"]) + "\\RetailResource.xml"; }
+        /// <summary>
+        /// Hold the path to the Retail Resource file
+        /// </summary>
+        private static string ResourceFilePath
+        {
+            get
+            {
+                string strFile = Convert.ToString(ConfigurationManager.AppSettings["ResourcePath"]);
+                strFile += "\\RetailResource.xml";
+                return strFile;
+            }
+        }
         public static bool IsRegistered { get; set; }
-        public static string DataWireRegistrationUrl { get => Convert.ToString(ConfigurationManager.AppSettings["DataWireRegistrationUrl"]); }
+        /// <summary>
+        /// property to hold the data-wire registration url
+        /// </summary>
+        public static string DataWireRegistrationUrl
+        {
+            get
+            {
+                return Convert.ToString(ConfigurationManager.AppSettings["DataWireRegistrationUrl"]);
+            }
+        }
         public static bool IsActive { get; set; }
         
+        /// <summary>
+        /// Holds the log file path from the config file
+        /// </summary>
         public static string LogFilePath
         {
-            get { return Convert.ToString(ConfigurationManager.AppSettings["CAPKeyTransLog"]); }
+            get
+            {
+                string strLogFile = Convert.ToString(ConfigurationManager.AppSettings["EMVRetailTransLog"]);
+                return strLogFile;
+            }
         }
         public static string GetDataWireXmlHeader
         {
@@ -153,27 +181,33 @@ namespace ParadigmGateway.Utility
             }
         }
         /// <summary>
-        /// Used to handle start of function trace logging
+        /// To Write execution trace when a Method/Function is called.
+        /// This method initializes the StringBuilder object which holds the trace, by pushing in the:
+        /// Name of the caller method and the method's calling parameters.
         /// </summary>
-        /// <param name="functionName"></param>
-        /// <param name="functionParams"> Function parameters to be logged</param>
+        /// <param name="functionName">: the fetched caller method name</param>
+        /// <param name="functionParams">: the parameter set passed to that method</param>
         public static void CreateFunctionStartTrace(string functionName, string functionParams)
         {
-            string log = "=> Start of function : " + functionName + Environment.NewLine;
-            string horizontalLine = new String('-', log.Length) + Environment.NewLine;
-            TraceLog.Append(log);
-            TraceLog.Append(horizontalLine);
+            string strStart = "=> Start of function : " + functionName + Environment.NewLine;
+            string strFunctionParamStart = new string('-', strStart.Length) + Environment.NewLine;
+
+            TraceLog.Append(strStart);
+            TraceLog.Append(strFunctionParamStart);
             TraceLog.Append(functionParams);
-            TraceLog.Append(horizontalLine);
+            TraceLog.Append(strFunctionParamStart);
         }
         /// <summary>
-        /// Used to handle end of function trace
+        /// To Write execution trace when a Method/Function is about to be exited.
+        /// This method terminates the StringBuilder object which holds the trace with the caller method name and the
+        /// return actions.
         /// </summary>
-        /// <param name="functionName"></param>
+        /// <param name="functionName">: the fetched caller method name</param>
         public static void CreateFunctionEndTrace(string functionName)
         {
-            string log = "=> End of function : " + functionName + Environment.NewLine;
-            TraceLog.Append(log);
+            string strEnd = "=> End of function : " + functionName + Environment.NewLine;
+
+            TraceLog.Append(strEnd);
         }
 
         /// <summary>
@@ -365,72 +399,77 @@ namespace ParadigmGateway.Utility
         }
      
         /// <summary>
-        /// this will update system registration values in DB
+        /// To Add and Update Datawire Entities Values in database
         /// </summary>
-        /// <param name="objResource"></param> Device details
-        /// <param name="firstdataId"> Firstdata assigned datawire Id</param>
-        /// <param name="isRegistered"> System Registration status</param>
-        /// <param name="isActive"> Device Activation Status</param>
+        /// <param name="objResource">: represent entity object to add or update</param>
+        /// <param name="firstdataId">: represent the required datawire id to update entity object</param>
+        /// <param name="isRegistered">: indicate datwire registration status flag</param>
+        /// <param name="isActive">: indicate datwire ativation status flag</param>
         public static void AddUpdateDatawireValues(DatawireEntities objResource, string firstdataId, bool isRegistered = true, bool isActive = true)
         {
-            string functionName = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder functionParam = new StringBuilder();
-            functionParam.Append("objResource :");
-            functionParam.Append(objResource);
-            functionParam.Append(Environment.NewLine);
-            functionParam.Append("firstdataId :");
-            functionParam.Append(firstdataId);
-            functionParam.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(functionName, functionParam.ToString());
+            //MethodBase.GetCurrentMethod().Name will fetch the current method name dynamically
+            String strFunctionName = MethodBase.GetCurrentMethod().Name;
+
+            //To get the parameters passed to this method. Also to create a demarcation between this method and its ancestor
+            //in the execution trace.
+            StringBuilder sbFunctionParams = new StringBuilder();
+            sbFunctionParams.Append("objResource :");
+            sbFunctionParams.Append(objResource);
+            sbFunctionParams.Append(Environment.NewLine);
+            sbFunctionParams.Append("firstdataId :");
+            sbFunctionParams.Append(firstdataId);
+            sbFunctionParams.Append(Environment.NewLine);
+
+            //This sends two parameters to the method CreateFunctionStartTrace
+            //strFunctionName - this is the method which has called the present function
+            //sbFunctionParams.ToString() - this is the set of parameters that were passed during the call to this method.
+            CreateFunctionStartTrace(strFunctionName, sbFunctionParams.ToString());
+
             try
             {
-                // The record is serialized before the context is opened. The stored XML is a
-                // snapshot of objResource at this point.
-                XmlSerializer xmlSerializer = new XmlSerializer(typeof(DatawireEntities));
-                StringWriter stringWriter = new StringWriter(CultureInfo.InvariantCulture);
-                using (stringWriter)
+                XmlSerializer serializer = new XmlSerializer(typeof(DatawireEntities)); // Initilize first argument represent the class type
+                StringWriter textWriter = new StringWriter(CultureInfo.InvariantCulture); // To hold the byte stream for class serialization
+                using (textWriter)
                 {
-                  
-                    xmlSerializer.Serialize(stringWriter, objResource);
+                    serializer.Serialize(textWriter, objResource); // Serialize the class object to bye stream in memory to pass the values directly to DB.
                 }
 
-                using (CAPKeyParadigmDataContext dbEntity = new CAPKeyParadigmDataContext())
+                using (ECommerce.Entities.ECommerceEntities context = new ECommerce.Entities.ECommerceEntities())
                 {
-                    // Records are keyed by the DID, so each DID has at most one row, which is
-                    // updated in place.
-                    DatawireInfo objInfo = dbEntity.DatawireInfo.Where(p => p.DatawireID == objResource.DID).FirstOrDefault();
-                    if (objInfo != null)
+                    ECommerce.Entities.DatawireInfo objDataWireInfo = context.DatawireInfo.Where(p => p.DatawireID == objResource.DID).FirstOrDefault();
+                    if (objDataWireInfo != null)
                     {
-                        // An existing row changes only its XML and audit fields. Its registration
-                        // and activation flags are left unchanged.
-                        objInfo.DatwireXml = stringWriter.ToString();
-                        objInfo.ModifiedBy = Environment.MachineName;
-                        objInfo.ModifiedOn = DateTime.Now;
+                        objDataWireInfo.DatwireXml = textWriter.ToString();
+                        objDataWireInfo.ModifiedBy = System.Environment.MachineName;
+                        objDataWireInfo.ModifiedOn = DateTime.Now;
                     }
                     else
                     {
-                        objInfo = new DatawireInfo();
-                        objInfo.DatawireID = objResource.DID;
-                        objInfo.DatwireXml = stringWriter.ToString();
-                        objInfo.CreatedBy = Environment.MachineName;
-                        objInfo.CreatedOn = DateTime.Now;
-                        // New rows are always stored as registered and active.
-                        objInfo.IsRegistered = true;
-                        objInfo.IsActive = true;
-                        dbEntity.DatawireInfo.Add(objInfo);
+                        ECommerce.Entities.DatawireInfo objDwInfo = new ECommerce.Entities.DatawireInfo();
+                        objDwInfo.DatawireID = objResource.DID;
+                        objDwInfo.DatwireXml = textWriter.ToString();
+                        objDwInfo.CreatedBy = System.Environment.MachineName;
+                        objDwInfo.CreatedOn = System.DateTime.Now;
+                        objDwInfo.IsRegistered = true;
+                        objDwInfo.IsActive = true;
+
+                        context.DatawireInfo.Add(objDwInfo);
                     }
-                    dbEntity.SaveChanges();
+                    context.SaveChanges(); // Save changes as per Database primary entiy set.
                 }
-                GenericHandler.CreateFunctionEndTrace(functionName);
+                //This method ends the execution trace for the present function - which mimics a function return
+                //to the method which has called the present function.
+                CreateFunctionEndTrace(strFunctionName);
             }
             catch (Exception ex)
             {
-                ErrorLogging.LogTrace(GenericHandler.TraceLog.ToString());
-                GenericHandler.TraceLog.Clear();
+                //This line dumps the contents of the StringBuilder object to the trace log for debugging purposes
+                ErrorLogging.LogTrace(TraceLog.ToString());
+                TraceLog.Clear();
+                //This call is made to the logger utility, to push the error into the application log.
                 ErrorLogging.LogError(ex);
                 throw;
             }
-
         }
         public static DatawireEntities GetDatawireValues(string datawireId,string Industry, out DatawireInfo objDataWire)
         {
@@ -568,81 +607,88 @@ namespace ParadigmGateway.Utility
             }
         }
         /// <summary>
-        /// This will get the creditcard issuer type based on its BIN number 
+        /// This method will check the card type.
         /// </summary>
-        /// <param name="objTransactionEntities"> Card details are taken from tansaction params</param>
-        /// <returns> CardIssuer</returns>
+        /// <param name="objTransactionEntities">: transaction data holding the account data</param>
+        /// <returns></returns>
         public static CardIssuer GetCardIssuer(Iso8583TransactionEntities objTransactionEntities)
         {
-            string functionName = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder functionParam = new StringBuilder();
-            functionParam.Append("objTransactionEntities : ");
-            functionParam.Append(objTransactionEntities);
-            functionParam.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(functionName, functionParam.ToString());
-            CardIssuer issuerName = CardIssuer.None;
-            string issuerBinNumber = string.Empty;
-            // The sources are tried in a fixed order: the account number, then track 2, then track
-            // 1. The first one that is not empty decides the brand.
+            //MethodBase.GetCurrentMethod().Name will fetch the current method name dynamically
+            String strFunctionName = MethodBase.GetCurrentMethod().Name;
+
+            //To get the parameters passed to this method. Also to create a demarcation between this method and its ancestor
+            //in the execution trace.
+            StringBuilder sbFunctionParams = new StringBuilder();
+            sbFunctionParams.Append("objTransactionEntities : ");
+            sbFunctionParams.Append(objTransactionEntities);
+            sbFunctionParams.Append(Environment.NewLine);
+
+
+            //This sends two parameters to the method CreateFunctionStartTrace
+            //strFunctionName - this is the method which has called the present function
+            //sbFunctionParams.ToString() - this is the set of parameters that were passed during the call to this method 
+            CreateFunctionStartTrace(strFunctionName, sbFunctionParams.ToString());
+
+            CardIssuer cardIssuer = CardIssuer.None;
+
+            string strCardData = string.Empty;
+
             if (!string.IsNullOrEmpty(objTransactionEntities.PrimaryAccountNumber))
-            {
-                issuerBinNumber = objTransactionEntities.PrimaryAccountNumber.Trim();
-            }
+                strCardData = objTransactionEntities.PrimaryAccountNumber.Trim();
             else if (!string.IsNullOrEmpty(objTransactionEntities.Track2Data))
-            {
-                issuerBinNumber = objTransactionEntities.Track2Data.Trim();
-            }
+                strCardData = objTransactionEntities.Track2Data.Trim();
             else if (!string.IsNullOrEmpty(objTransactionEntities.Track1Data))
+                strCardData = objTransactionEntities.Track1Data.Trim().Substring(1);
+
+
+            int intBin = Convert.ToInt32(strCardData.Substring(0, 2));
+
+            if (strCardData.StartsWith("4"))
+                cardIssuer = CardIssuer.Visa;
+            else if (strCardData.StartsWith("5"))
+                cardIssuer = CardIssuer.MC;
+            else if ((intBin >= 22) && (!(intBin > 27)))
             {
-                // The first character of track 1 is skipped, so the brand is read from the
-                // character right after it.
-                issuerBinNumber = objTransactionEntities.Track1Data.Trim().Substring(1);
+                cardIssuer = CardIssuer.MC;
             }
-            // The prefix checks run before the numeric range test. Visa, Mastercard and Elvibex
-            // numbers never need eight parsable digits.
-            if (issuerBinNumber.StartsWith("4"))
-            {
-                issuerName = CardIssuer.Visa;
-            }
-            else if (issuerBinNumber.StartsWith("5"))
-            {
-                issuerName = CardIssuer.MC;
-            }
-            else if (issuerBinNumber.StartsWith("37") || issuerBinNumber.StartsWith("34"))
-            {
-                issuerName = CardIssuer.Elvibex;
-            }
+            else if (strCardData.StartsWith("37") || strCardData.StartsWith("34"))
+                cardIssuer = CardIssuer.Elvibex;
             else
             {
-                // This line is reached only when the number does not start with 4, 5, 37 or 34.
-                // The first eight characters must all be digits. A leading zero is dropped by the
-                // parse, so "02150201" becomes 2150201 and matches the DEBIT check below.
-                int binValue = Convert.ToInt32(issuerBinNumber.Substring(0, 8));
+                Int32 intFormat = Convert.ToInt32(strCardData.Substring(0, 8));
+                if ((intFormat >= 30000000 && intFormat <= 30599999) ||
+                    (intFormat >= 30950000 && intFormat <= 30959999) ||
+                    (intFormat >= 36000000 && intFormat <= 36999999) ||
+                    (intFormat >= 38000000 && intFormat <= 39999999) ||
+                    (intFormat >= 35280000 && intFormat <= 35899999) ||
+                    (intFormat >= 60110000 && intFormat <= 60110399) ||
+                    (intFormat >= 60110500 && intFormat <= 60110999) ||
+                    (intFormat >= 60112000 && intFormat <= 60114999) ||
+                    (intFormat >= 60117400 && intFormat <= 60117499) ||
+                    (intFormat >= 60117700 && intFormat <= 60117999) ||
+                    (intFormat >= 60118600 && intFormat <= 60119999) ||
+                    (intFormat >= 62212600 && intFormat <= 62292599) ||
+                    (intFormat >= 62400000 && intFormat <= 62699999) ||
+                    (intFormat >= 62820000 && intFormat <= 62889999) ||
+                    (intFormat >= 64400000 && intFormat <= 65059999) ||
+                    (intFormat >= 65061100 && intFormat <= 65999999)
 
-                // Every range here holds eight-digit BIN prefixes and returns DCI. For example,
-                // 60115000 falls in 60112000–60114999? No, it falls in no range and stays None,
-                // while 60113000 gives DCI.
-                if ((binValue >= 30000000 && binValue <= 30599999) || (binValue >= 30950000 && binValue <= 30959999) || (binValue >= 36000000 && binValue <= 36999999) || (binValue >= 38000000 && binValue <= 39999999)
-                    || (binValue >= 35280000 && binValue <= 35899999)
-                    || (binValue >= 60110000 && binValue <= 60110399) || (binValue >= 60110500 && binValue <= 60110999)
-                    || (binValue >= 60112000 && binValue <= 60114999) || (binValue >= 60117400 && binValue <= 60117499)
-                    || (binValue >= 60117700 && binValue <= 60117999) || (binValue >= 60118600 && binValue <= 60119999)
-                    || (binValue >= 62212600 && binValue <= 62292599) || (binValue >= 62400000 && binValue <= 62699999)
-                    || (binValue >= 62820000 && binValue <= 62889999)
-                    || (binValue >= 64400000 && binValue <= 65059999) || (binValue >= 65061100 && binValue <= 65999999))
+                    )
+                    cardIssuer = CardIssuer.DCI;
+                if (intFormat.Equals(2150201))
                 {
-                    issuerName = CardIssuer.DCI;
+                    cardIssuer = CardIssuer.DEBIT;
                 }
-                // This test runs after the range test, so it would win if the two ever matched the
-                // same value. The value has seven digits, so only an eight-character prefix with a
-                // leading zero can reach it.
-                if (binValue.Equals(2150201))
+                if (cardIssuer.Equals(CardIssuer.None) && strCardData.StartsWith("8"))
                 {
-                    issuerName = CardIssuer.DEBIT;
+                    cardIssuer = CardIssuer.UnionPay;
                 }
             }
-            GenericHandler.CreateFunctionEndTrace(functionName);
-            return issuerName;
+            //This method ends the execution trace for the present function - which mimics a function return
+            //to the method which has called the present function.
+            CreateFunctionEndTrace(strFunctionName);
+
+            return cardIssuer;
         }
 
         /// <summary>
@@ -904,6 +950,222 @@ namespace ParadigmGateway.Utility
                 ErrorLogging.LogError(ex.InnerException);
                 throw;
             }
+        }
+        /// <summary>
+        /// To mask card data before it is written to the execution trace
+        /// </summary>
+        /// <param name="cardData">: card number or track data</param>
+        /// <returns>String : the masked card data</returns>
+        private static string MaskCardData(string cardData)
+        {
+            if (string.IsNullOrEmpty(cardData))
+                return cardData;
+            return new string('*', cardData.Length);
+        }
+        /// <summary>
+        /// To get Datawire Entities from database for particular data wire id
+        /// </summary>
+        /// <param name="datawireId">string : represent required datawire id to retrieve</param>
+        /// <param name="objDataWire">DatawireInfo : output database record for requested datawire id</param>
+        /// <returns>DatawireEntities : return a class type object for requested datawireid, else return null</returns>
+        public static DatawireEntities GetDatawireValues(string datawireId, out ECommerce.Entities.DatawireInfo objDataWire)
+        {
+            //MethodBase.GetCurrentMethod().Name will fetch the current method name dynamically
+            String strFunctionName = MethodBase.GetCurrentMethod().Name;
+
+            //To get the parameters passed to this method. Also to create a demarcation between this method and its ancestor
+            //in the execution trace.
+            StringBuilder sbFunctionParams = new StringBuilder();
+            sbFunctionParams.Append("datawireId :");
+            sbFunctionParams.Append(datawireId);
+            sbFunctionParams.Append(Environment.NewLine);
+
+            //This sends two parameters to the method CreateFunctionStartTrace
+            //strFunctionName - this is the method which has called the present function
+            //sbFunctionParams.ToString() - this is the set of parameters that were passed during the call to this method.
+            CreateFunctionStartTrace(strFunctionName, sbFunctionParams.ToString());
+
+            try
+            {
+                DatawireEntities objTempWeDataWireEntities = null;
+                //Check Datawire members are registered in database as per requested Datawire Id
+                using (ECommerce.Entities.ECommerceEntities context = new ECommerce.Entities.ECommerceEntities())
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(DatawireEntities)); // Initilize first argument represent the class type
+
+                    ECommerce.Entities.DatawireInfo objDwInfo = context.DatawireInfo.Where(p => p.DatawireID == datawireId).FirstOrDefault(); //get entity dictory against datawire id
+
+                    if (objDwInfo != null)
+                    {
+                        //Get data from database of DataWire Members
+                        IsRegistered = Convert.ToBoolean(objDwInfo.IsRegistered); // get registered flag
+                        IsActive = Convert.ToBoolean(objDwInfo.IsActive); // get activation flag
+
+                        string dbTempResource = objDwInfo.DatwireXml; // get xml for requested dataWire Id
+                        if (!string.IsNullOrEmpty(dbTempResource))
+                        {
+                            using (StringReader textReader = new StringReader(dbTempResource))
+                            {
+                                objTempWeDataWireEntities = serializer.Deserialize(textReader) as DatawireEntities; // serializer create a class type object from xml passed in method as 2nd parameter
+                            }
+                        }
+                    }
+                    objDataWire = objDwInfo;
+                }
+                //This method ends the execution trace for the present function - which mimics a function return
+                //to the method which has called the present function.
+                CreateFunctionEndTrace(strFunctionName);
+
+                return objTempWeDataWireEntities;//Return dictionary entity
+            }
+            catch (Exception ex)
+            {
+                //This line dumps the contents of the StringBuilder object to the trace log for debugging purposes
+                ErrorLogging.LogTrace(TraceLog.ToString());
+                TraceLog.Clear();
+                //This call is made to the logger utility, to push the error into the application log.
+                ErrorLogging.LogError(ex);
+                throw;
+            }
+        }
+        /// <summary>
+        /// To get card number and expiry date from full card information
+        /// </summary>
+        /// <param name="strCardData">string : full card information which requires extraction of card number and expiry date</param>
+        /// <param name="strPan">string : output card number </param>
+        /// <param name="strExpiryDate">string : output card expiry date</param>
+        public static void GetPanAndExpiryDate(string strCardData, out string strPan, out string strExpiryDate)
+        {
+            //MethodBase.GetCurrentMethod().Name will fetch the current method name dynamically
+            String strFunctionName = MethodBase.GetCurrentMethod().Name;
+
+            //To get the parameters passed to this method. Also to create a demarcation between this method and its ancestor
+            //in the execution trace.
+            StringBuilder sbFunctionParams = new StringBuilder();
+            sbFunctionParams.Append("strCardData : ");
+            sbFunctionParams.Append(MaskCardData(strCardData));
+            sbFunctionParams.Append(Environment.NewLine);
+
+
+            //This sends two parameters to the method CreateFunctionStartTrace
+            //strFunctionName - this is the method which has called the present function
+            //sbFunctionParams.ToString() - this is the set of parameters that were passed during the call to this method.
+            CreateFunctionStartTrace(strFunctionName, sbFunctionParams.ToString());
+
+            strPan = string.Empty;
+            strExpiryDate = string.Empty;
+            try
+            {
+                if (string.IsNullOrEmpty(strCardData))
+                    return;
+                string tempData = string.Empty;
+                if (strCardData.Contains(ParadigmStaticValue.split_equals))
+                {
+                    string[] outputstr;
+
+                    outputstr = strCardData.Split(ParadigmStaticValue.split_equals);
+                    strPan = outputstr.Length != 0 ? Convert.ToString(outputstr[0]).Trim() : string.Empty;
+                    strExpiryDate = outputstr.Length > 1 ? Convert.ToString(outputstr[1]).Substring(0, 4).Trim() : string.Empty;
+                }
+
+                sbFunctionParams.Append("Output strPan : ");
+                sbFunctionParams.Append(MaskCardData(strPan));
+                sbFunctionParams.Append(Environment.NewLine);
+                sbFunctionParams.Append("Output strExpiryDate : ");
+                sbFunctionParams.Append(strExpiryDate);
+                sbFunctionParams.Append(Environment.NewLine);
+
+                //This method ends the execution trace for the present function - which mimics a function return
+                //to the method which has called the present function.
+                CreateFunctionEndTrace(strFunctionName);
+            }
+            catch (Exception ex)
+            {
+                //This line dumps the contents of the StringBuilder object to the trace log for debugging purposes
+                ErrorLogging.LogTrace(TraceLog.ToString());
+                TraceLog.Clear();
+                //This call is made to the logger utility, to push the error into the application log.
+                ErrorLogging.LogError(ex);
+                ErrorLogging.LogError(ex.InnerException);
+            }
+        }
+
+        // added from 019_GiftCardTransaction's copy of this class
+        /// <summary>
+        /// GetEncryptedPassword.
+        /// </summary>
+        /// <param name="password">A password.</param>
+        /// <returns>A string returns the hashed password.</returns>
+        public static string GetEncryptedPassword(string password)
+        {
+            //hash the given password string
+            MD5CryptoServiceProvider objMD5CryptoService = new MD5CryptoServiceProvider();
+            byte[] encryptedPasswordData;
+            System.Text.UTF8Encoding objUTF8 = new System.Text.UTF8Encoding();
+
+            encryptedPasswordData = objMD5CryptoService.ComputeHash(objUTF8.GetBytes(password));
+
+            //create a new string builder class
+            StringBuilder encryptedPassword = new StringBuilder();
+
+            for (int i = 0; i < encryptedPasswordData.Length; i++)
+            {
+                encryptedPassword.Append(encryptedPasswordData[i].ToString("X2"));
+            }
+
+            objMD5CryptoService.Dispose();
+            return encryptedPassword.ToString();
+        }
+        public static List<string> GenerateGifCardNumber()
+        {
+            RandomNumberGenerator random = RandomNumberGenerator.Create();
+            int numberOfCards = 1;
+            int lengthOfVoucher = 10;
+            List<string> codes = new List<string>();
+            char[] keys = "0123456789".ToCharArray();
+
+
+            Console.WriteLine("Vouchers: ");
+            while (codes.Count < numberOfCards)
+            {
+                string voucher = GenerateVoucher(keys, lengthOfVoucher, random);
+
+                if (!codes.Contains(voucher))
+                {
+                    codes.Add(voucher);
+                    Console.WriteLine("\t[#{0}] {1}", codes.Count, voucher);
+                }
+            }
+
+            return codes;
+        }
+        static string GenerateVoucher(char[] keys, int lengthOfVoucher, RandomNumberGenerator random)
+        {
+            string giftCardTrack2BinRange = ConfigurationManager.AppSettings["GiftCardBinRange"].ToString();
+            return Enumerable.Range(1, lengthOfVoucher)
+                .Select(k => keys[NextSecureIndex(random, keys.Length)])
+                .Aggregate(giftCardTrack2BinRange, (e, c) => e + c);
+        }
+        public static string RandomDigits(int length)
+        {
+            var random = RandomNumberGenerator.Create();
+            string s = string.Empty;
+            for (int i = 0; i < length; i++)
+                s = String.Concat(s, NextSecureIndex(random, 10).ToString());
+            return s;
+        }
+        private static int NextSecureIndex(RandomNumberGenerator random, int maxExclusive)
+        {
+            byte[] buffer = new byte[4];
+            uint limit = uint.MaxValue - (uint.MaxValue % (uint)maxExclusive);
+            uint value;
+            do
+            {
+                random.GetBytes(buffer);
+                value = BitConverter.ToUInt32(buffer, 0);
+            }
+            while (value >= limit);
+            return (int)(value % (uint)maxExclusive);
         }
     }
 }

@@ -38,8 +38,15 @@ namespace ParadigmGateway.Utility
         CashRefundRequest,
 
         DuplicateRefundorVoid,
-
-        Capkey
+        DebitSaleCompletion,
+        Capkey,
+        CashSale,
+        AddTips,
+        /// <summary>
+        /// Shares the value of CashReversalRequest, so the two compare equal and ToString may
+        /// return either name.
+        /// </summary>
+        Duplicatetransaction=CashReversalRequest
     }
 
     public enum DataType
@@ -72,8 +79,9 @@ namespace ParadigmGateway.Utility
         Visa,
         Elvibex,
         DCI,
-        DEBIT
-
+        DEBIT,
+        Maestro,
+        UnionPay
     }
 
     public enum CardType
@@ -99,8 +107,31 @@ namespace ParadigmGateway.Utility
     public enum EncodedFunction
     {
         CAPKeyDownload=800,
-        CAPKeyDeviceDownload=810
-
+        CAPKeyDeviceDownload=810,
+        Authentication = 101,
+        SendTransaction = 102,
+        Registration = 103,
+        GetRequest =104,
+        GetResponse=105,
+        ResetPassword=107,//106 -no service
+        SearchMerchant=108,
+        Update=110 ,//111-no service
+        ReportQuery=112,
+        GlobalBin = 113,
+        LogOut=201,
+        SystemTraceList=114,
+        UpdateCardIndicator=401,
+        // gift card codes (as in 019_GiftCardTransaction)
+        BalanceEnquiry = 701,
+        RedeemBalance = 702,
+        CreditBalance = 700,
+        GiftCardReport = 703,
+        ResetGiftCard = 704,
+        OfferBalanceEnquiry=705,
+        OfferRedeem=706,
+        Credit = 1,
+        Refund = 2,
+        Promotional = 3
     }
 
     public enum TransactyionType
@@ -267,7 +298,8 @@ namespace ParadigmGateway.Utility
         TimeStamp,
         ReceiptMessage,
         ReplaceResponse,
-        Pointer
+        Pointer,
+        ActivationFailed
     }
 
     /// <summary>
@@ -284,5 +316,19 @@ namespace ParadigmGateway.Utility
         SessionTransaction,
         TerminateSession,
         None = 0
+    }
+
+    /// <summary>
+    /// ISO 8583 bit numbers of the elements that get a dedicated formatter.
+    /// </summary>
+    public enum BitmapNumber
+    {
+        PrimaryAccountNumber = 2,
+        TransactionAmount = 4,
+        TrackData = 35,
+        AmountsAdditional = 54,
+        ISOICCData = 55,
+        MerchantLocation = 59,
+        eMVData = 61
     }
 }

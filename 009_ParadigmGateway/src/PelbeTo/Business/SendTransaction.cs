@@ -1,12 +1,12 @@
 using log4net;
-using PelbeTo.Entities;
-using PelbeTo.Utility;
+using ParadigmGateway.Entities;
+using ParadigmGateway.Utility;
 using System;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
 
-namespace PelbeTo.Business
+namespace ParadigmGateway.Business
 {
     public partial class SendTransaction
     {

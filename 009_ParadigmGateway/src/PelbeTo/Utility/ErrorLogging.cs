@@ -54,6 +54,10 @@ namespace PelbeTo.Utility
         /// </summary>
         public static void LogError(Exception ex)
         {
+            // As in 019's copy of this class: callers also pass ex.InnerException, which may be null.
+            if (ex == null)
+                return;
+
             ConfigureWithFile("TransactionErrorLog", Level.Error);
             ILog log = LogManager.GetLogger(Environment.NewLine);
             StackTrace st = new StackTrace(ex, true);

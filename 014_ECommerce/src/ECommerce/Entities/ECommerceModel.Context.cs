@@ -7,6 +7,41 @@ namespace ECommerce.Entities
     
     public partial class ECommerceEntities : DbContext
     {
+        public ECommerceEntities()
+            : base("name=ECommerceEntities")
+        {
+        }
+    
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        {
+            throw new UnintentionalCodeFirstException();
+        }
+    
+        public virtual DbSet<ActualIssuerMerchantMapping> ActualIssuerMerchantMapping { get; set; }
+        public virtual DbSet<BusinessDetail> BusinessDetail { get; set; }
+        public virtual DbSet<DatawireInfo> DatawireInfo { get; set; }
+        public virtual DbSet<FirstDataDatawire> FirstDataDatawire { get; set; }
+        public virtual DbSet<GlobalBinFile> GlobalBinFile { get; set; }
+        public virtual DbSet<InvoiceDetails> InvoiceDetails { get; set; }
+        public virtual DbSet<IVULoto> IVULoto { get; set; }
+        public virtual DbSet<LastBatchTotalUpdateDetail> LastBatchTotalUpdateDetail { get; set; }
+        public virtual DbSet<LogDetails> LogDetails { get; set; }
+        public virtual DbSet<MCCInfo> MCCInfo { get; set; }
+        public virtual DbSet<MerchantBasicInformation> MerchantBasicInformation { get; set; }
+        public virtual DbSet<MerchantTransaction> MerchantTransaction { get; set; }
+        public virtual DbSet<MobilePaymentDetail> MobilePaymentDetail { get; set; }
+        public virtual DbSet<NoSurchargeZipcode> NoSurchargeZipcode { get; set; }
+        public virtual DbSet<ServerTransactionDetail> ServerTransactionDetail { get; set; }
+        public virtual DbSet<TBL_WalletPaymentInfo> TBL_WalletPaymentInfo { get; set; }
+        public virtual DbSet<TelnoTorInfo> TelnoTorInfo { get; set; }
+        public virtual DbSet<TransactionInfo> TransactionInfo { get; set; }
+        public virtual DbSet<TransactionResponse> TransactionResponse { get; set; }
+        public virtual DbSet<UnadjustedServerDetail> UnadjustedServerDetail { get; set; }
+        public virtual DbSet<USISSUERTRANSACTIONMAPPING> USISSUERTRANSACTIONMAPPING { get; set; }
+        public virtual DbSet<User> User { get; set; }
+        public virtual DbSet<UserFirstdata> UserFirstdata { get; set; }
+        public virtual DbSet<UserPermissionSetting> UserPermissionSetting { get; set; }
+    
         /// <summary>
         /// Every parameter is built the same way: a present value is sent as is, while null becomes
         /// a typed parameter with no value so the store still gets a parameter of the right type

@@ -163,6 +163,8 @@ namespace ECommerce.Entities
         public string ServerId { get; set; }
         public bool IsUSissureCard { get; set; }
         public Nullable<bool> IsReAuthAllowed { get; set; }
+        public string DirectoryServerTransId { get; set; }
+        public string ThreeDSVersion { get; set; }
     
         /// <summary>
         /// The virtual navigation properties let Entity Framework lazy-load the related rows when

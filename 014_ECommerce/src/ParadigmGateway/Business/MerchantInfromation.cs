@@ -118,6 +118,7 @@ namespace ParadigmGateway.Business
         public decimal PinDebitMaxAmount { get; set; }
         public decimal ACHCreditMaxAmount { get; set; }
         public decimal PushToCardMaxAmount { get; set; }
+        public decimal Discount { get; set; }
         public ProfitStarModel ProfitStarModel { get; set; }
         public VelteLioMerchantRegistration VelteLioMerchantRegistration { get; set; }
     }

@@ -9,7 +9,7 @@ using ECommerce.Entities;
 
 namespace ParadigmGateway.Business
 {
-    public class ParseXmlNAction
+    public partial class ParseXmlNAction
     {
         /// <summary>
         /// Returns whether a card surcharge should be added, based on the card's BIN record, the

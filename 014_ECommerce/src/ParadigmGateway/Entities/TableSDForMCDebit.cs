@@ -6,8 +6,8 @@ using System.Linq;
 namespace ParadigmGateway.Entities
 {
     /// <summary>
-    /// This is the same pattern as TableSDForDebit, but without LN and the NL/DR/RI fields, and
-    /// with the UC, WI, IC, OR, EI, U1 and DC fields.
+    /// This is the same pattern as TableSDForDebit, but without the NL/DR fields, and with the UC,
+    /// WI, IC, OR, EI, U1, DC and TC fields.
     /// </summary>
     public class TableSDForMCDebit
     {
@@ -36,6 +36,9 @@ namespace ParadigmGateway.Entities
         const string tagEI = "EI";
         const string tagU1 = "U1";
         const string tagDC = "DC";
+        const string tagLN = "LN";
+        const string tagRI = "RI";
+        const string tagTC = "TC";
         /// <summary>
         /// No getter uses this fixed fleet length, and OC lengths are computed.
         /// </summary>
@@ -66,6 +69,9 @@ namespace ParadigmGateway.Entities
         string strEIData = "";
         string strU1Data = "";
         string strDCData = "";
+        string strLNData = "";
+        string strRIData = "";
+        string strTCData = "";
 
         public string SDTableID
         {
@@ -104,6 +110,18 @@ namespace ParadigmGateway.Entities
                     return string.Empty;
             }
             set { strVCData = value; }
+        }
+
+        public string LN
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(strLNData))
+                    return tagLN + SetNumericToHexWithSize(strLNData, 8);
+                else
+                    return string.Empty;
+            }
+            set { strLNData = value; }
         }
 
         public string MV
@@ -365,6 +383,30 @@ namespace ParadigmGateway.Entities
                     return string.Empty;
             }
             set { strDCData = value; }
+        }
+
+        public string RI
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(strRIData))
+                    return tagRI + SetDataWithSize(strRIData, 15);
+                else
+                    return string.Empty;
+            }
+            set { strRIData = value; }
+        }
+
+        public string TC
+        {
+            get
+            {
+                if (!string.IsNullOrEmpty(strTCData))
+                    return tagTC + SetNumericToHexWithSize(strTCData, 15);
+                else
+                    return string.Empty;
+            }
+            set { strTCData = value; }
         }
 
         #endregion

@@ -281,6 +281,14 @@ namespace ParadigmGateway.Utility
         public static string ResponseTag30 = "R30=";
         public static string ResponseTag31 = "R31=";
         public static string ResponseTag32 = "R32=";
+        public static string ResponseTag33 = "R33=";
+        public static string ResponseTag34 = "R34=";
+        public static string ResponseTag35 = "R35=";
+        public static string ResponseTag36 = "R36=";
+        public static string ResponseTag37 = "R37=";
+        public static string ResponseTag38 = "R38=";
+        public static string ResponseTag39 = "R39=";
+        public static string ResponseTag40 = "R40=";
         /// <summary>
         /// Retail is 1, DirectMarketing is 2 and ECom is 3. They are declared out of numeric order.
         /// </summary>
@@ -360,5 +368,40 @@ namespace ParadigmGateway.Utility
         public static string SamsungPayIndicator = "3";
         public static string GooglePayIndicator = "4";
 
+
+        // added from 019_GiftCardTransaction's copy of this class
+        public const string NotAuthorize = "Unauthorize User";
+        public const string SuccessResponse = "00";
+        public const string FailureResponse = "03";
+        public const string PartialResponse = "10";
+        /// <summary>
+        /// The four balance prefixes end in ": ", so the amount is appended directly, e.g.
+        /// InStoreCredit plus 25.00 reads "In Store Credit Card Balance : 25.00".
+        /// </summary>
+        public const string InStoreCredit = "In Store Credit Card Balance : ";
+        public const string InStoreRefund = "In Store Refund Card Balance : ";
+        public const string PromotionalGiftCard = "Promotional Card Balance : ";
+        public const string CardReset = "Available Balance : ";
+        public static string FailedResponseCode = "03";
+        public static string OfferRedeemedSuccessCode = "04";
+        public static string belviria = "belviria";
+        public static string restaurant = "restaurant";
+        public static string admin = "admin";
+        public static string RemainingAmount = "Remaining Amount";
+        public static string SocialOfferLimitExceeded = "Social Offer Limit Exceeded.";
+        public static string ReportQueryAdded = "Balance Added.";
+        public static string ReportQueryCompleted = "Transaction Completed.";
+        public static string ReportQueryPartialCompleted = "Partial Approved.";
+        public static string ReportQueryAvailableBalance = "Available Balance.";
+        public static string ResetCardMessage = "Card has been reset.";
+        public static string ReportQueryOfferAvailable = "Offer is available.";
+        public static string OfferRedeemed = "Offer redeemed.";
+        public static string OfferAlreadyRedeemed = "Offer already redeemed.";
+        public static string NoSocialOffer = "Social Offer is not avalible.";
+        public static string OfferExpired = "Offer has been expired.";
+        public static string DigitalGiftCard = "Digital Gift Card";
+        public static string InvalidOffer = "Invalid Offer";
+        public static string AmountLow = "TransactionAmount Low";
+        public static string Got_Unotenabled = "Merchant not paid for Got_u";
     }
 }

@@ -1,4 +1,3 @@
-using GlobalBinAPI;
 using PelbeTo.Entities;
 using PelbeTo.Utility;
 using System.Data.SqlClient;

@@ -10,6 +10,12 @@ using System.Reflection;
 using System.Configuration;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
+using EMVTalrivik.Business;
+using EMVTalrivik.Entities;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+using System.IO;
+using EncryptManager = ParadigmGateway.Business.EncryptManager;
 
 namespace PelbeTo.Business
 {
@@ -100,34 +106,38 @@ namespace PelbeTo.Business
         }
 
         /// <summary>
-        /// Writes every row of the table to IVULoto in a single transaction under a table lock, so
-        /// either all rows land or none do. On failure it rolls back and rethrows to the caller.
+        /// Method to Bulk Insert IVULoto number.
         /// </summary>
+        /// <returns></returns>
         public void InsertIVULoto(DataTable dataTable)
         {
-            string connectionString = ConfigurationManager.ConnectionStrings["ParadigmRetailConnection"].ConnectionString;
-            using (SqlConnection conn = new SqlConnection(connectionString))
+            string conString = ConfigurationManager.ConnectionStrings["RestaurantPDContext"].ConnectionString;
+            using (System.Data.SqlClient.SqlConnection connection = new System.Data.SqlClient.SqlConnection(conString))
             {
-                SqlTransaction transaction = null;
+                System.Data.SqlClient.SqlTransaction transaction = null;
+                connection.Open();
 
-                conn.Open();
                 try
                 {
-                    transaction = conn.BeginTransaction();
-                    using (SqlBulkCopy bulkCopy =
-                       new SqlBulkCopy(conn, SqlBulkCopyOptions.TableLock, transaction))
+                    // Starts the transaction on the same connection as the SqlBulkCopy object
+                    transaction = connection.BeginTransaction();
+                    // TableLock holds a table lock for the duration of the copy, which blocks
+                    // other writers to IVULoto until it commits.
+                    using (System.Data.SqlClient.SqlBulkCopy sbc = new System.Data.SqlClient.SqlBulkCopy(connection, System.Data.SqlClient.SqlBulkCopyOptions.TableLock, transaction))
                     {
-                        bulkCopy.DestinationTableName = "IVULoto";
-                        // Columns are mapped by name, so the source table must keep the column
-                        // names IVUNumber and IsAccessed.
-                        bulkCopy.ColumnMappings.Add("IVUNumber", "IVUNumber");
-                        bulkCopy.ColumnMappings.Add("IsAccessed", "IsAccessed");
-                        bulkCopy.WriteToServer(dataTable);
+                        sbc.DestinationTableName = "IVULoto";
+                        // The mappings are by name, so the DataTable columns must be named exactly
+                        // IVUNumber and IsAccessed.
+                        sbc.ColumnMappings.Add("IVUNumber", "IVUNumber");
+                        sbc.ColumnMappings.Add("IsAccessed", "IsAccessed");
+                        sbc.WriteToServer(dataTable);
                     }
+                    // Commits the transaction if all ok
                     transaction.Commit();
                 }
                 catch (Exception)
                 {
+                    // Rolls back and rethrows so the caller sees the failure.
                     transaction.Rollback();
                     throw;
                 }
@@ -211,213 +221,190 @@ namespace PelbeTo.Business
         }
 
         /// <summary>
-        /// Writes a non-negative int in the given base, most significant digit first, using the
-        /// base-34 character set. For example, 35 in base 34 gives "11" and 0 gives "0". A base
-        /// outside 2 to 34 returns an empty string, and any exception is logged and yields whatever
-        /// had been built so far.
+        /// This is used to convert the base
         /// </summary>
+        /// <param name="num">number to be convert</param>
+        /// <param name="nbase">base</param>
+        /// <returns></returns>
         private static string ConvertToBase(int num, int nbase)
         {
-            string methodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder stbLog = new StringBuilder();
-            stbLog.Append("num : ");
-            stbLog.Append(num);
-            stbLog.Append(Environment.NewLine);
-            stbLog.Append("nbase : ");
-            stbLog.Append(nbase);
-            stbLog.Append(Environment.NewLine);
-            PelbeTo.Utility.GenericHandler.CreateFunctionStartTrace(methodName, stbLog.ToString());
+            var strMethodName = MethodBase.GetCurrentMethod().Name;
 
-            string result = string.Empty;
+            StringBuilder sbInputInfo = new StringBuilder();
+            sbInputInfo.Append("num : ");
+            sbInputInfo.Append(num);
+            sbInputInfo.Append(Environment.NewLine);
+            sbInputInfo.Append("nbase : ");
+            sbInputInfo.Append(nbase);
+            sbInputInfo.Append(Environment.NewLine);
+            PelbeTo.Utility.GenericHandler.CreateFunctionStartTrace(strMethodName, sbInputInfo.ToString());
+            // check if we can convert to another base
+            string strOutput = string.Empty;
             try
             {
-                string baseChars = strBase34CharacterSet;
-                // check if we can convert to another base
-                if (nbase < 2 || nbase > baseChars.Length)
-                    return string.Empty;
-                // Each pass peels off the lowest digit and prepends it. The final digit, always
-                // below nbase, is added after the loop, so a zero input still yields one
-                // character.
+                string chars = strBase34CharacterSet;
+                if (nbase < 2 || nbase > chars.Length) return string.Empty; // unsupported convertion
+
+                // Digits are produced least significant first and prepended. For example, 35 in
+                // base 34 gives mod 1, then num 1, which yields "11".
                 while (num >= nbase)
                 {
-                    var r = num % nbase;
-                    result = baseChars[r] + result;
+                    int mod = num % nbase;
+                    strOutput = chars[mod].ToString() + strOutput;
                     num /= nbase;
                 }
-                result = baseChars[num] + result;
-                PelbeTo.Utility.GenericHandler.CreateFunctionEndTrace(methodName);
+                // This writes the final (most significant) digit. Zero skips the loop and yields
+                // "0". A negative num also skips the loop and throws here when the index is
+                // negative; the catch then returns an empty string.
+                strOutput = chars[num].ToString() + strOutput;
+                PelbeTo.Utility.GenericHandler.CreateFunctionEndTrace(strMethodName);
             }
             catch (Exception ex)
             {
                 PelbeTo.Utility.ErrorLogging.LogError(ex);
+                return strOutput;
             }
-            return result;
+            return strOutput;
         }
 
         /// <summary>
-        /// This method is used to update transaction and assign Lotto to IVU
+        /// Records one transaction together with its related server, US-issuer and ticket rows, and
+        /// assigns a lottery number when the rules allow it. Database failures are logged and not
+        /// rethrown, so the returned model can look successful even when some inserts did not
+        /// persist.
         /// </summary>
-        /// <param name="objResponse"></param>
-        /// <returns></returns>
         public PelbeTo.Entities.TransactionResponseModel UpdateTransactionNAssignLotto(PelbeTo.Entities.TransactionResponseModel objResponse)
         {
-            // The recorded IP address is the first address DNS lists for this host, not the
-            // client's address.
-            string strHostName = Dns.GetHostName();
-            IPHostEntry objIPHostEntry = Dns.GetHostEntry(strHostName);
-            IPAddress[] objIPAddress = objIPHostEntry.AddressList;
-            string ipaddress = objIPAddress[0].ToString();
-
-            StringBuilder stbLog1 = new StringBuilder();
+            //Get IP Address
+            string hostName = Dns.GetHostName();
+            // Only the first address of the host is recorded as the server IP. Which address comes
+            // first depends on the machine's configuration.
+            IPHostEntry ipEntry = Dns.GetHostEntry(hostName);
+            IPAddress[] ipAdress = ipEntry.AddressList;
+            //Assign the serverIp here
+            string serverIp = ipAdress[0].ToString();
+            //When chip type is not included 
+            if (string.IsNullOrEmpty(objResponse.ChipType))
+            {
+                //I mean if tag 57 is not found then assign the chip type as Keyed by default
+                objResponse.ChipType = ParadigmEnums.EntryMode.Keyed.ToString();                
+            }
+            StringBuilder requestInfo = new StringBuilder();
             try
             {
-                string methodName = MethodBase.GetCurrentMethod().Name;
-                StringBuilder stbLog = new StringBuilder();
-                stbLog.Append("objResponse : ");
-                stbLog.Append(objResponse);
-                stbLog.Append(Environment.NewLine);
-                PelbeTo.Utility.GenericHandler.CreateFunctionStartTrace(methodName, stbLog.ToString());
-
-                using (ECommerce.Entities.ECommerceEntities objEntities = new ECommerce.Entities.ECommerceEntities())
+                //StringBuilder object to append the values for log file
+                StringBuilder LottoTrace = new StringBuilder();
+                LottoTrace.Append("objResponse : ");
+                LottoTrace.Append(objResponse);
+                LottoTrace.Append(Environment.NewLine);
+                PelbeTo.Utility.GenericHandler.CreateFunctionStartTrace("UpdateTransactionNAssignLotto", LottoTrace.ToString());
+                using (EMVTicketParadigmDataContext EmvTicketModel = new EMVTicketParadigmDataContext())
                 {
-                    objEntities.Database.CommandTimeout = 180;
-                    //Get the Loto Number from Database
-                    int IVULottoID = 0;
-                    // A number already on the response is taken as an IVULoto row ID. That ID is
-                    // linked to the transaction unless a new lotto assignment below replaces it. A
-                    // non-numeric value throws here, and the outer catch then returns the response
-                    // without saving anything.
-                    if (!string.IsNullOrEmpty(objResponse.IVULottoNumber))
-                    {
-                        IVULottoID = Convert.ToInt32(objResponse.IVULottoNumber);
-                    }
-                    ECommerce.Entities.IVULoto objIVULoto = new ECommerce.Entities.IVULoto();
-                    // Lotto numbers are handed out only when the response allows generation and
-                    // IsLottoGenerated accepts the response code, the configuration switch and the
-                    // transaction type.
+                    EmvTicketModel.Database.CommandTimeout = PelbeTo.Utility.ParadigmStaticValue.IntegerC180;
+                    int ivuloto = PelbeTo.Utility.ParadigmStaticValue.IntegerC00;
+                    IVULoto objIvuLoto = new IVULoto();
+                    //Check for Possiblity of generating No. if not generating LotoNo then no need to check for existing IVU Number.
+                    //Instead above part is code is to say 
+                    //If lotto is no applicable then do nothing and if lotto is applicable then gets business logic to apply 
+                    //and accordingly say generate the lotto or not to generate the lotto.
                     if (objResponse.AllowLotoGeneration && IsLottoGenerated(objResponse))
                     {
-                        // The first unaccessed pool row decides which path runs. A pool with rows
-                        // is drawn from; an empty pool falls through to generating a single number
-                        // on demand.
-                        objIVULoto = objEntities.IVULoto.Where(x => x.IsAccessed == false).FirstOrDefault();
+                        string ARDZero = PelbeTo.Utility.ParadigmStaticValue.AcuireReferenceIDZero.ToString();
+                        // A transaction that already exists for the same auth code, user and card,
+                        // with a zero acquirer reference, reuses its lottery number. This keeps a
+                        // repeat of the same sale from drawing a second number.
+                        var lottoExist = (from TransInfo in EmvTicketModel.TransactionInfo
+                                         join Ivulotto in EmvTicketModel.IVULoto 
+                                         on TransInfo.IVULotoID equals Ivulotto.ID
+                                         where TransInfo.AuthCode.Equals(objResponse.AuthCode)
+                                         && TransInfo.AcquirerRefData == ARDZero
+                                         && TransInfo.UserId.Equals(objResponse.UserID)
+                                         && TransInfo.CardNumber.Equals(objResponse.CardDigits)
+                                         select new { 
+                                             IVULotoID = TransInfo.IVULotoID, 
+                                             IVULottoNumber = Ivulotto.IVUNumber 
+                                         }).ToList();
 
-                        if (objIVULoto != null && objIVULoto.ID > 0)
+                        // The existing number is reused only on an exact single match. Zero
+                        // matches, or several, lead to a new number being generated.
+                        if (lottoExist.Count.Equals(PelbeTo.Utility.ParadigmStaticValue.IntegerC01))
                         {
-                            object thisLock = new object();
-                            try
-                            {
-                                lock (thisLock)
-                                {
-                                    // The unaccessed row is read again before it is marked. The
-                                    // row saved as accessed is this re-read one, not the row found
-                                    // by the earlier check.
-                                    objIVULoto = objEntities.IVULoto.Where(x => x.IsAccessed == false).FirstOrDefault();
-                                    IVULottoID = objIVULoto.ID;
-                                    objResponse.IVULottoNumber = objIVULoto.IVUNumber;
-                                    objResponse.IVUDrawInfo = GetDrawInfo();
-                                    objIVULoto.IsAccessed = true;
-                                    // The draw info is stored on the lotto row as well as on the
-                                    // response. The on-demand path below uses it to find its own
-                                    // row again.
-                                    objIVULoto.IVUDrawInfo = objResponse.IVUDrawInfo;
-
-                                    stbLog1.AppendFormat("Updating IVU Lotto table IVUNumber " + objResponse.IVULottoNumber + " UserId " + objResponse.UserID.ToString() + " Auth Code " + objResponse.AuthCode + " Date Time " + Convert.ToString(objResponse.Date + objResponse.Time));
-                                    try
-                                    {
-                                        // A failed save is only noted in the trace buffer.
-                                        // IVULottoID keeps this row's ID, so the transaction still
-                                        // links to it.
-                                        objEntities.SaveChanges();
-                                    }
-                                    catch (System.Data.Entity.Infrastructure.DbUpdateException ex)
-                                    {
-                                        stbLog1.AppendFormat("A DbUpdateException1 was caught while updating IVUNumber. ");
-                                        foreach (var validationError in ex.Entries)
-                                        {
-                                            stbLog1.AppendFormat("Type: {0} was part of the problem. ", validationError.Entity.GetType().Name);
-                                        }
-                                    }
-                                }
-                            }
-                            catch (Exception ex)
-                            {
-                                PelbeTo.Utility.ErrorLogging.LogError(ex);
-                            }
+                            ivuloto = lottoExist.FirstOrDefault().IVULotoID.Value;
+                            objResponse.IVULottoNumber = lottoExist.FirstOrDefault().IVULottoNumber;
+                            // The draw text is read again from the schedule file and is not taken
+                            // from the stored row, so a reused number can carry the current draw.
+                            objResponse.IVUDrawInfo = GetDrawInfo();
                         }
                         else
                         {
                             try
                             {
-                                // With no unaccessed row in the pool, one number is generated on
-                                // demand and stored as accessed, together with the current draw
-                                // info.
-                                objIVULoto = new ECommerce.Entities.IVULoto();
-                                objIVULoto.IVUNumber = GetLotoNumber();
-                                objIVULoto.IsAccessed = true;
-                                objResponse.IVULottoNumber = objIVULoto.IVUNumber;
+                                objIvuLoto = new IVULoto();
+                                //Get Single Loto Number.
+                                objIvuLoto.IVUNumber = GetLotoNumber();
+                                objIvuLoto.IsAccessed = true;
+                                objResponse.IVULottoNumber = objIvuLoto.IVUNumber;
                                 objResponse.IVUDrawInfo = GetDrawInfo();
-                                objIVULoto.IVUDrawInfo = objResponse.IVUDrawInfo;
-                                objEntities.IVULoto.Add(objIVULoto);
-                                stbLog1.AppendFormat("Inserting IVUNumber in IVU Lotto table " + objResponse.IVULottoNumber + " UserId " + objResponse.UserID.ToString() + "Auth Code " + objResponse.AuthCode + " Date Time " + Convert.ToString(objResponse.Date + objResponse.Time));
+                                objIvuLoto.IVUDrawInfo = objResponse.IVUDrawInfo;
+                                EmvTicketModel.IVULoto.Add(objIvuLoto);
+                                requestInfo.AppendFormat("Inserting IVUNumber in IVU Lotto table "
+                                    + objResponse.IVULottoNumber
+                                    + " UserId " + objResponse.UserID.ToString()
+                                    + "Auth Code " + objResponse.AuthCode + " Date Time "
+                                    + Convert.ToString(objResponse.Date + objResponse.Time));
                                 try
                                 {
-                                    objEntities.SaveChanges();
+                                    // The lottery row is saved on its own, before the transaction
+                                    // row, so that its generated ID can be linked to the
+                                    // transaction.
+                                    EmvTicketModel.SaveChanges();
                                 }
-                                catch (System.Data.Entity.Infrastructure.DbUpdateException ex)
+                                catch (DbUpdateException dbEx)
                                 {
-                                    stbLog1.AppendFormat("A DbUpdateException2 was caught while inserting IVUNumber. ");
-                                    foreach (var validationError in ex.Entries)
+                                    requestInfo.AppendFormat("A DbUpdateException2 was caught while inserting IVUNumber. ");
+                                    foreach (DbEntityEntry item in dbEx.Entries)
                                     {
-                                        stbLog1.AppendFormat("Type: {0} was part of the problem. ", validationError.Entity.GetType().Name);
+                                        requestInfo.AppendFormat("Type: {0} was part of the problem. ", item.Entity.GetType().Name);
                                     }
-                                    PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(stbLog1));
+                                    PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(requestInfo));
                                 }
+                                // If the save above failed, the ID stays 0, and ivuloto > 0 later
+                                // clears the lottery fields on the response.
+                                ivuloto = objIvuLoto.ID;
+                            }
+                            catch (Exception objException)
+                            {
+                                PelbeTo.Utility.ErrorLogging.LogError(objException);
+                            }
+                        }
+                    }                    
+                    string systemTrace = string.Empty;
+                    int TalriVikRequesttype = objResponse.TalriVikRequesttype;
 
-                                // The inserted row is looked up by number, accessed flag and draw
-                                // info to obtain its ID. If nothing matches, reading ID throws,
-                                // the error is logged, and IVULottoID is left at zero or its
-                                // earlier value.
-                                objIVULoto = objEntities.IVULoto.Where(x => x.IsAccessed == true && x.IVUNumber == objIVULoto.IVUNumber && x.IVUDrawInfo == objResponse.IVUDrawInfo).FirstOrDefault();
-                                IVULottoID = objIVULoto.ID;
-                            }
-                            catch (Exception ex)
-                            {
-                                PelbeTo.Utility.ErrorLogging.LogError(ex);
-                            }
-                        }
-                        try
-                        {
-                            // The pool is topped up on a long-running background task once 100 or
-                            // fewer unaccessed numbers remain. This call does not wait for the
-                            // refill.
-                            var checkCount = objEntities.IVULoto.Where(x => x.IsAccessed == false);
-                            if (!(checkCount != null && checkCount.Count() > 100))
-                                Task.Factory.StartNew(() => GenerateLottoNumbers(), TaskCreationOptions.LongRunning);
-                        }
-                        catch (System.Data.Entity.Infrastructure.DbUpdateException ex)
-                        {
-                            stbLog1.AppendFormat("A DbUpdateException3 was caught while inserting Bulk IVUNumber. ");
-                            foreach (var validationError in ex.Entries)
-                            {
-                                stbLog1.AppendFormat("Type: {0} was part of the problem. ", validationError.Entity.GetType().Name);
-                            }
-                            PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(stbLog1));
-                        }
-                    }
+                    // The request type decides the RequestFrom label. Types other than 503, 501
+                    // and 502 leave it empty.
+                    switch (TalriVikRequesttype)
+                    {
+                        case 503:
+                            systemTrace = PelbeTo.Utility.ParadigmStaticValue.TicketSale;
+                            break;
+                        case 501:
+                            systemTrace = PelbeTo.Utility.ParadigmStaticValue.OpenTicket;
+                            break;
+                        case 502:
+                            systemTrace = PelbeTo.Utility.ParadigmStaticValue.closeTicket;
+                            break;
+                        default:
+                            break;
+                    }                 
+
                     try
                     {
-                        // A UCAF value fills an empty CAVV, so the stored record keeps one
-                        // authentication value whichever of the two fields the response carried.
-                        if (!string.IsNullOrEmpty(objResponse.UCAF) && string.IsNullOrEmpty(objResponse.CAVV))
+
+                        TransactionInfo objTransactionInfo = new TransactionInfo
                         {
-                            objResponse.CAVV = objResponse.UCAF;
-                        }
-                        // Account number and expiry date are stored only in their encrypted form.
-                        // The card is stored as the CardDigits value from the response.
-                        ECommerce.Entities.TransactionInfo objTransInfo = new ECommerce.Entities.TransactionInfo()
-                        {
-                            ApprovedOrDeclinedMessage = objResponse.ApprovedOrDeclinedMessage,
+                            ApprovedOrDeclinedMessage =
+                                objResponse.ApprovedOrDeclinedMessage,
                             AuthCode = objResponse.AuthCode,
                             Date = objResponse.Date,
                             Host = objResponse.Host,
@@ -427,14 +414,17 @@ namespace PelbeTo.Business
                             TerminalID = objResponse.TerminalID,
                             Time = objResponse.Time,
                             Total = objResponse.Total,
-                            TransactionAmount = objResponse.TransactionAmount,
+                            TransactionAmount =
+                                objResponse.TransactionAmount,
                             UserId = objResponse.UserID,
                             OrderNumber = objResponse.OrderNumber,
                             SystemTrace = Convert.ToInt32(objResponse.SystemTrace),
                             TransactionType = Convert.ToString(objResponse.TransactionType),
                             PaymentMode = Convert.ToString(objResponse.PaymentMode),
-                            PosEntryPinCapabilityMode = Convert.ToString(objResponse.PosEntryPinCapabilityMode),
-                            AdditionalAmount = objResponse.AdditionalAmount,
+                            PosEntryPinCapabilityMode =
+                                Convert.ToString(objResponse.PosEntryPinCapabilityMode),
+                            AdditionalAmount =
+                                objResponse.AdditionalAmount,
                             TransactionDateTime = DateTime.Now,
                             UTCTransactionDateTime = DateTime.UtcNow,
                             CardIssuer = objResponse.CardIssuer,
@@ -443,18 +433,19 @@ namespace PelbeTo.Business
                             FirstName = objResponse.FirstName,
                             LastName = objResponse.LastName,
                             EMailId = objResponse.EMailId,
+                            ServerId = objResponse.SeverId,
                             Description = objResponse.Description,
                             CompanyName = objResponse.CompanyName,
-                            AccountNumber = EncryptManager.Encrypt(Convert.ToString(objResponse.AccountNumber)),
-                            CardExpiryDate = EncryptManager.Encrypt(Convert.ToString(objResponse.ExpiryDate)),
-                            StateTaxPercent = objResponse.StateTaxPercent,
-                            MunicipalTaxPercent = objResponse.MuncipalTaxPercent,
-                            NonTaxableTransAmount = objResponse.NonTaxableAmount,
                             ServiceTax = objResponse.ServiceTaxAmount,
                             ServiceTaxPercent = objResponse.ServiceTaxPercent,
+                            AccountNumber = EncryptManager.Encrypt(Convert.ToString(objResponse.AccountNumber)),
+                            CardExpiryDate = EncryptManager.Encrypt(Convert.ToString(objResponse.ExpiryDate)),
+                            AcquirerRefData = objResponse.AcquirerRefData,
+                            RequestFrom = systemTrace,
                             DeviceModel = objResponse.DeviceModel,
                             DeviceSerialNo = objResponse.DeviceSerialNo,
                             ActualCardType = objResponse.ActualCardType,
+                            ActualCardIssuer = objResponse.ActualCardIssuer,
                             CardEntryMode = objResponse.ChipType,
                             AID = objResponse.AID,
                             APPLabel = objResponse.APPLabel,
@@ -462,143 +453,207 @@ namespace PelbeTo.Business
                             TVR = objResponse.TVR,
                             TSI = objResponse.TSI,
                             PinFlag = objResponse.PinFlag,
-                            ApplicationType = "Ecom",
-                            DebitType = objResponse.DebitType,
-                            IPAddress = ipaddress,
-                            CountryCode = objResponse.CountryCode,
-                            IsEcom = true,
-                            Is3DSecure = objResponse.Is3DSecure,
-                            Level2ReferanceNumber = objResponse.Level2ReferanceNumber,
-                            IsRetail = true,
-                            ECI = objResponse.ECI,
-                            CAVV = objResponse.CAVV,
-                            XID = objResponse.XID,
-                            ZipCode = objResponse.ZipCode,
-                            IsPANOnly = Convert.ToBoolean(objResponse.ISPANOnly),
-                            ReducedStateTax = objResponse.ReducedStateTax,
+                            ApplicationType = "EMV",
+                            ICCData = objResponse.ICCData,
+                            IPAddress = serverIp,
+                            ReducedStateTax = objResponse.ReducedStateTaxAmount,
                             FoodTransactionAmount = objResponse.FoodTransactionAmount,
-                            EmployeeId = objResponse.EmployeeId,
-                            SurchargeAmount = objResponse.SurchargeAmount,
+                            IsRetail = false,
                             NetworkLabel = objResponse.NetworkLabel,
                             DetailCardIndicator = objResponse.DetailCardIndicator,
                             DetailCardProduct = objResponse.DetailCardProduct,
-                            AcquirerRefData = objResponse.AcquirerRefData
+                            IsReAuthAllowed = objResponse.IsReAuthAllowed
                         };
-                        // Only a positive ID is linked. Otherwise the lotto number and draw info
-                        // are blanked so the response never shows a number that the stored
-                        // transaction does not reference.
-                        if (IVULottoID > 0)
+
+                        // A lottery ID is linked only when one was found or saved. Otherwise the
+                        // response is stripped of number and draw text, so the customer is never
+                        // shown a number that is not stored.
+                        if (ivuloto > 0)
                         {
-                            objTransInfo.IVULotoID = IVULottoID;
+                            objTransactionInfo.IVULotoID = ivuloto;
                         }
                         else
                         {
                             objResponse.IVULottoNumber = string.Empty;
                             objResponse.IVUDrawInfo = string.Empty;
                         }
-
-                        // The US issuer flag is set only when both the issuer MID and TID differ
-                        // from the empty string.
-                        if (objResponse.USissuerMID != "" && objResponse.USissuerTID != "")
+                        //Setting the IsUsisuer card for that transaction
+                        if (!string.IsNullOrEmpty(objResponse.USissuerMID) && !string.IsNullOrEmpty(objResponse.USissuerTID))
                         {
-                            objTransInfo.IsUSissureCard = true;
+                            objTransactionInfo.IsUSissureCard = true;
                         }
                         else
                         {
-                            objTransInfo.IsUSissureCard = false;
+                            objTransactionInfo.IsUSissureCard = false;
                         }
 
-                        objEntities.TransactionInfo.Add(objTransInfo);
-
-                        //Update User Table
-                        if (!objResponse.TransactionType.ToLower().Equals(PelbeTo.Utility.MessageType.CreditReversalRequest.ToString().ToLower())
-                            && !objResponse.TransactionType.ToLower().Equals(PelbeTo.Utility.MessageType.DebitReversalRequest.ToString().ToLower())
-                            && !objResponse.TransactionType.ToLower().Equals(PelbeTo.Utility.MessageType.CashReversalRequest.ToString().ToLower()))
-                        {
-                            var objUser = objEntities.User.Where(p => p.UserId == objResponse.UserID);
-                            if (objUser != null)
-                            {
-                                var objUser1 = objUser.FirstOrDefault();
-                                // The stored trace only moves forward. A response with an equal or
-                                // lower SystemTrace leaves both user fields unchanged.
-                                if (objUser1.SystemTrace < objResponse.SystemTrace)
-                                {
-                                    objUser1.SystemTrace = Convert.ToInt32(objResponse.SystemTrace);
-                                    objUser1.RetrievalRefNo = Convert.ToInt32(objResponse.RetrievalRefNo);
-                                }
-                            }
-                        }
-
-                        //Update System Trace for Credit,Debit and Cash Refund
-                        if (objResponse.TransactionType.ToLower().Equals(PelbeTo.Utility.MessageType.CreditRefundRequest.ToString().ToLower())
-                            || objResponse.TransactionType.ToLower().Equals(PelbeTo.Utility.MessageType.CashRefundRequest.ToString().ToLower()))
-                        {
-                            var objUser = objEntities.User.Where(p => p.UserId == objResponse.UserID);
-                            if (objUser != null)
-                            {
-                                var objUser1 = objUser.FirstOrDefault();
-                                if (objUser1.SystemTrace < objResponse.SystemTrace)
-                                {
-                                    objUser1.SystemTrace = Convert.ToInt32(objResponse.SystemTrace);
-                                    objUser1.RetrievalRefNo = Convert.ToInt32(objResponse.RetrievalRefNo);
-                                }
-                            }
-                        }
-                        stbLog1.AppendFormat("Inserting transaction record into transactioninfo and updatin system trace " + objResponse.IVULottoNumber + " UserId " + objResponse.UserID.ToString() + " Auth Code " + objResponse.AuthCode + " Date Time " + Convert.ToString(objResponse.Date + objResponse.Time));
+                        EmvTicketModel.TransactionInfo.Add(objTransactionInfo);
+                        List<EMVRetail.Business.UserModel> UserDetails = objResponse.UserModel;
+                        requestInfo.AppendFormat("Inserting transaction record into transactioninfo and updatin system trace "
+                                + objResponse.IVULottoNumber
+                                + " UserId " + objResponse.UserID.ToString()
+                                + " Auth Code " + objResponse.AuthCode + " Date Time "
+                                + Convert.ToString(objResponse.Date + objResponse.Time));
                         try
                         {
-                            // A failed save is written to the trace log and the method carries on.
-                            // TransactionID then keeps whatever value the entity holds without a
-                            // database-generated key.
-                            objEntities.SaveChanges();
+                            // A failed insert here is only logged. The steps below still run, and
+                            // TransactionID may then stay unset.
+                            EmvTicketModel.SaveChanges();
                         }
-                        catch (System.Data.Entity.Infrastructure.DbUpdateException ex)
+                        catch (DbUpdateException dbEx)
                         {
-                            stbLog1.AppendFormat("A DbUpdateException4 was caught while inserting transaction record. ");
-                            foreach (var validationError in ex.Entries)
+                            requestInfo.AppendFormat("A DbUpdateException4 was caught while inserting transaction record. ");
+                            foreach (DbEntityEntry item in dbEx.Entries)
                             {
-                                stbLog1.AppendFormat("Type: {0} was part of the problem. ", validationError.Entity.GetType().Name);
+                                requestInfo.AppendFormat("Type: {0} was part of the problem. ", item.Entity.GetType().Name);
                             }
-                            PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(stbLog1));
+                            PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(requestInfo));
                         }
-                        // TransactionID is filled in by SaveChanges from the inserted row, so it
-                        // has to be read after the save.
-                        objResponse.TransactionID = objTransInfo.TransactionID;
+
+                        //Adding the record in usmid.. table if it is a usi-ssuer card.
                         if (!string.IsNullOrEmpty(objResponse.USissuerMID) && !string.IsNullOrEmpty(objResponse.USissuerTID))
                         {
-                            ECommerce.Entities.USISSUERTRANSACTIONMAPPING objUSissuerTransInfo = new ECommerce.Entities.USISSUERTRANSACTIONMAPPING();
-                            // The actual merchant ID is the response MerchantID with its first
-                            // three characters removed. A MerchantID shorter than three characters
-                            // throws, and the catch below logs it, so no mapping row is written.
-                            objUSissuerTransInfo.ActualMerchantID = objResponse.MerchantID.Remove(0, 3);
-                            objUSissuerTransInfo.UserGeneratedMID = objResponse.MerchantID;
-                            objUSissuerTransInfo.ActualMerchantTerminalID = objResponse.TerminalID;
-                            objUSissuerTransInfo.USIssuerMerchantID = objResponse.USissuerMID;
-                            objUSissuerTransInfo.USIssuerTerminalID = objResponse.USissuerTID;
-                            objUSissuerTransInfo.TransactionDateTime = DateTime.Now;
-                            objUSissuerTransInfo.TransactionAmount = objResponse.TransactionAmount;
-                            objUSissuerTransInfo.Authcode = objResponse.AuthCode;
-                            objUSissuerTransInfo.SystemTrace = objResponse.SystemTrace;
-                            objUSissuerTransInfo.TransactionType = objResponse.TransactionType;
-                            objUSissuerTransInfo.TransactionID = objResponse.TransactionID.ToString();
-                            objEntities.USISSUERTRANSACTIONMAPPING.Add(objUSissuerTransInfo);
-                            objEntities.SaveChanges();
+                            USISSUERTRANSACTIONMAPPING objUsissuerTransac = new USISSUERTRANSACTIONMAPPING();
+                            // The first three characters of the merchant ID are dropped to get the
+                            // actual MID. A merchant ID shorter than three characters throws, and
+                            // the outer catch logs that.
+                            objUsissuerTransac.ActualMerchantID = objResponse.MerchantID.Remove(0, 3);
+                            objUsissuerTransac.UserGeneratedMID = objResponse.MerchantID;
+                            objUsissuerTransac.ActualMerchantTerminalID = objResponse.TerminalID;
+                            objUsissuerTransac.USIssuerMerchantID = objResponse.USissuerMID;
+                            objUsissuerTransac.USIssuerTerminalID = objResponse.USissuerTID;
+                            objUsissuerTransac.TransactionDateTime = DateTime.Now;
+                            objUsissuerTransac.TransactionAmount = objResponse.TransactionAmount;
+                            objUsissuerTransac.Authcode = objResponse.AuthCode;
+                            objUsissuerTransac.SystemTrace = objResponse.SystemTrace;
+                            objUsissuerTransac.TransactionType = objResponse.TransactionType;
+                            objUsissuerTransac.TransactionID = objResponse.TransactionID.ToString();
+                            EmvTicketModel.USISSUERTRANSACTIONMAPPING.Add(objUsissuerTransac);
+                            // Unlike the other saves, this one has no DbUpdateException handler of
+                            // its own, so a failure skips every step below it.
+                            EmvTicketModel.SaveChanges();
+
                         }
+
+                        //Getting the ID of the transaction that got added.
+                        objResponse.TransactionID = objTransactionInfo.TransactionID;
+                        //Adding the tip amount and ServerId to the STD.
+                        if ((!string.IsNullOrEmpty(objResponse.SeverId))
+                            && !objResponse.AcquirerRefData.Equals(PelbeTo.Utility.ParadigmStaticValue.AcuireReferenceIDZero.ToString()))
+                        {
+                            ServerTransactionDetail objSTD = new ServerTransactionDetail();
+                            objSTD.ServerId = objResponse.SeverId;
+                            objSTD.TransactionId = objResponse.TransactionID;
+                            objSTD.TipAmount = objResponse.TipAmount;
+                            // Falls back to the current time when the transaction time is null.
+                            objSTD.TransactionDateTime = Equals(objTransactionInfo.TransactionDateTime, null) ? DateTime.Now : Convert.ToDateTime(objTransactionInfo.TransactionDateTime);
+                            if (!Equals(UserDetails, null) && UserDetails.Count() > 0)
+                            {
+                                // Only the first user in the list is recorded as creator. An empty
+                                // or null list leaves CreatedBy unset.
+                                EMVRetail.Business.UserModel user = UserDetails.FirstOrDefault();
+                                objSTD.CreatedBy = user.UserId.ToString();
+                            }
+                            EmvTicketModel.ServerTransactionDetail.Add(objSTD);
+                            requestInfo.AppendFormat("Inserting record into ServerTransactionDetail" 
+                                + " UserId " + objResponse.UserID.ToString()
+                                + " Auth Code " + objResponse.AuthCode + " Date Time "
+                                + Convert.ToString(objResponse.Date + objResponse.Time));
+                            try
+                            {
+                                EmvTicketModel.SaveChanges();
+                            }
+                            catch (DbUpdateException dbEx)
+                            {
+                                requestInfo.AppendFormat("A DbUpdateException4 was caught while inserting record in ServerTransactionDetail. ");
+                                foreach (DbEntityEntry item in dbEx.Entries)
+                                {
+                                    requestInfo.AppendFormat("Type: {0} was part of the problem. ", item.Entity.GetType().Name);
+                                }
+                                PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(requestInfo));
+                            }
+                        }
+
+                        //If the transaction is unadjusted then insert the record in UnadjustedServerDetail.
+                        if ((!string.IsNullOrEmpty(objResponse.SeverId))
+                            && objResponse.AcquirerRefData.Equals(PelbeTo.Utility.ParadigmStaticValue.AcuireReferenceIDZero.ToString()))
+                        {
+                            UnadjustedServerDetail objUaSTD = new UnadjustedServerDetail();
+                            objUaSTD.ServerId = objResponse.SeverId;
+                            objUaSTD.TransactionId = objResponse.TransactionID;
+                            objUaSTD.UserId = objResponse.UserID;
+                            objUaSTD.CreatedDate = DateTime.Now;
+                            EmvTicketModel.UnadjustedServerDetail.Add(objUaSTD);
+                            requestInfo.AppendFormat("Inserting record into UnadjustedServerDetail"                                 
+                                + " UserId " + objResponse.UserID.ToString()
+                                + " Auth Code " + objResponse.AuthCode + " Date Time "
+                                + Convert.ToString(objResponse.Date + objResponse.Time));
+                            try
+                            {
+                                EmvTicketModel.SaveChanges();
+                            }
+                            catch (DbUpdateException dbEx)
+                            {
+                                requestInfo.AppendFormat("A DbUpdateException4 was caught while inserting record in UnadjustedServerDetail. ");
+                                foreach (DbEntityEntry item in dbEx.Entries)
+                                {
+                                    requestInfo.AppendFormat("Type: {0} was part of the problem. ", item.Entity.GetType().Name);
+                                }
+                                PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(requestInfo));
+                            }
+                        }
+
+                        //For these ticket request types insert data in ticketdetail.
+                        if (objResponse.TalriVikRequesttype.Equals(503)
+                            || objResponse.TalriVikRequesttype.Equals(508)
+                            || objResponse.TalriVikRequesttype.Equals(502))
+                        {
+                            TicketDetail objticketdetail = new TicketDetail
+                            {                                
+                                TransactionId = objResponse.TransactionID,
+                                NonTaxable1 = objResponse.NonTaxable1,
+                                NonTaxable2 = objResponse.NonTaxable2,
+                                NonTaxable3 = objResponse.NonTaxable3,
+                                NonTaxable4 = objResponse.NonTaxable4,
+                                NonTaxable5 = objResponse.NonTaxable5,
+                                NonTaxable1desc = objResponse.NonTaxable1desc,
+                                NonTaxable2desc = objResponse.NonTaxable2desc,
+                                NonTaxable3desc = objResponse.NonTaxable3desc,
+                                NonTaxable4desc = objResponse.NonTaxable4desc,
+                                NonTaxable5desc = objResponse.NonTaxable5desc
+                            };
+                            EmvTicketModel.TicketDetail.Add(objticketdetail);
+                            requestInfo.AppendFormat("Inserting record into TicketDetail"                                
+                                + " UserId " + objResponse.UserID.ToString()
+                                + " Auth Code " + objResponse.AuthCode + " Date Time "
+                                + Convert.ToString(objResponse.Date + objResponse.Time));
+                            try
+                            {
+                                EmvTicketModel.SaveChanges();
+                            }
+                            catch (DbUpdateException dbEx)
+                            {
+                                requestInfo.AppendFormat("A DbUpdateException4 was caught while inserting record in TicketDetail. ");
+                                foreach (DbEntityEntry item in dbEx.Entries)
+                                {
+                                    requestInfo.AppendFormat("Type: {0} was part of the problem. ", item.Entity.GetType().Name);
+                                }
+                                PelbeTo.Utility.ErrorLogging.LogTrace(Convert.ToString(requestInfo));
+                            }
+
+                        }
+
                     }
-                    catch (Exception ex)
+                    catch (Exception objException)
                     {
-                        PelbeTo.Utility.ErrorLogging.LogError(ex);
+                        PelbeTo.Utility.ErrorLogging.LogError(objException);
                     }
-                    PelbeTo.Utility.GenericHandler.CreateFunctionEndTrace(methodName);
+                    PelbeTo.Utility.GenericHandler.CreateFunctionEndTrace("UpdateTransactionNAssignLotto");
                 }
             }
-            catch (Exception ex)
+            catch (Exception objException)
             {
-                PelbeTo.Utility.ErrorLogging.LogError(ex);
-            }
-            finally
-            {
-                stbLog1.Clear();
+                PelbeTo.Utility.ErrorLogging.LogError(objException);
             }
             return objResponse;
         }
@@ -865,92 +920,91 @@ namespace PelbeTo.Business
         }
 
         /// <summary>
-        /// This method is used to get Draw Number
+        /// Reads the draw schedule file. The FH line supplies the last four characters of the
+        /// result. DR lines are keyed by an eight-digit yyyyMMdd date at offset 14. The result is
+        /// "FH-suffix,drawNo,drawDate" for the first DR date after today, or only the FH part when
+        /// no window matches. A missing file gives an empty string.
         /// </summary>
-        /// <returns></returns>
         private static string GetDrawNumber()
         {
-            string drawNumber = string.Empty;
-            string methodName = MethodBase.GetCurrentMethod().Name;
-            StringBuilder stbLog = new StringBuilder();
-            stbLog.Append(Environment.NewLine);
-            PelbeTo.Utility.GenericHandler.CreateFunctionStartTrace(methodName, stbLog.ToString());
-            string drawInfoFilePath = Convert.ToString(ConfigurationManager.AppSettings[configTagDrawInfoFilePath]);
-
+            string LottoString = string.Empty;
+            
+            //StringBuilder object to append the values for log file
+            StringBuilder requestInfo = new StringBuilder();
+            requestInfo.Append(Environment.NewLine);
+            PelbeTo.Utility.GenericHandler.CreateFunctionStartTrace("GetDrawNumber", requestInfo.ToString());
+            string DrawFilePath = Convert.ToString(ConfigurationManager.AppSettings[configTagDrawInfoFilePath]);
+            Dictionary<string, string> drawDates = new Dictionary<string, string>();
             try
             {
-                Dictionary<string, string> dictDate = new Dictionary<string, string>();
-                if (System.IO.File.Exists(drawInfoFilePath))
+                if (File.Exists(DrawFilePath))
                 {
-                    string strLineValue = string.Empty;
-                    // Today's date is formatted with slashes so it parses in the same way as the
-                    // file dates rebuilt below.
+                    string line = string.Empty;
                     string currentDate = DateTime.Now.ToString("yyyy/MM/dd");
-                    System.IO.StreamReader file = new System.IO.StreamReader(drawInfoFilePath);
-                    while ((strLineValue = file.ReadLine()) != null)
+
+                    StreamReader drawInfoReader = new StreamReader(DrawFilePath);
+                    while ((line = drawInfoReader.ReadLine()) != null)
                     {
-                        // Every line needs at least two characters for the tag check. A shorter
-                        // line throws, and the catch ends the read.
-                        if (strLineValue.Substring(0, 2).ToUpper().Equals(drawFileTagFH))
+                        // Any line shorter than two characters throws here. The catch then returns
+                        // whatever has been built so far.
+                        if (line.Substring(0, PelbeTo.Utility.ParadigmStaticValue.IntegerC02).ToUpper().Equals(drawFileTagFH))
                         {
-                            strLineValue = strLineValue.Trim();
-                            int intLenthofString = strLineValue.Length;
-                            // A later FH line overwrites an earlier one, so the last FH line in
-                            // the file supplies the base.
-                            drawNumber = strLineValue.Substring(intLenthofString - 4, 4);
+                            line = line.Trim();
+                            int len = line.Length;
+                            LottoString = line.Substring(len - PelbeTo.Utility.ParadigmStaticValue.IntegerC04, PelbeTo.Utility.ParadigmStaticValue.IntegerC04);
+
                         }
-                        else if (strLineValue.Substring(0, 2).ToUpper().Equals(drawFileTagDR))
+                        else if (line.Substring(0, PelbeTo.Utility.ParadigmStaticValue.IntegerC02).ToUpper().Equals(drawFileTagDR))
                         {
-                            // DR lines carry an eight-digit yyyyMMdd date at positions 14 to 21.
-                            // Only the first line for each date is kept.
-                            string strDate = strLineValue.Substring(14, 8);
-                            if (!dictDate.ContainsKey(strDate))
+                            string dateKey = line.Substring(PelbeTo.Utility.ParadigmStaticValue.IntegerC14, PelbeTo.Utility.ParadigmStaticValue.IntegerC08);
+                            // When a date appears twice, the first DR line is kept.
+                            if (!drawDates.ContainsKey(dateKey))
                             {
-                                dictDate.Add(strDate, strLineValue.Trim());
+                                drawDates.Add(dateKey, line.Trim());
                             }
                         }
                     }
-                    // Entries are compared as consecutive pairs in the order they were read. The
-                    // file is expected to list DR dates in ascending order.
-                    for (int intCount = 0; intCount < dictDate.Count; intCount++)
+
+                    // Consecutive DR entries are compared in the order the dictionary enumerates
+                    // them, which is expected to follow the file's order. The schedule therefore
+                    // needs to be sorted by date.
+                    for (int i = 0; i < drawDates.Count; i++)
                     {
-                        KeyValuePair<string, string> element = dictDate.ElementAt(intCount);
-                        string strKeyDate = element.Key;
-                        string strDate1 = strKeyDate.Substring(0, 4) + dateSeperatorSlash + strKeyDate.Substring(4, 2) + dateSeperatorSlash + strKeyDate.Substring(6, 2);
-                        if (intCount + 1 < dictDate.Count)
+                        KeyValuePair<string, string> draw = drawDates.ElementAt(i);
+                        string drawDateKey = draw.Key;
+                        string firstArgDate = drawDateKey.Substring(0, PelbeTo.Utility.ParadigmStaticValue.IntegerC04) + dateSeperatorSlash + drawDateKey.Substring(PelbeTo.Utility.ParadigmStaticValue.IntegerC04, PelbeTo.Utility.ParadigmStaticValue.IntegerC02) + dateSeperatorSlash + drawDateKey.Substring(PelbeTo.Utility.ParadigmStaticValue.IntegerC06, PelbeTo.Utility.ParadigmStaticValue.IntegerC02);
+                        if ((i + 1) < drawDates.Count)
                         {
-                            KeyValuePair<string, string> element1 = dictDate.ElementAt(intCount + 1);
-                            string strKeyDate1 = element1.Key;
-                            string strDate2 = strKeyDate1.Substring(0, 4) + dateSeperatorSlash + strKeyDate1.Substring(4, 2) + dateSeperatorSlash + strKeyDate1.Substring(6, 2);
-                            // The window is open at the earlier date and closed at the later one.
-                            // On the earlier date itself, today belongs to the previous pair's
-                            // window, and the later entry supplies the draw.
-                            if (Convert.ToDateTime(currentDate) > Convert.ToDateTime(strDate1) && Convert.ToDateTime(currentDate) <= Convert.ToDateTime(strDate2))
+                            KeyValuePair<string, string> nextDraw = drawDates.ElementAt(i + 1);
+                            string nextDrawDateKey = nextDraw.Key;
+                            string secArgDate = nextDrawDateKey.Substring(0, PelbeTo.Utility.ParadigmStaticValue.IntegerC04) + dateSeperatorSlash + nextDrawDateKey.Substring(PelbeTo.Utility.ParadigmStaticValue.IntegerC04, PelbeTo.Utility.ParadigmStaticValue.IntegerC02) + dateSeperatorSlash + nextDrawDateKey.Substring(PelbeTo.Utility.ParadigmStaticValue.IntegerC06, PelbeTo.Utility.ParadigmStaticValue.IntegerC02);
+
+                            // Today must be after one draw date and on or before the next one, so
+                            // the draw taken is the next one due, including a draw that falls on
+                            // today.
+                            if (Convert.ToDateTime(currentDate) > Convert.ToDateTime(firstArgDate) &&
+                                Convert.ToDateTime(currentDate) <= Convert.ToDateTime(secArgDate))
                             {
-                                {
-                                    // From the chosen DR line, characters 2 to 4 and 5 to 13 are
-                                    // appended as the draw code and draw date, each preceded by a
-                                    // comma.
-                                    drawNumber = drawNumber + dateSeperatorComma + element1.Value.Substring(2, 3) + dateSeperatorComma + element1.Value.Substring(5, 9);
-                                }
+                                // Three characters from offset 2 become the draw number, and nine
+                                // characters from offset 5 become the draw date.
+                                LottoString = LottoString + dateSeperatorComma + nextDraw.Value.Substring(PelbeTo.Utility.ParadigmStaticValue.IntegerC02, PelbeTo.Utility.ParadigmStaticValue.IntegerC03) + dateSeperatorComma + nextDraw.Value.Substring(PelbeTo.Utility.ParadigmStaticValue.IntegerC05, PelbeTo.Utility.ParadigmStaticValue.IntegerC09);
                                 break;
                             }
                         }
-                    }//end of for loop
-                    file.Close();
-                    file.Dispose();
+                    }
+                    drawInfoReader.Close();
                 }
                 else
                 {
-                    return drawNumber;
+                    return LottoString;
                 }
-                PelbeTo.Utility.GenericHandler.CreateFunctionEndTrace(methodName);
+                PelbeTo.Utility.GenericHandler.CreateFunctionEndTrace("GetDrawNumber");
             }
-            catch (Exception ex)
+            catch (Exception objException)
             {
-                PelbeTo.Utility.ErrorLogging.LogError(ex);
+                PelbeTo.Utility.ErrorLogging.LogError(objException);
             }
-            return drawNumber;
+            return LottoString;
         }
 
         /// <summary>
@@ -1080,6 +1134,339 @@ namespace PelbeTo.Business
                     objUnadjustedServerDetail.TxnStatus = txnFor;
                     objUnadjustedServerDetail.UserId = userId;
                     db.UnadjustedServerDetail.Add(objUnadjustedServerDetail);
+                    db.SaveChanges();
+                }
+            }
+        }
+        private static readonly RandomNumberGenerator lottoRandom = RandomNumberGenerator.Create();
+        /// <summary>
+        /// Draws a uniform value in 0..maxExclusive-1 from the cryptographic generator.
+        /// maxExclusive must be positive; zero makes the modulo below divide by zero.
+        /// </summary>
+        private static int NextLottoValue(int maxExclusive)
+        {
+            byte[] buffer = new byte[4];
+            uint range = (uint)maxExclusive;
+            // limit is the largest multiple of range that fits in a uint. Rejecting raw values at
+            // or above it keeps the modulo unbiased. For range 45435423, every residue then maps
+            // from the same number of raw values.
+            uint limit = uint.MaxValue - (uint.MaxValue % range);
+            uint value;
+            do
+            {
+                lottoRandom.GetBytes(buffer);
+                value = BitConverter.ToUInt32(buffer, 0);
+            } while (value >= limit);
+            // value is below limit, so value % range always lies in 0..range-1 and the cast to int
+            // cannot overflow.
+            return (int)(value % range);
+        }
+        /// <summary>
+        /// This method updates the transaction along with lotto number
+        /// </summary>
+        /// <param name="objResponse"></param>
+        /// <returns>Created Transaction Object</returns>
+        public PelbeTo.Entities.TransactionResponseModel UpdateTransactionNAssignLotto(PelbeTo.Entities.TransactionResponseModel objResponse, long authTid = 0, bool isAuthVoid = false, bool isCapture = false, bool isRefund = false)
+        {
+            //Getting Ip address of machine.
+            string strHostName = Dns.GetHostName();
+            // The address recorded is whichever one the host entry lists first. It may be IPv4 or
+            // IPv6, and an empty list throws outside the try.
+            IPHostEntry ipHostEntry = Dns.GetHostEntry(strHostName);
+            IPAddress[] ipAddress = ipHostEntry.AddressList;
+            string strIP = ipAddress[0].ToString();
+
+            // Set before the try so the stored CardEntryMode is never empty when no chip type was
+            // reported.
+            if (string.IsNullOrEmpty(objResponse.ChipType))
+            {
+                objResponse.ChipType = "Keyed";
+            }
+
+            try
+            {
+                string funcName = MethodBase.GetCurrentMethod().Name;
+                StringBuilder funcParam = new StringBuilder();
+                funcParam.Append("objResponse : ");
+                funcParam.Append(objResponse);
+                funcParam.Append(Environment.NewLine);
+
+                PelbeTo.Utility.GenericHandler.CreateFunctionStartTrace(funcName, funcParam.ToString());
+                using (EMVRestaurant.Entities.EMVRestParadigmDataContext db = new EMVRestaurant.Entities.EMVRestParadigmDataContext())
+                {
+                    int Ivulottoid = 0;
+                    EMVRestaurant.Entities.IVULoto ivulotto = new EMVRestaurant.Entities.IVULoto();
+                    // A lotto number is only considered when the caller allows it and the response
+                    // is an approved qualifying sale with the feature switched on in config.
+                    if (objResponse.AllowLotoGeneration && IsLottoGenerated(objResponse))
+                    {
+                        string AcuireReferenceIDZero = PelbeTo.Utility.ParadigmStaticValue.AcuireReferenceIDZero.ToString();
+                        // Looks for an earlier transaction with the same auth code, user and card
+                        // whose AcquirerRefData equals the zero constant. When exactly one such
+                        // row exists, its lotto number is reused instead of issuing a new one.
+                        var lotteryInfo = (from TransInfo in db.TransactionInfo
+                                           join Ivulotto in db.IVULoto
+                                             on TransInfo.IVULotoID equals Ivulotto.ID
+                                           where TransInfo.AuthCode == objResponse.AuthCode
+                                           && TransInfo.AcquirerRefData == AcuireReferenceIDZero
+                                           && TransInfo.UserId == objResponse.UserID
+                                           && TransInfo.CardNumber == objResponse.CardDigits
+                                           select new
+                                           {
+                                               IVULotoID = TransInfo.IVULotoID,
+                                               IVULottoNumber = Ivulotto.IVUNumber
+                                           }).ToList();
+
+                        // Zero matches or more than one match both fall through to generating a
+                        // fresh number.
+                        if (lotteryInfo.Count.Equals(1))
+                        {
+                            Ivulottoid = lotteryInfo.FirstOrDefault().IVULotoID.Value;
+                            objResponse.IVULottoNumber = lotteryInfo.FirstOrDefault().IVULottoNumber;
+                            // Draw info is recomputed from the current draw file, not read from
+                            // the stored lotto row.
+                            objResponse.IVUDrawInfo = GetDrawInfo();
+                        }
+                        else
+                        {
+                            try
+                            {
+                                ivulotto = new EMVRestaurant.Entities.IVULoto();
+                                ivulotto.IVUNumber = GetLotoNumber();
+                                ivulotto.IsAccessed = true;
+                                objResponse.IVULottoNumber = ivulotto.IVUNumber;
+                                objResponse.IVUDrawInfo = GetDrawInfo();
+                                ivulotto.IVUDrawInfo = objResponse.IVUDrawInfo;
+                                db.IVULoto.Add(ivulotto);
+                                // Saved at once so the generated ID is available for the
+                                // transaction row. If this fails, Ivulottoid stays 0 and the
+                                // response number is cleared further down.
+                                db.SaveChanges();
+                                Ivulottoid = ivulotto.ID;
+                            }
+                            catch (Exception ex)
+                            {
+                                PelbeTo.Utility.ErrorLogging.LogError(ex);
+                            }
+                        }
+                    }
+                    try
+                    {
+                        var objTransaction = new EMVRestaurant.Entities.TransactionInfo
+                        {
+                            ApprovedOrDeclinedMessage = objResponse.ApprovedOrDeclinedMessage,
+                            AuthCode = objResponse.AuthCode,
+                            Date = objResponse.Date,
+                            Host = objResponse.Host,
+                            MerchantID = objResponse.MerchantID,
+                            MuncipalTax = objResponse.MuncipalTax,
+                            SalesTax = objResponse.SalesTax,
+                            TerminalID = objResponse.TerminalID,
+                            Time = objResponse.Time,
+                            Total = objResponse.Total,
+                            TransactionAmount = objResponse.TransactionAmount,
+                            UserId = objResponse.UserID,
+                            OrderNumber = objResponse.OrderNumber,
+                            SystemTrace = Convert.ToInt32(objResponse.SystemTrace),
+                            TransactionType = Convert.ToString(objResponse.TransactionType),
+                            PaymentMode = Convert.ToString(objResponse.PaymentMode),
+                            PosEntryPinCapabilityMode = Convert.ToString(objResponse.PosEntryPinCapabilityMode),
+                            AdditionalAmount = objResponse.AdditionalAmount,
+                            TransactionDateTime = DateTime.Now,
+                            UTCTransactionDateTime = DateTime.UtcNow,
+                            CardIssuer = objResponse.CardIssuer,
+                            CardNumber = objResponse.CardDigits,
+                            InvoiceNumber = objResponse.InvoiceNumber,
+                            FirstName = objResponse.FirstName,
+                            LastName = objResponse.LastName,
+                            EMailId = objResponse.EMailId,
+                            Description = objResponse.Description,
+                            CompanyName = objResponse.CompanyName,
+                            ServiceTax = objResponse.ServiceTaxAmount,
+                            ServiceTaxPercent = objResponse.ServiceTaxPercent,
+                            AccountNumber = EncryptManager.Encrypt(Convert.ToString(objResponse.AccountNumber)),
+                            CardExpiryDate = EncryptManager.Encrypt(Convert.ToString(objResponse.ExpiryDate)),
+                            AcquirerRefData = objResponse.AcquirerRefData,
+                            RequestFrom = PelbeTo.Utility.ParadigmStaticValue.RestautantRequestType,
+                            DeviceModel = objResponse.DeviceModel,
+                            DeviceSerialNo = objResponse.DeviceSerialNo,
+                            ActualCardType = objResponse.ActualCardType,
+                            ActualCardIssuer = objResponse.ActualCardIssuer,
+                            CardEntryMode = objResponse.ChipType,
+                            AID = objResponse.AID,
+                            APPLabel = objResponse.APPLabel,
+                            IAD = objResponse.IAD,
+                            TVR = objResponse.TVR,
+                            TSI = objResponse.TSI,
+                            PinFlag = objResponse.PinFlag,
+                            ApplicationType = "EMV",
+                            ICCData = objResponse.ICCData,
+                            IsRetail = false,
+                            IPAddress = strIP,
+                            ReducedStateTax = objResponse.ReducedStateTax,
+                            FoodTransactionAmount = objResponse.FoodTransactionAmount,
+                            TipAmount = Convert.ToDecimal(objResponse.TipAmount),
+                            ServerId = objResponse.SeverId,
+                            EmployeeId = objResponse.EmployeeId,
+                            SurchargeAmount = objResponse.SurchargeAmount,
+                            NetworkLabel = objResponse.NetworkLabel,
+                            DetailCardIndicator = objResponse.DetailCardIndicator,
+                            DetailCardProduct = objResponse.DetailCardProduct,
+                            IsRefund = isRefund
+                        };
+
+                        // A transaction links to a lotto row only when one was found or saved.
+                        // Otherwise any number already placed on the response is blanked, so a
+                        // receipt never shows a number that was not stored.
+                        if (Ivulottoid > 0)
+                        {
+                            objTransaction.IVULotoID = Ivulottoid;
+                        }
+                        else
+                        {
+                            objResponse.IVULottoNumber = string.Empty;
+                            objResponse.IVUDrawInfo = string.Empty;
+                        }
+
+                        // A null USissuer field counts as present here, but the mapping insert
+                        // below requires both fields to be non-empty.
+                        if ((objResponse.USissuerMID != "") && (objResponse.USissuerTID != ""))
+                        {
+                            objTransaction.IsUSissureCard = true;
+                        }
+                        else
+                        {
+                            objTransaction.IsUSissureCard = false;
+                        }
+
+                        db.TransactionInfo.Add(objTransaction);
+
+                        var user = from p in db.User
+                                   where p.UserId == objResponse.UserID
+                                   select p;
+
+                        // TransactionID is only filled in by SaveChanges, so it must run before
+                        // the ID is copied to the response and used by the rows below.
+                        db.SaveChanges();
+                        objResponse.TransactionID = objTransaction.TransactionID;
+
+                        if (!string.IsNullOrEmpty(objResponse.USissuerTID) && !string.IsNullOrEmpty(objResponse.USissuerMID))
+                        {
+                            var objUSTransaction = new EMVRestaurant.Entities.USISSUERTRANSACTIONMAPPING();
+                            // Strips the first three characters of MerchantID for the actual
+                            // merchant ID. MerchantID must be at least three characters long, or
+                            // this throws and the catch logs it after the transaction is already
+                            // saved.
+                            objUSTransaction.ActualMerchantID = objResponse.MerchantID.Remove(0, 3);
+                            objUSTransaction.UserGeneratedMID = objResponse.MerchantID;
+                            objUSTransaction.ActualMerchantTerminalID = objResponse.TerminalID;
+                            objUSTransaction.USIssuerMerchantID = objResponse.USissuerMID;
+                            objUSTransaction.USIssuerTerminalID = objResponse.USissuerTID;
+                            objUSTransaction.TransactionDateTime = DateTime.Now;
+                            objUSTransaction.TransactionAmount = objResponse.TransactionAmount;
+                            objUSTransaction.Authcode = objResponse.AuthCode;
+                            objUSTransaction.SystemTrace = objResponse.SystemTrace;
+                            objUSTransaction.TransactionType = objResponse.TransactionType;
+                            objUSTransaction.TransactionID = Convert.ToString(objResponse.TransactionID);
+                            db.USISSUERTRANSACTIONMAPPING.Add(objUSTransaction);
+                            db.SaveChanges();
+                        }
+
+                        // A server detail row is written only for a server-attributed transaction
+                        // whose AcquirerRefData is not the zero constant.
+                        if (!string.IsNullOrEmpty(objResponse.SeverId) && !objResponse.AcquirerRefData.Equals(PelbeTo.Utility.ParadigmStaticValue.AcuireReferenceIDZero.ToString()))
+                        {
+                            var serverDetail = new EMVRestaurant.Entities.ServerTransactionDetail();
+                            serverDetail.ServerId = objResponse.SeverId;
+                            serverDetail.TransactionId = objResponse.TransactionID;
+                            serverDetail.TipAmount = objResponse.TipAmount;
+                            serverDetail.TransactionDateTime = object.Equals(objTransaction.TransactionDateTime, null) ? DateTime.Now : Convert.ToDateTime(objTransaction.TransactionDateTime);
+                            // The user query is deferred and runs against the database here.
+                            // CreatedBy stays unset when no user row matches.
+                            if (!object.Equals(user, null) && user.Count() > 0)
+                            {
+                                EMVRestaurant.Entities.User usr = user.FirstOrDefault();
+                                serverDetail.CreatedBy = usr.UserId.ToString();
+                            }
+                            db.ServerTransactionDetail.Add(serverDetail);
+                            db.SaveChanges();
+                        }
+
+                        // A positive authTid marks this as a follow-up to an earlier
+                        // authorisation, so that authorisation's row is updated. Any other
+                        // transaction gets its own unadjusted row. More than one flag may be set,
+                        // and each applies its status in the order refund, void, capture.
+                        if (authTid > 0 && objResponse.TransactionID > 0)
+                        {
+                            if (isRefund)
+                                SetTxnStatus(db, authTid, objResponse.UserID, objResponse.TransactionID, 3);    //TxnStatus - 3 - Refunded
+                            if (isAuthVoid)
+                                SetTxnStatus(db, authTid, objResponse.UserID, objResponse.TransactionID, 2);    //TxnStatus - 2 - Voided
+                            if (isCapture)
+                                SetTxnStatus(db, authTid, objResponse.UserID, objResponse.TransactionID, 4);   //TxnStatus - 4 - Captured                           
+                        }
+                        else
+                        {
+                            var unadjustedServerDetail = new EMVRestaurant.Entities.UnadjustedServerDetail();
+                            unadjustedServerDetail.ServerId = objResponse.SeverId;
+                            unadjustedServerDetail.TransactionId = objResponse.TransactionID;
+                            unadjustedServerDetail.UserId = objResponse.UserID;
+                            unadjustedServerDetail.CreatedDate = DateTime.Now;
+                            db.UnadjustedServerDetail.Add(unadjustedServerDetail);
+                            db.SaveChanges();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        // Failures here are logged only. The response is still returned, and the
+                        // main transaction may already be saved.
+                        PelbeTo.Utility.ErrorLogging.LogError(ex);
+                    }
+                    PelbeTo.Utility.GenericHandler.CreateFunctionEndTrace(funcName);
+                }
+            }
+            catch (Exception ex)
+            {
+                PelbeTo.Utility.ErrorLogging.LogError(ex);
+            }
+            return objResponse;
+        }
+        private void SetTxnStatus(EMVRestaurant.Entities.EMVRestParadigmDataContext db, long authTid, int userId, long txnId, int txnFor)
+        {
+            // Void (2) and refund (3) only update an existing row for the authorisation and do
+            // nothing when none exists. Capture (4) creates the row when it is missing.
+            if (txnFor == 2 || txnFor == 3)
+            {
+                var transMapping = db.UnadjustedServerDetail.FirstOrDefault(x => x.TransactionId == authTid);
+                if (transMapping != null)
+                {
+                    transMapping.MasterTxnId = txnId;
+                    transMapping.TxnStatus = txnFor;
+                    db.SaveChanges();
+                }
+            }
+            else
+            {
+                var transMapping = db.UnadjustedServerDetail.FirstOrDefault(x => x.TransactionId == authTid);
+                if (transMapping != null)
+                {
+                    transMapping.MasterTxnId = txnId;
+                    transMapping.TxnStatus = txnFor;
+                    db.SaveChanges();
+                }
+                else
+                {
+                    EMVRestaurant.Entities.UnadjustedServerDetail transId = new EMVRestaurant.Entities.UnadjustedServerDetail();
+                    // Convert.ToInt32 throws when authTid exceeds int.MaxValue.
+                    transId.TransactionId = Convert.ToInt32(authTid);
+                    transId.ServerId = string.Empty;
+                    transId.CreatedDate = DateTime.Now;
+
+                    transId.MasterTxnId = txnId;
+                    transId.TxnStatus = txnFor;
+                    transId.UserId = userId;
+
+                    db.UnadjustedServerDetail.Add(transId);
                     db.SaveChanges();
                 }
             }

@@ -6,6 +6,7 @@ using System.Reflection;
 using PelbeTo.Entities;
 using PelbeTo.Utility;
 using ECommerce.Entities;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
 
 namespace PelbeTo.Business
 {

@@ -1,9 +1,5 @@
 using System.Threading;
-using CalraFen;
-using PelbeTo.GlobalVariable.Models;
-using static CalraFen.atx_trans;
 using System.Xml.Serialization;
-using PelbeTo.Common;
 using Newtonsoft.Json;
 
 namespace PelbeTo.Business

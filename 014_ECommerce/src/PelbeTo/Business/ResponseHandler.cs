@@ -13,6 +13,13 @@ namespace PelbeTo.Business
     using EMVRetail.Business;
     using WCFGlobalBinAPI.BL;
     using WCFGlobalBinAPI.Model;
+    using ChipTypes = ParadigmGateway.Utility.ChipTypes;
+    using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
+    using ISO8583Response = ParadigmGateway.Entities.ISO8583Response;
+    using Iso8583BitmapDefinition = ParadigmGateway.Entities.Iso8583BitmapDefinition;
+    using Element = ParadigmGateway.Entities.Element;
+    using FormatType = ParadigmGateway.Utility.FormatType;
+    using LengthType = ParadigmGateway.Utility.LengthType;
 
     
     /// <summary>
@@ -64,7 +71,7 @@ namespace PelbeTo.Business
                 if (objFirstDataResponse.AuthIdentificationResponse == "868686")
                 {
                     objFirstDataResponse.AuthIdentificationResponse = objTransactionEntities.AuthIdentificationResponse;
-                    objTransactionEntities.CardType = PelbeTo.Utility.CardType.Debit;
+                    objTransactionEntities.CardType = ParadigmGateway.Utility.CardType.Debit;
 
                 }
                 if (!string.IsNullOrEmpty(objFirstDataResponse.FDPrivateUsageData63))
@@ -365,7 +372,7 @@ namespace PelbeTo.Business
                 // compares against the exact resource text "Transaction Approved.".
                 if ((objResponse.TransactionType == "CreditSale" || objResponse.TransactionType == "DebitSale") && objResponse.ApprovedOrDeclinedMessage == "Transaction Approved.")
                 {
-                    var emailRequest = new WCFPelbeTo.Utility.EmailRequest();
+                    var emailRequest = new ElvaDor.Utility.EmailRequest();
                     using (var db = new ECommerceEntities())
                     {
                         // This join loads every merchant row into memory, and the match on UserID
@@ -415,7 +422,7 @@ namespace PelbeTo.Business
                                 else
                                     emailRequest.cardIssuer = objResponse.CardIssuer;
                                 emailRequest.AuthCode = objResponse.AuthCode;
-                                WCFPelbeTo.Utility.Email.SendEmail(emailRequest);
+                                ElvaDor.Utility.Email.SendEmail(emailRequest);
                             }
                         }
 
@@ -1203,7 +1210,7 @@ namespace PelbeTo.Business
                 if (objFirstDataResponse.AuthIdentificationResponse == "868686")
                 {
                     objFirstDataResponse.AuthIdentificationResponse = objTransactionEntities.AuthIdentificationResponse;
-                    objTransactionEntities.CardType = PelbeTo.Utility.CardType.Debit;
+                    objTransactionEntities.CardType = ParadigmGateway.Utility.CardType.Debit;
                 }
 
                 if (!string.IsNullOrEmpty(objFirstDataResponse.FDPrivateUsageData63))

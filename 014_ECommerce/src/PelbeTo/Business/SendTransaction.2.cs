@@ -5,6 +5,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
+using Iso8583BitmapDefinition = ParadigmGateway.Entities.Iso8583BitmapDefinition;
+using Element = ParadigmGateway.Entities.Element;
+using FormatType = ParadigmGateway.Utility.FormatType;
+using DataType = ParadigmGateway.Utility.DataType;
+using LengthType = ParadigmGateway.Utility.LengthType;
 
 namespace PelbeTo.Business
 {

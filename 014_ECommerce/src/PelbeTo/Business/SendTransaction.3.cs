@@ -11,6 +11,25 @@ using System.Text;
 using TableEV = EMVRetail.TransactionEntities.Bit63_Tables.TableEV;
 using Table66 = EMVRetail.TransactionEntities.Bit63_Tables.Table66;
 using TableSK = ECommerce.TransactionEntities.Bit63_Tables.TableSK;
+using Table14AdditionalDiscoverData = ParadigmGateway.Entities.Table14AdditionalDiscoverData;
+using Table14AdditionalMasterData = ParadigmGateway.Entities.Table14AdditionalMasterData;
+using Table14AdditionalVisaData = ParadigmGateway.Entities.Table14AdditionalVisaData;
+using Table14ELVIBEXData = ParadigmGateway.Entities.Table14ELVIBEXData;
+using Table59 = ParadigmGateway.Entities.Table59;
+using Table65 = ParadigmGateway.Entities.Table65;
+using Table68 = ParadigmGateway.Entities.Table68;
+using Table69 = ParadigmGateway.Entities.Table69;
+using TableDS = ParadigmGateway.Entities.TableDS;
+using TableSD = ParadigmGateway.Entities.TableSD;
+using TableSDForDebit = ParadigmGateway.Entities.TableSDForDebit;
+using TableSDForMCDebit = ParadigmGateway.Entities.TableSDForMCDebit;
+using TableSDOR = ParadigmGateway.Entities.TableSDForMCDebit;
+using TableTK = ParadigmGateway.Entities.TableTK;
+using TableVI = ParadigmGateway.Entities.TableVI;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
+using Iso8583BitmapDefinition = ParadigmGateway.Entities.Iso8583BitmapDefinition;
+using Element = ParadigmGateway.Entities.Element;
+using CardType = ParadigmGateway.Utility.CardType;
 
 
 namespace PelbeTo.Business

@@ -1,6 +1,5 @@
 using ECommerce.Entities;
 using PelbeTo.Entities;
-using PelbeTo.Repository;
 using PelbeTo.Utility;
 using System;
 using System.Collections.Generic;
@@ -11,8 +10,9 @@ using System.Data.OleDb;
 using System.Data;
 using Newtonsoft.Json;
 using System.Net.Mail;
-using WCFGlobalBinAPI;
 using System.Runtime.Serialization.Json;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
+using Table36 = ParadigmGateway.Entities.Table36;
 namespace PelbeTo.Business
 {
     public partial class SendTransaction
@@ -81,7 +81,7 @@ namespace PelbeTo.Business
         }
         private string GetTable36ForAll(Iso8583TransactionEntities objTransactionEntities, CardIssuer issuer, int MerchantTypeId)
         {
-            Table36 tableObj36 = new Table36(issuer);
+            Table36 tableObj36 = new Table36((ParadigmGateway.Utility.CardIssuer)issuer);
 
             if (!string.IsNullOrEmpty(objTransactionEntities.CustomerNumber))
             {
@@ -355,11 +355,6 @@ namespace PelbeTo.Business
             return dataAfterFormat;
         }
 
-        IEnumerable<string> GetChunks(string str, int maxChunkSize)
-        {
-            for (int iCount = 0; iCount < str.Length; iCount += maxChunkSize)
-                yield return str.Substring(iCount, Math.Min(maxChunkSize, str.Length - iCount));
-        }
 
         private string ErrorFormatResponse()
         {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Xml.Linq;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
 
 namespace PelbeTo.Business
 {

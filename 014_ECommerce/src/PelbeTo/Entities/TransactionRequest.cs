@@ -139,5 +139,24 @@ namespace PelbeTo.Entities
         /// </summary>
         public string Merchantcountrycode { get; set; }
 
+        /// <summary>
+        /// A string form of the amount, kept apart from TransactionAmount; the two are not
+        /// synchronised here.
+        /// </summary>
+        public String AmountOfTransaction { get; set; }
+        /// <summary>
+        /// Up to five separate non-taxable portions of the sale, copied back into the response.
+        /// </summary>
+        public double NonTaxable1 { get; set; }
+        public double NonTaxable2 { get; set; }
+        public double NonTaxable3 { get; set; }
+        public double NonTaxable4 { get; set; }
+        public double NonTaxable5 { get; set; }
+        public bool IsAllowLotoGeneration { get; set; }
+        public string RequestLanguage { get; set; }
+        public decimal ReducedStateTaxAmount { get; set; }
+        public bool IsIxdaRaRequest { get; set; }
+        public string EmployeeId { get; set; }
+       public string MerchantCountryCode { get; set; }
     }
 }

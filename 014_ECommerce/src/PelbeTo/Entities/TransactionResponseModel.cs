@@ -1,4 +1,7 @@
 using System.Xml.Serialization;
+using EMVRestaurant.Business;
+using System;
+using System.Collections.Generic;
 
 namespace PelbeTo.Entities
 {
@@ -203,5 +206,27 @@ namespace PelbeTo.Entities
 
         public string USissuerMID { get; set; }
         public string USissuerTID { get; set; }
+        public double NonTaxable1 { get; set; }
+        public double NonTaxable2 { get; set; }
+        public double NonTaxable3 { get; set; }
+        public double NonTaxable4 { get; set; }
+        public double NonTaxable5 { get; set; }
+        public string ICCData { get; set; }
+        public string RequestLanguage { get; set; }
+        public bool IsIxdaRaReq { get; set; }
+        public List<EMVRetail.Business.UserModel> UserModel { get; set; }
+        public string DirectoryServerTransId { get; set; }
+        public string ThreeDSVersion { get; set; }
+        public bool IsReAuthAllowed { get; set; }
+        public decimal ReducedStateTaxAmount { get; set; }
+        public int TalriVikRequesttype { get; set; }
+        public string NonTaxable1desc { get; set; }
+        public string NonTaxable2desc { get; set; }
+        public string NonTaxable3desc { get; set; }
+        public string NonTaxable4desc { get; set; }
+        public string NonTaxable5desc { get; set; }
+        public string OpenDate { get; set; }
+        public string OpenSystemTrace { get; set; }
+        public string ServerId { get; set; }
     }
 }

@@ -1144,8 +1144,8 @@ namespace EMVRestaurant.Business
             PartialPaymentResponse objresult = new PartialPaymentResponse();
             using (EMVRestParadigmDataContext Db = new EMVRestParadigmDataContext())
             {
-                TransactionOrderIdDetails TransactionOrderIdDetails = Db.TransactionOrderIdDetails.Where(x => x.OrderId == orderId).OrderBy(x => x.Id).FirstOrDefault();
-                TransactionOrderIdDetails collectpreviousTransactionOrderIdDetails = Db.TransactionOrderIdDetails.Where(x => x.OrderId == orderId && x.Person == Person).FirstOrDefault();
+                EMVRestaurant.Entities.TransactionOrderIdDetails TransactionOrderIdDetails = Db.TransactionOrderIdDetails.Where(x => x.OrderId == orderId).OrderBy(x => x.Id).FirstOrDefault();
+                EMVRestaurant.Entities.TransactionOrderIdDetails collectpreviousTransactionOrderIdDetails = Db.TransactionOrderIdDetails.Where(x => x.OrderId == orderId && x.Person == Person).FirstOrDefault();
                 SplitPaymentDetails objSplitPaymentDetails = Db.SplitPaymentDetails.Where(x => x.OrderId == orderId && x.Person == Person).FirstOrDefault();
                 ErrorLogging.LogInfo("Table TransactionOrderIdDetails Response Partial Payment : IsOrderIdexist" + new JavaScriptSerializer().Serialize(TransactionOrderIdDetails));
                 if (!object.Equals(objSplitPaymentDetails, null))

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Text;
 using EMVRestaurant.Entities;
 using ParadigmGateway.Utility;
+using ParadigmStaticValue = PelbeTo.Utility.ParadigmStaticValue;
 
 namespace ParadigmGateway.Business
 {

@@ -7,13 +7,11 @@ using System.Text;
 using ParadigmGateway.Utility;
 using ParadigmGateway.Entities;
 using System.Web.Configuration;
-using ParadigmInternetGateway.Utility;
 using ParadigmGateway.Business;
-using EMVRestaurant.Utility;
 using EMVRestaurant.Entities;
 using EMVRestaurant.Common;
-using EMVRestaurant.Business.Utility;
 using EMVRestaurant.Business;
+using ParadigmStaticValue = PelbeTo.Utility.ParadigmStaticValue;
 
 namespace ParadigmGateway.Business
 {

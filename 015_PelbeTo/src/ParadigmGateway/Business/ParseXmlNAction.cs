@@ -2,9 +2,6 @@ using EMVRestaurant.Business;
 using EMVRestaurant.Entities;
 using log4net;
 using ParadigmGateway.Entities;
-using ParadigmGateway.Gateway.CommanFunctions;
-using ParadigmGateway.Gateway.Models;
-using ParadigmGateway.Models;
 using ParadigmGateway.Utility;
 using System;
 using System.Collections.Generic;
@@ -12,6 +9,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using ElvaDor.Utility;
+using UserModel = EMVRetail.Business.UserModel;
 namespace ParadigmGateway.Business
 {
     public partial class ParseXmlNAction
@@ -44,7 +42,7 @@ namespace ParadigmGateway.Business
                         // One UTC timestamp feeds every Date and Time field, so all branches of a
                         // single call report the same moment.
                         DateTime datetime = DateTime.UtcNow;
-                        if (objTransactionRequest.MessageType == (int)MessageType.CashVoidRequest)
+                        if (objTransactionRequest.MessageType == (int)PelbeTo.Utility.MessageType.CashVoidRequest)
                         {
                             // A void may target an original cash sale or match a reversal already
                             // recorded under the same system trace. Both types are fetched so the
@@ -66,7 +64,7 @@ namespace ParadigmGateway.Business
                                     // Changing MessageType to CashVoidRequestAlreadyDone is the
                                     // only signal the final block uses to send the
                                     // already-refunded/void error instead of saving a new row.
-                                    objTransactionRequest.MessageType = (int)MessageType.CashVoidRequestAlreadyDone;
+                                    objTransactionRequest.MessageType = (int)PelbeTo.Utility.MessageType.CashVoidRequestAlreadyDone;
                                 }
                                 else
                                 {
@@ -561,7 +559,7 @@ namespace ParadigmGateway.Business
                         }
                         // Every path except the already-voided case is saved and formatted. The
                         // already-voided case only produces the error reply.
-                        if (objTransactionRequest.MessageType != (int)MessageType.CashVoidRequestAlreadyDone)
+                        if (objTransactionRequest.MessageType != (int)PelbeTo.Utility.MessageType.CashVoidRequestAlreadyDone)
                         {
                             objTransactionResponse.DeviceSerialNo = objTransactionRequest.DeviceSerialNo;
                             objTransactionResponse.DeviceModel = objTransactionRequest.DeviceModel;
@@ -580,10 +578,10 @@ namespace ParadigmGateway.Business
                             if (!string.IsNullOrEmpty(objTransactionRequest.EmployeeId))
                                 objTransactionResponse.EmployeeId = Convert.ToInt32(objTransactionRequest.EmployeeId);
 
-                            GenerateLotoUpdateTransaction objGenerateLotoUpdateTransaction = new GenerateLotoUpdateTransaction();
+                            PelbeTo.Business.GenerateLotoUpdateTransaction objGenerateLotoUpdateTransaction = new PelbeTo.Business.GenerateLotoUpdateTransaction();
                             // This call returns the reply with TransactionID filled in. The
                             // history row below needs that ID, so this step must come first.
-                            objTransactionResponse = objGenerateLotoUpdateTransaction.UpdateTransactionNAssignLotto(objTransactionResponse, AuthTxnId, false, false, false);
+                            objTransactionResponse = (TransactionResponseModel)objGenerateLotoUpdateTransaction.UpdateTransactionNAssignLotto(objTransactionResponse, AuthTxnId, false, false, false);
                             EMVRestaurant.Entities.TransactionResponse objTransactionHistory = new EMVRestaurant.Entities.TransactionResponse();
                             objTransactionHistory.TransactionID = objTransactionResponse.TransactionID;
                             objTransactionHistory.ResponseType = "CashSale";

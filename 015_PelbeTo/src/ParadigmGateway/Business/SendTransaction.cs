@@ -5,6 +5,7 @@ using System.Text;
 using ParadigmGateway.Utility;
 using ParadigmGateway.Entities;
 using System.Data.SqlClient;
+using CurrencyCode = PelbeTo.Entities.CurrencyCode;
 
 namespace ParadigmGateway.Business
 {
@@ -180,56 +181,8 @@ namespace ParadigmGateway.Business
             return sbReturn.ToString();
         }
 
-        private string SetBitmap(Dictionary<Element, string> objElements)
-        {
-            string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder sbFunctionArguments = new StringBuilder();
-            sbFunctionArguments.Append("objElements : ");
-            sbFunctionArguments.Append(objElements + Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(fullname, sbFunctionArguments.ToString());
 
-            string returnBitmap = string.Empty;
-            try
-            {
-                byte[] primaryBitmap;
-                // Assumes the last key carries the highest ElementID. Any element above 63
-                // switches to a 128-bit map and sets bit 1, the secondary-bitmap indicator;
-                // element 64 alone is enough to trigger it.
-                if (objElements.Last().Key.ElementID > 63)
-                {
-                    primaryBitmap = new byte[128];
-                    primaryBitmap[0] = 1;
-                }
-                else
-                {
-                    primaryBitmap = new byte[64];
-                }
-                foreach (Element key in objElements.Keys)
-                {
-                    if (!string.IsNullOrEmpty(objElements[key]))
-                    {
-                        // Element n sets bit n-1. An ElementID beyond the array length throws, and
-                        // the catch returns an empty bitmap.
-                        primaryBitmap[key.ElementID - 1] = 1;
-                    }
-                }
-                string objBinaryPrimaryBitmap = primaryBitmap.Select(p => p.ToString()).Aggregate((x, y) => x + y);
-                // Each group of four 0/1 characters becomes one uppercase hex digit, so 64 bits
-                // give 16 digits and 128 give 32. Example: with only elements 2, 3 and 4, the
-                // first group is 0111 and the first digit is 7; with a secondary map it is 1111,
-                // giving F.
-                for (int index = 0; index < objBinaryPrimaryBitmap.Length; index += 4)
-                    returnBitmap += Convert.ToString(Convert.ToInt32(objBinaryPrimaryBitmap.Substring(index, 4), 2), 16).ToUpper();
-                GenericHandler.CreateFunctionEndTrace(fullname);
-            }
-            catch (Exception ex)
-            {
-                ErrorLogging.LogError(ex);
-            }
-            return returnBitmap;
-        }
-
-        private Dictionary<Element, string> FillData(Iso8583TransactionEntities objTransactionEntities)
+        public Dictionary<Element, string> FillData(Iso8583TransactionEntities objTransactionEntities)
         {
             string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
             StringBuilder sbFunctionArguments = new StringBuilder();
@@ -311,117 +264,10 @@ namespace ParadigmGateway.Business
             return returnElements;
         }
 
-        private object ApplyISOFormatting(Element entityProperty, object entityValue)
-        {
-            string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder sbFunctionArguments = new StringBuilder();
-            sbFunctionArguments.Append("entityProperty : ");
-            sbFunctionArguments.Append(entityProperty + Environment.NewLine);
-            sbFunctionArguments.Append("entityValue : ");
-            // Card number (2) and track data (35) are masked in the trace.
-            sbFunctionArguments.Append((entityProperty.ElementID == 2 || entityProperty.ElementID == 35 ? (object)"****" : entityValue) + Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(fullname, sbFunctionArguments.ToString());
-
-            object returnValue = entityValue;
-            // Elements with their own formatter are matched by ID before the generic Numeric and
-            // Alphanumeric rules; moving a type check above them would change their output.
-            // Amounts are always formatted as US currency.
-            if (entityProperty.ElementID == 4) return FormatAmount(CurrencyCode.US, Convert.ToDouble(entityValue));
-            else if (entityProperty.ElementID == 35) return FormatTrackData(entityProperty, Convert.ToString(entityValue));
-            else if (entityProperty.ElementID == 2) return FormatPAN(entityProperty, Convert.ToString(entityValue));
-            else if (entityProperty.ElementID == 44) return SetAdditionalTableLength(Convert.ToString(entityValue)) + entityValue;
-            else if (entityProperty.ElementID == 54) return FormatAmountWithLengthIndicator(Convert.ToString(entityValue));
-            else if (entityProperty.ElementID == 55) return FormatICCData(entityProperty, Convert.ToString(entityValue));
-            else if (entityProperty.ElementID == 59) return FormatMerchantZipCode(entityProperty, Convert.ToString(entityValue));
-            else if (entityProperty.Type == DataType.Numeric) return FormatNumeric(entityProperty, Convert.ToString(entityValue));
-            
-            else if (entityProperty.Type == DataType.Alphanumeric) return FormatAlphaNumeric(entityProperty, Convert.ToString(entityValue));
-            else
-            {
-                GenericHandler.CreateFunctionEndTrace(fullname);
-                return returnValue;
-            }
-        }
-
-        private object FormatTrackData(Element entityProperty, string data)
-        {
-            string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder sbFunctionArguments = new StringBuilder();
-            sbFunctionArguments.Append("entityProperty : ");
-            sbFunctionArguments.Append(entityProperty + Environment.NewLine);
-            sbFunctionArguments.Append("data : ");
-            sbFunctionArguments.Append("****" + Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(fullname, sbFunctionArguments.ToString());
-
-            string returnData = data;
-            int length = data.Length;
-            // Odd-length track data gets one Zero appended to fill whole bytes, while the length
-            // indicator still counts the original characters: 37 characters become 38, with the
-            // indicator built from 37.
-            if (length % 2 > 0)
-            {
-                returnData = returnData.PadRight((length + 1), ParadigmStaticValue.Zero);
-            }
-            returnData = FormatLengthIndicator(entityProperty, length.ToString()) + returnData;
-            GenericHandler.CreateFunctionEndTrace(fullname);
-            // The replacement runs after padding and after the length indicator is prepended, over
-            // the whole returned string.
-            return returnData = returnData.Replace(ParadigmStaticValue.split_equals, 'D');
-        }
-
-        private string FormatPAN(Element entityProperty, string data)
-        {
-            string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder sbFunctionArguments = new StringBuilder();
-            sbFunctionArguments.Append("entityProperty : ");
-            sbFunctionArguments.Append(entityProperty + Environment.NewLine);
-            sbFunctionArguments.Append("data : ");
-            sbFunctionArguments.Append("****" + Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(fullname, sbFunctionArguments.ToString());
-
-            string returnData = data;
-            int length = data.Length;
-            // Same rule as track data: a 15-digit PAN becomes 16 characters with the indicator
-            // built from 15.
-            if (length % 2 > 0) returnData += Convert.ToString(ParadigmStaticValue.Zero);
-            returnData = FormatLengthIndicator(entityProperty, data.Length.ToString()) + returnData;
-            GenericHandler.CreateFunctionEndTrace(fullname);
-            return returnData;
-        }
-
-        private string FormatICCData(Element entityProperty, string data)
-        {
-            string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder sbFunctionArguments = new StringBuilder();
-            sbFunctionArguments.Append("entityProperty : ");
-            sbFunctionArguments.Append(entityProperty + Environment.NewLine);
-            sbFunctionArguments.Append("data : ");
-            sbFunctionArguments.Append(data + Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(fullname, sbFunctionArguments.ToString());
-
-            string returnData = data.ToUpper();
-            int length = data.Length;
-            // Padding goes on the left here, and the indicator counts bytes of the padded value:
-            // 251 hex characters become 252, giving a count of 126.
-            if (length % 2 > 0) returnData = Convert.ToString(ParadigmStaticValue.Zero) + returnData;
-            returnData = FormatLengthIndicator(entityProperty, (returnData.Length / 2).ToString()) + returnData;
-            GenericHandler.CreateFunctionEndTrace(fullname);
-            return returnData;
-        }
-
-        private string FormatSMID(string data)
-        {
-            string returnData = data.ToUpper();
-            int length = data.Length;
-
-            returnData = ConvertToHex_Test(returnData);
-            length = length + 2;
 
 
-            returnData = "00" + length + "3333" + returnData;
 
-            return returnData;
-        }
+
 
         private string FormatMerchantZipCode(Element entityProperty, string data)
         {
@@ -482,58 +328,8 @@ namespace ParadigmGateway.Business
             return returnAmount.PadLeft(12, ParadigmStaticValue.Zero);
         }
 
-        private string FormatNumeric(Element entityProperty, string data)
-        {
-            string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder sbFunctionArguments = new StringBuilder();
-            sbFunctionArguments.Append("entityProperty : ");
-            sbFunctionArguments.Append(entityProperty + Environment.NewLine);
-            sbFunctionArguments.Append("data : ");
-            sbFunctionArguments.Append(data + Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(fullname, sbFunctionArguments.ToString());
-            int length = data.Length;
-            // Odd lengths are made even: variable-length values get a Zero on the right,
-            // fixed-length ones on the left, before padding to LengthMax.
-            if (length % 2 > 0)
-            {
-                if (entityProperty.LengthType == LengthType.Variable) data += Convert.ToString(ParadigmStaticValue.Zero);
-                if (entityProperty.LengthType == LengthType.Fixed) data = Convert.ToString(ParadigmStaticValue.Zero) + data;
-            }
-            data = data.PadLeft(entityProperty.LengthMax, ParadigmStaticValue.Zero);
-            GenericHandler.CreateFunctionEndTrace(fullname);
-            // The indicator counts digits before padding, so a variable "123" sent as four
-            // characters still carries a count of 3.
-            return entityProperty.LentghIndicator == 1 ? FormatLengthIndicator(entityProperty, (length.ToString())) + data : data;
-        }
 
-        private string FormatAlphaNumeric(Element entityProperty, string data)
-        {
-            string fullname = System.Reflection.MethodBase.GetCurrentMethod().Name;
-            StringBuilder sbFunctionArguments = new StringBuilder();
-            sbFunctionArguments.Append("entityProperty : ");
-            sbFunctionArguments.Append(entityProperty + Environment.NewLine);
-            sbFunctionArguments.Append("data : ");
-            sbFunctionArguments.Append(data + Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(fullname, sbFunctionArguments.ToString());
-            // Taken before padding, so it counts the real characters. PadRight never truncates
-            // values longer than LengthMax.
-            string lengthIndicator = FormatLengthIndicator(entityProperty, data.Length.ToString());
-            data = data.PadRight(entityProperty.LengthMax, ' ');
-            // HEX 20 represents Space in DATAWIRE
-            data = data.Replace(" ", ParadigmStaticValue.PI20);
-            GenericHandler.CreateFunctionEndTrace(fullname);
-            return entityProperty.LentghIndicator == 1 ? lengthIndicator + data : data;
-        }
 
-        private string FormatLengthIndicator(Element entityProperty, string data)
-        {
-            int length = data.Length;
-            // An odd digit count gains one leading Zero, so a count of 125 becomes four
-            // characters. Only ASCII-format elements then go through ApplyDatawireFormat.
-            if (length % 2 > 0) data = data.PadLeft(length + 1, ParadigmStaticValue.Zero);
-            if (entityProperty.Format == FormatType.ASCII) data = ApplyDatawireFormat(data);
-            return data;
-        }
 
         private string FormatAmountWithLengthIndicator(string data)
         {

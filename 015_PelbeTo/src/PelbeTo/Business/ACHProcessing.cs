@@ -5,6 +5,8 @@ using System.Web;
 using System.Data.Entity.Core;
 using System.Data.Entity.Infrastructure;
 using EMVRestaurant.Entities_Retail;
+using PelbeTo.Utility;
+using EMVRetailParadigmDataContext = EMVRetail.Entities.EMVRetailParadigmDataContext;
 
 namespace PelbeTo.Business
 {
@@ -213,19 +215,21 @@ AuthReviewFee =ProfitStarModel.ACHProfitStarPricingModel.AuthReviewFee,
         }
 
         /// <summary>
-        /// Returns null both when the user has no enrolment row and when the read fails, so callers
-        /// cannot tell the two apart.
+        /// Get ACH Profit Star Detail
         /// </summary>
+        /// <param name="UserID">User Id.</param>
         public ProfitStarModel GetACHProfitStarDetail(string UserID)
         {
             try
             {
-                PelbeTo.Utility.ErrorLogging.LogInfo("Enter GetACHProfitStarDetail");
-                using (var db = new EMVRetailEntities())
+                ErrorLogging.LogInfo("Enter GetACHProfitStarDetail");
+                // The detail row and its pricing row are read as separate queries on one context.
+                using (var db = new EMVRetailParadigmDataContext())
                 {
-                   // The projection runs in the database. Duplicate rows make SingleOrDefault
-                   // throw, and this method then returns null.
-                   var Data = db.tblACHProfitStarDetail.Where(x => x.UserId == UserID && x.ApplicationName == "Restaurant").Select(m => new ProfitStarModel {
+                    // Returns null when the user has no Retail row. SingleOrDefault throws on
+                    // duplicates, which the catch turns into null as well.
+                    ProfitStarModel ProfitStarModel = db.tblACHProfitStarDetail.Where(x => x.UserId == UserID && x.ApplicationName == "Retail").Select(m => new ProfitStarModel
+                    {
                         AccountNumber = m.AccountNumber,
                         AccountType = m.AccountType,
                         BankName = m.BankName,
@@ -253,55 +257,127 @@ AuthReviewFee =ProfitStarModel.ACHProfitStarPricingModel.AuthReviewFee,
                         PrimaryOfficerTitle = m.PrimaryOfficerTitle,
                         PrimaryOfficerZip = m.PrimaryOfficerZip,
                         RoutingNumber = m.RoutingNumber,
-                        Transaction_ID= m.TransactionId,
-                        Application_ID= m.ApplicationId,
-                        FederalTaxID= m.FederalTaxId,
-                        FaceAmountRePresentment= m.Re_Presentments,
-                        MerchDebitPeriodAmount= m.MerchDebitPeriodAmount,
-                        MerchDebitSingleDayAmount= m.MerchDebitSingleDayAmount,
-                        MerchDebitSingleDayCount= m.MerchDebitSingleDayCount,
-                        MerchDebitPeriodCount= m.MerchDebitPeriodCount,
-                        MerchDebitSingleTransAmount= m.MerchDebitSingleTransAmount,
-                        CreatedOn=m.CreateDateTime,
-                        CustomerName= m.LegalName }).SingleOrDefault();
-
-
-                    if (Data != null)
+                        Transaction_ID = m.TransactionId,
+                        Application_ID = m.ApplicationId,
+                        FederalTaxID = m.FederalTaxId,
+                        FaceAmountRePresentment = m.Re_Presentments,
+                        MerchDebitPeriodAmount = m.MerchDebitPeriodAmount,
+                        MerchDebitSingleDayAmount = m.MerchDebitSingleDayAmount,
+                        MerchDebitSingleDayCount = m.MerchDebitSingleDayCount,
+                        MerchDebitPeriodCount = m.MerchDebitPeriodCount,
+                        MerchDebitSingleTransAmount = m.MerchDebitSingleTransAmount,
+                        CreatedOn = m.CreateDateTime,
+                        CustomerName=m.LegalName
+                    }).SingleOrDefault();
+                    if (ProfitStarModel != null)
                     {
-                        // A user can have an enrolment row without a pricing row. In that case
-                        // ACHProfitStarPricingModel is left null.
-                        var InnerData = db.tblACHProfitStarPricing.Where(x => x.UserId == UserID && x.ApplicationName == "Restaurant").Select(m => new ACHProfitStarPricingModel
+                        // Pricing is attached only when a detail row exists. If no pricing row
+                        // exists, ACHProfitStarPricingModel is null, so callers must check it
+                        // before use.
+                        ACHProfitStarPricingModel achPricingModel = db.tblACHProfitStarPricing.Where(x => x.UserId == UserID && x.ApplicationName == "Retail").Select(m => new ACHProfitStarPricingModel
                         {
-                         ACHDiscountType =    m.ACHDiscountType,
-                        TransFee = m.TransFee,
-                        AuthReviewFee= m.AuthReviewFee,
-        Check21Adjust= m.Check21Adjust,
-        CorrectionOfDuplicate= m.CorrectionOfDuplicate,
-        DebitBlock= m.DebitBlock,
-        DiscountRate= m.DiscountRate,
-        FalureToNotify =m.FalureToNotify,
-                            ManualUnderwriting =m.ManualUnderwriting,
-       ReturnAgainst =m.ReturnAgainst,
-       ACHReturn =m.ACHReturn,
-                            Representment=m.Representment,
-                            RepresentmentCollectedStateFee=m.RepresentmentCollectedStateFee,
-                            UnauthorizedReturns=m.UnauthorizedReturns,
-                            ReturnedCheckFeeAmount=m.ReturnedCheckFeeAmount
-
-                             }).SingleOrDefault();
-                        Data.ACHProfitStarPricingModel = InnerData;
+                            ACHDiscountType = m.ACHDiscountType,
+                            TransFee = m.TransFee,
+                            AuthReviewFee = m.AuthReviewFee,
+                            Check21Adjust = m.Check21Adjust,
+                            CorrectionOfDuplicate = m.CorrectionOfDuplicate,
+                            DebitBlock = m.DebitBlock,
+                            DiscountRate = m.DiscountRate,
+                            FalureToNotify = m.FalureToNotify,
+                            ManualUnderwriting = m.ManualUnderwriting,
+                            ReturnAgainst = m.ReturnAgainst,
+                            ACHReturn = m.ACHReturn,
+                            Representment = m.Representment,
+                            RepresentmentCollectedStateFee = m.RepresentmentCollectedStateFee,
+                            UnauthorizedReturns = m.UnauthorizedReturns,
+                            ReturnedCheckFeeAmount = m.ReturnedCheckFeeAmount
+                        }).SingleOrDefault();
+                        ProfitStarModel.ACHProfitStarPricingModel = achPricingModel;
                     }
-                    // Reached only on success. When an exception is caught, the exit message is
-                    // not logged.
-                    PelbeTo.Utility.ErrorLogging.LogInfo("Exit GetACHProfitStarDetail");
-                    return Data;
+                    ErrorLogging.LogInfo("Exit GetACHProfitStarDetail");
+                    return ProfitStarModel;
                 }
             }
             catch (Exception ex)
             {
-                PelbeTo.Utility.ErrorLogging.LogError(ex);
+                ErrorLogging.LogError(ex);
+                // A read failure looks the same as a missing record, because both return null. No
+                // exit line is logged on this path.
+                return null;
             }
-            return null;
+        }
+        /// <summary>
+        /// Save ACH Profit Star Pricing
+        /// </summary>
+        /// <param name="db">The database.</param>
+        /// <param name="ProfitStarModel">The profit star model.</param>
+        private void SaveACHProfitStarPricing(EMVRetailParadigmDataContext db, ProfitStarModel ProfitStarModel)
+        {
+            // Errors here are logged and not rethrown. The caller then goes on to save the detail
+            // changes without the pricing ones.
+            try
+            {
+                ErrorLogging.LogInfo("Enter SaveACHProfitStarPricing");
+
+                // Pricing is keyed by user and application only, unlike the detail row. A
+                // duplicate pricing row makes SingleOrDefault throw.
+                tblACHProfitStarPricing tblACHPricing = (from x in db.tblACHProfitStarPricing where x.UserId == ProfitStarModel.UserID && x.ApplicationName == "Retail" select x).SingleOrDefault();
+
+                if (tblACHPricing != null)
+                {
+                    tblACHPricing.ACHDiscountType = ProfitStarModel.ACHProfitStarPricingModel.ACHDiscountType;
+                    tblACHPricing.TransFee = ProfitStarModel.ACHProfitStarPricingModel.TransFee;
+                    tblACHPricing.DiscountRate = ProfitStarModel.ACHProfitStarPricingModel.DiscountRate;
+                    tblACHPricing.Check21Adjust = ProfitStarModel.ACHProfitStarPricingModel.Check21Adjust;
+                    tblACHPricing.AuthReviewFee = ProfitStarModel.ACHProfitStarPricingModel.AuthReviewFee;
+                    tblACHPricing.FalureToNotify = ProfitStarModel.ACHProfitStarPricingModel.FalureToNotify;
+                    tblACHPricing.CorrectionOfDuplicate = ProfitStarModel.ACHProfitStarPricingModel.CorrectionOfDuplicate;
+                    tblACHPricing.ReturnAgainst = ProfitStarModel.ACHProfitStarPricingModel.ReturnAgainst;
+                    tblACHPricing.DebitBlock = ProfitStarModel.ACHProfitStarPricingModel.DebitBlock;
+                    tblACHPricing.ManualUnderwriting = ProfitStarModel.ACHProfitStarPricingModel.ManualUnderwriting;
+                    tblACHPricing.ACHReturn = ProfitStarModel.ACHProfitStarPricingModel.ACHReturn;
+                    tblACHPricing.Representment = ProfitStarModel.ACHProfitStarPricingModel.Representment;
+                    tblACHPricing.RepresentmentCollectedStateFee = ProfitStarModel.ACHProfitStarPricingModel.RepresentmentCollectedStateFee;
+                    tblACHPricing.UnauthorizedReturns = ProfitStarModel.ACHProfitStarPricingModel.UnauthorizedReturns;
+                    // Only UpdateDateTime is set on an update. CreateDateTime keeps its original
+                    // value.
+                    tblACHPricing.UpdateDateTime = System.DateTime.Now;
+                    tblACHPricing.ReturnedCheckFeeAmount = ProfitStarModel.ACHProfitStarPricingModel.ReturnedCheckFeeAmount;
+                }
+                else
+                {
+                    // BoardingRefID is set only when the pricing row is created. Later updates
+                    // leave it as it was.
+                    tblACHProfitStarPricing tblACHProfitStar = new tblACHProfitStarPricing
+                    {
+                        BoardingRefID = ProfitStarModel.BoardingRefId,
+                        UserId = ProfitStarModel.UserID,
+                        ACHDiscountType = ProfitStarModel.ACHProfitStarPricingModel.ACHDiscountType,
+                        TransFee = ProfitStarModel.ACHProfitStarPricingModel.TransFee,
+                        DiscountRate = ProfitStarModel.ACHProfitStarPricingModel.DiscountRate,
+                        Check21Adjust = ProfitStarModel.ACHProfitStarPricingModel.Check21Adjust,
+                        AuthReviewFee = ProfitStarModel.ACHProfitStarPricingModel.AuthReviewFee,
+                        FalureToNotify = ProfitStarModel.ACHProfitStarPricingModel.FalureToNotify,
+                        CorrectionOfDuplicate = ProfitStarModel.ACHProfitStarPricingModel.CorrectionOfDuplicate,
+                        ReturnAgainst = ProfitStarModel.ACHProfitStarPricingModel.ReturnAgainst,
+                        DebitBlock = ProfitStarModel.ACHProfitStarPricingModel.DebitBlock,
+                        ManualUnderwriting = ProfitStarModel.ACHProfitStarPricingModel.ManualUnderwriting,
+                        ACHReturn = ProfitStarModel.ACHProfitStarPricingModel.ACHReturn,
+                        Representment = ProfitStarModel.ACHProfitStarPricingModel.Representment,
+                        RepresentmentCollectedStateFee = ProfitStarModel.ACHProfitStarPricingModel.RepresentmentCollectedStateFee,
+                        UnauthorizedReturns = ProfitStarModel.ACHProfitStarPricingModel.UnauthorizedReturns,
+                        ApplicationName = "Retail",
+                        CreateDateTime = System.DateTime.Now,
+                        ReturnedCheckFeeAmount = ProfitStarModel.ACHProfitStarPricingModel.ReturnedCheckFeeAmount
+                    };
+                    db.tblACHProfitStarPricing.Add(tblACHProfitStar);
+                }
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogError(ex);
+            }
+            ErrorLogging.LogInfo("Exit SaveACHProfitStarPricing");
         }
     }
 

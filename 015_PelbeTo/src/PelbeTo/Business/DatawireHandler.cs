@@ -14,6 +14,8 @@ using System.Xml.Linq;
 using System.Collections.ObjectModel;
 using PelbeTo.Utility;
 using System.Collections.Generic;
+using DatawireEntities = ParadigmGateway.Entities.DatawireEntities;
+using DatawireServiceUrls = ParadigmGateway.Entities.DatawireServiceUrls;
 
 namespace PelbeTo.Business
 {

@@ -14,9 +14,14 @@ using PelbeTo.Business;
 using PelbeTo.Entities;
 using PelbeTo.Utility;
 using System.Text.RegularExpressions;
-using WCFPelbeTo.Utility;
+using ElvaDor.Utility;
 
 using WCFGlobalBinAPI;
+using ErrorLogging = PelbeTo.Utility.ErrorLogging;
+using EncryptManager = ParadigmGateway.Business.EncryptManager;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
+using UserModel = EMVRetail.Business.UserModel;
+using CardType = ParadigmGateway.Utility.CardType;
 
 
 
@@ -34,7 +39,7 @@ namespace PelbeTo.Business
         /// swallowed, and the entity is returned as far as it got, so callers can receive a partly
         /// filled object and no error.
         /// </summary>
-        private static Iso8583TransactionEntities SetEntitiesForContactless(TransactionRequest objTransRequest, int userId, MessageType objMsgType)
+        internal static Iso8583TransactionEntities SetEntitiesForContactless(TransactionRequest objTransRequest, int userId, MessageType objMsgType)
         {
             StringBuilder sbInputData = new StringBuilder();
             sbInputData.Append("objTransRequest : "); sbInputData.Append(objTransRequest);
@@ -406,14 +411,14 @@ namespace PelbeTo.Business
                                     objTransEntity.AllowLotoGeneration)
                                 {
                                     
-                                    var strStateTax = WCFPelbeTo.Utility.ReturnTax.GetStateTax(objTransRequest, data, dbTransAmount);
+                                    var strStateTax = ElvaDor.Utility.ReturnTax.GetStateTax(objTransRequest, data, dbTransAmount);
                                     // The municipal tax is computed on the request amount as sent.
                                     // The state tax above uses the parsed amount.
-                                    var municp_TaxModel = WCFPelbeTo.Utility.ReturnTax.GetMunicipalTax(objTransRequest, data, objTransRequest.TransactionAmount);
+                                    var municp_TaxModel = ElvaDor.Utility.ReturnTax.GetMunicipalTax(objTransRequest, data, objTransRequest.TransactionAmount);
                                     dbMunicipalTax = municp_TaxModel.MunicipalTaxAmount;
                                     municipalTax = municp_TaxModel.MunicipalTaxPercent;
 
-                                    var reduceTaxModel = WCFPelbeTo.Utility.ReturnTax.GetReduceTax(objTransRequest, data);
+                                    var reduceTaxModel = ElvaDor.Utility.ReturnTax.GetReduceTax(objTransRequest, data);
                                     objTransEntity.MunicipalTax = dbMunicipalTax;
                                     objTransEntity.MunicipalTaxPercent = municipalTax;
                                     if (!object.Equals(strStateTax, null))
@@ -471,18 +476,18 @@ namespace PelbeTo.Business
                                         if (objTransRequest.FoodTransactionAmount == 0)
                                         {
                                            
-                                            nontaxAndTax = WCFPelbeTo.Utility.CalculateTaxes.calculateTaxServiceTaxDisabledForNonFoodAmount(0, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount);
+                                            nontaxAndTax = ElvaDor.Utility.CalculateTaxes.calculateTaxServiceTaxDisabledForNonFoodAmount(0, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount);
                                         }
                                         else if ((objTransRequest.TransactionAmount
                                             - Convert.ToDouble(objTransRequest.FoodTransactionAmount)) == 0)
                                         {
                                            
-                                            nontaxAndTax = WCFPelbeTo.Utility.CalculateTaxes.calculateTaxIsServiceTaxDisabledForFoodAmount(0, data.MunicipalTaxs, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
+                                            nontaxAndTax = ElvaDor.Utility.CalculateTaxes.calculateTaxIsServiceTaxDisabledForFoodAmount(0, data.MunicipalTaxs, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
                                         }
                                         else
                                         {
                                            
-                                            nontaxAndTax = WCFPelbeTo.Utility.CalculateTaxes.calculateTaxIsServiceTaxDisabledForNonFoodAndFoodAmountI(0, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
+                                            nontaxAndTax = ElvaDor.Utility.CalculateTaxes.calculateTaxIsServiceTaxDisabledForNonFoodAndFoodAmountI(0, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
                                         }
                                     }
                                     else
@@ -490,18 +495,18 @@ namespace PelbeTo.Business
                                         if (objTransRequest.FoodTransactionAmount == 0)
                                         {
                                            
-                                            nontaxAndTax = WCFPelbeTo.Utility.CalculateTaxes.calculateTaxForNonFoodAmount(data.ServiceTax, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount);
+                                            nontaxAndTax = ElvaDor.Utility.CalculateTaxes.calculateTaxForNonFoodAmount(data.ServiceTax, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount);
                                         }
                                         else if ((objTransRequest.TransactionAmount
                                             - Convert.ToDouble(objTransRequest.FoodTransactionAmount)) == 0)
                                         {
                                            
-                                            nontaxAndTax = WCFPelbeTo.Utility.CalculateTaxes.calculateTaxForFoodAmount(data.ServiceTax, data.MunicipalTaxs, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
+                                            nontaxAndTax = ElvaDor.Utility.CalculateTaxes.calculateTaxForFoodAmount(data.ServiceTax, data.MunicipalTaxs, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
                                         }
                                         else
                                         {
                                            
-                                            nontaxAndTax = WCFPelbeTo.Utility.CalculateTaxes.calculateTaxForNonFoodAndFoodAmount(data.ServiceTax, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
+                                            nontaxAndTax = ElvaDor.Utility.CalculateTaxes.calculateTaxForNonFoodAndFoodAmount(data.ServiceTax, data.MunicipalTaxs, data.SaleTax, objTransRequest.TransactionAmount, Convert.ToDouble(data.ReducedStateTax), Convert.ToDouble(objTransRequest.FoodTransactionAmount));
                                         }
                                     }
                                     // newSaleTax + newMunicipalTax + newServiceTax + newReducedTax + totalWithTax + foodTransactionAmount
@@ -1086,7 +1091,7 @@ namespace PelbeTo.Business
                                 {
                                     objTransEntity.SalesTax = CalculateTaxes(dbTransactionAmtRefSale, lstUsers.FirstOrDefault().SaleTax);
                                 }
-                                var municp_TaxModel = WCFPelbeTo.Utility.ReturnTax.GetMunicipalTax(objTransRequest, lstUsers, objTransRequest.TransactionAmount);
+                                var municp_TaxModel = ElvaDor.Utility.ReturnTax.GetMunicipalTax(objTransRequest, lstUsers, objTransRequest.TransactionAmount);
                                 objTransEntity.MunicipalTax = municp_TaxModel.MunicipalTaxAmount;
                                 objTransEntity.MunicipalTaxPercent = municp_TaxModel.MunicipalTaxPercent;
                             }

@@ -2,15 +2,9 @@
     using PelbeTo.Utility;
     using System;
     using System.Data.Entity;
-    using static PelbeTo.Models.Response.Salesforce.SalesforceResponse;
-    using PropertyChanged;
-    using PelbeTo.Models.DB;
-    using static PelbeTo.Utility.EnumType;
-    using static PelbeTo.Models.Response.CardDetectionHardwareVerificationKEKResponse;
     using System.Security;
     using System.Runtime.Remoting.Lifetime;
     using Newtonsoft.Json.Linq;
-    using PelbeTo.Models.Response;
 
     namespace PelbeTo.Business
     {

@@ -1,12 +1,22 @@
 using EMVRestaurant.TransactionEntities.Bit63_Tables;
-using EMVRestaurant.TransactionEntities.Bit63_Tables.Discover;
+using Table14AdditionalDiscoverData = ParadigmGateway.Entities.Table14AdditionalDiscoverData;
+using Table14AdditionalMasterData = ParadigmGateway.Entities.Table14AdditionalMasterData;
+using Table14ELVIBEXData = ParadigmGateway.Entities.Table14ELVIBEXData;
+using Table68 = ParadigmGateway.Entities.Table68;
+using Table69 = ParadigmGateway.Entities.Table69;
+using TableSD = EMVRestaurant.TransactionEntities.Bit63_Tables.TableSD;
+using Element = ParadigmGateway.Entities.Element;
+using CardType = ParadigmGateway.Utility.CardType;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
+using Iso8583BitmapDefinition = ParadigmGateway.Entities.Iso8583BitmapDefinition;
 using PelbeTo.Entities;
 using PelbeTo.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using EMVRestaurant.TransactionEntities.Bit63_Tables.VISA;
+using Table14AdditionalVisaData = ParadigmGateway.Entities.Table14AdditionalVisaData;
+using TableVI = ParadigmGateway.Entities.TableVI;
 using System.Web.Compilation;
 
 namespace PelbeTo.Business

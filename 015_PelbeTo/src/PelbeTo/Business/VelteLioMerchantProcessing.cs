@@ -5,6 +5,7 @@ using PelbeTo.Business;
 using System.Linq;
 using EMVRestaurant.Entities_Retail;
 using PelbeTo.Utility;
+using VelteLioMerchantRegistration = ParadigmGateway.Business.VelteLioMerchantRegistration;
 
 #endregion
 

@@ -1,5 +1,6 @@
 using PelbeTo.Business;
 using System;
+using VelteLioMerchantRegistration = ParadigmGateway.Business.VelteLioMerchantRegistration;
 
 namespace PelbeTo.Entities
 {
@@ -121,5 +122,17 @@ namespace PelbeTo.Entities
         /// Nullable, so a sign-up without an officer date of birth carries no default date.
         /// </summary>
         public DateTime? PrimaryOfficerDOB { get; set; }
+        public string WebTID { get; set; }
+        public string WebTIDIdent { get; set; }
+        public string PPDTID { get; set; }
+        public string PPDTIDIdent { get; set; }
+        public string CCDTID { get; set; }
+        public string CCDTIDIdent { get; set; }
+        public string TELTID { get; set; }
+        public string TELTIDIdent { get; set; }
+        /// <summary>
+        /// The ACH fields that follow are only meaningful when IsACH is set.
+        /// </summary>
+        public bool IsACH { get; set; }
     }
 }

@@ -170,7 +170,9 @@ namespace PelbeTo.Utility
         Visa ,
         Elvibex,
         DCI, 
-        DEBIT
+        DEBIT,
+        Maestro,
+        UnionPay
     }
 
     /// <summary>
@@ -254,6 +256,10 @@ namespace PelbeTo.Utility
         OpenTicket = 501,
         CloseTicket = 502,
         AuthandCaptureatSametime = 503,
+        /// <summary>
+        /// A ticket sale is the auth-and-capture request (503).
+        /// </summary>
+        TalriVikSale = AuthandCaptureatSametime,
         TicketReferal = 504
     }
 
@@ -307,6 +313,9 @@ namespace PelbeTo.Utility
         CashRefundRequest = 25,
         DuplicateRefundorVoid = 26,
         CapturewithTicket=27,
+        CashVoidRequest = 28,
+        CashVoidRequestAlreadyDone = 29,
+        DebitSaleCompletion = 30,
     }
 
     public enum RecordType

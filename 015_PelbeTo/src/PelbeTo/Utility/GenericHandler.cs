@@ -15,6 +15,13 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
+using EMVRetail.Business;
+using System.Net;
+using System.Web;
+using System.Web.Configuration;
+using System.Web.Script.Serialization;
+using Iso8583TransactionEntities = ParadigmGateway.Entities.Iso8583TransactionEntities;
+using DatawireEntities = ParadigmGateway.Entities.DatawireEntities;
 
 namespace PelbeTo.Utility
 {
@@ -90,8 +97,8 @@ namespace PelbeTo.Utility
         {
             get
             {
-                string logFilePath = Convert.ToString(ConfigurationManager.AppSettings["EMVRestaurantTransLog"]);
-                return logFilePath;
+                string path = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["EMVRetailTransLog"]);
+                return path;
             }
         }
         #endregion
@@ -156,67 +163,64 @@ namespace PelbeTo.Utility
         }
 
         /// <summary>
-        /// This method is used to DeSerializes to given type .
+        /// The first argument only supplies the type; null throws before the try. Null or empty xml
+        /// gives a null result, which ChangeType turns into null for a reference type.
         /// </summary>
-        /// <typeparam name="T"> type to be deserialized</typeparam>
-        /// <param name="TypeToDeSerialize">instance of the type to deserialize to</param>
-        /// <param name="xml">XML to DeSerialize</param>
         public static T DeSerializeToType<T>(T TypeToDeSerialize, string xml)
         {
-            string functionName = MethodBase.GetCurrentMethod().Name;
+            string functionName = System.Reflection.MethodBase.GetCurrentMethod().Name;
             StringBuilder functionParams = new StringBuilder();
             functionParams.Append("Type : ");
             functionParams.Append(TypeToDeSerialize);
-            functionParams.Append(Environment.NewLine);
+            functionParams.Append(System.Environment.NewLine);
             functionParams.Append("xml : ");
             functionParams.Append(xml);
-            functionParams.Append(Environment.NewLine);
+            functionParams.Append(System.Environment.NewLine);
             CreateFunctionStartTrace(functionName, functionParams.ToString());
             object result = null;
-
             XmlSerializer serializer = new XmlSerializer(TypeToDeSerialize.GetType());
-
             try
             {
                 if (!string.IsNullOrEmpty(xml))
                 {
-
-                    using (StringReader reader = new StringReader(xml))
+                    StringReader reader = new StringReader(xml);
+                    using (reader)
                     {
                         result = serializer.Deserialize(reader);
                     }
                 }
                 CreateFunctionEndTrace(functionName);
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                ErrorLogging.LogError(exception);
+                ErrorLogging.LogError(ex);
             }
-            // When xml is null, empty or fails to deserialize, result stays null and this returns
-            // null for reference types; for value types ChangeType on null throws.
             return (T)Convert.ChangeType(result, typeof(T));
         }
 
+        /// <summary>
+        /// Reads the two trace flags; a missing key converts to false, while a value that is not a
+        /// boolean throws after logging.
+        /// </summary>
         public static void GetConfigData()
         {
-            string functionName = MethodBase.GetCurrentMethod().Name;
+            string functionName = System.Reflection.MethodBase.GetCurrentMethod().Name;
             StringBuilder functionParams = new StringBuilder();
-            functionParams.Append(Environment.NewLine);
+            functionParams.Append(System.Environment.NewLine);
             CreateFunctionStartTrace(functionName, functionParams.ToString());
             try
             {
-                // Convert.ToBoolean treats a missing setting as false but throws on text other
-                // than "true" or "false", which is logged and rethrown.
-                IsTraceEnabled = Convert.ToBoolean(ConfigurationManager.AppSettings["IsTraceEnabled"]);
-                IsTransactionInfoLogEnabled = Convert.ToBoolean(ConfigurationManager.AppSettings["IsTransactionInfoLogEnabled"]);
+                IsTraceEnabled = Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["IsTraceEnabled"]);
+                IsTransactionInfoLogEnabled = Convert.ToBoolean(System.Configuration.ConfigurationManager.AppSettings["IsTransactionInfoLogEnabled"]);
                 CreateFunctionEndTrace(functionName);
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
+                // On error the trace gathered so far is written out and cleared first so the next
+                // call starts a fresh trace; the exception is then rethrown.
                 ErrorLogging.LogTrace(TraceLog.ToString());
                 TraceLog.Clear();
-                ErrorLogging.LogError(exception);
-                ErrorLogging.LogError(exception.InnerException); //ACA-597
+                ErrorLogging.LogError(ex);
                 throw;
             }
         }
@@ -1083,18 +1087,605 @@ cardnumber >= 62820000 && cardnumber <= 62889999              //6282 0000 - 6288
 
         #region Private Methods
         /// <summary>
-        /// Masks card data for tracing, keeping only the last 4 characters.
+        /// Keeps only the last four characters for trace output, e.g. "4111111111111111" becomes
+        /// twelve '*' then "1111"; four or fewer characters are fully starred.
         /// </summary>
-        /// <param name="cardData">PAN/Track2/Track1</param>
-        /// <returns>masked card data</returns>
         private static string MaskCardData(string cardData)
         {
-            if (string.IsNullOrEmpty(cardData) || cardData.Length <= 4)
+            if (string.IsNullOrEmpty(cardData))
                 return cardData;
-            // Keeps the last four characters, e.g. a 16-character PAN becomes twelve '*' plus the
-            // last four digits; values of four characters or fewer are returned unmasked.
-            return new string('*', cardData.Length - 4) + cardData.Substring(cardData.Length - 4);
+            return cardData.Length > 4 ? new string('*', cardData.Length - 4) + cardData.Substring(cardData.Length - 4) : new string('*', cardData.Length);
         }
         #endregion
+        /// <summary>
+        /// GET of the merchant's current coupons; the serialized request is not sent, postData is
+        /// reused to hold the response.
+        /// </summary>
+        public static TapRewardSignUpResponse SendTapRewardSignUp(TapRewardSignUpRequest request)
+        {
+            TapRewardSignUpResponse result = new TapRewardSignUpResponse();
+            ErrorLogging.LogTrace("Starting SendACHServer");
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                // This setting is process-wide and affects every later connection, not only this
+                // request.
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardSignUp"] + request.MerchantId + "/coupons/current");
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "GET";
+                requestRes.ContentType = "application/json";
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardSignUpResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                // Any failure, including a bad JSON reply, is reported as this one text; the
+                // caller gets a response object, never an exception.
+                result.ErrorStatus = "Unable to connect to server.";
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+            return result;
+        }
+        /// <summary>
+        /// GET by merchant id; the request body is serialized but never sent.
+        /// </summary>
+        public static TapRewardCheckActiveStatusResponse SendTapRewardCheckActiveStatus(TapRewardCheckActiveStatusRequest request)
+        {
+            TapRewardCheckActiveStatusResponse result = new TapRewardCheckActiveStatusResponse();
+            ErrorLogging.LogTrace("Starting SendTapRewardCheckActiveStatus");
+            StringBuilder functionParams = new StringBuilder();
+            functionParams.Append(System.Environment.NewLine);
+            functionParams.Append("Request :" + request);
+            functionParams.Append(System.Environment.NewLine);
+            string  resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardCheckActiveStatus"] + request.MerchantId);
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "GET";
+
+                requestRes.ContentType = "application/json";
+
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardCheckActiveStatusResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// Uses the create-merchant setting as the base URL for a GET by merchant_id.
+        /// </summary>
+        public static IxdaraGetMerchantOfferResponse GetMerchantByID(IxdaraGetMerchantOfferRequest request)
+        {
+            IxdaraGetMerchantOfferResponse result = new IxdaraGetMerchantOfferResponse();
+            ErrorLogging.LogTrace("Starting GetMerchantById");
+            StringBuilder functionParams = new StringBuilder();
+            functionParams.Append(System.Environment.NewLine);
+            functionParams.Append("Request :" + request);
+            functionParams.Append(System.Environment.NewLine);
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardCreateMerchant"] + request.merchant_id);
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "GET";
+
+                requestRes.ContentType = "application/json";
+
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<IxdaraGetMerchantOfferResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// POST of the serialized request as JSON.
+        /// </summary>
+        public static TapRewardCreateCustomerByPhoneNumberOfferResponse SendCreateCustomerByPhoneNumber(TapRewardCreateCustomerByPhoneNumberOfferRequest request)
+        {
+            TapRewardCreateCustomerByPhoneNumberOfferResponse result = new TapRewardCreateCustomerByPhoneNumberOfferResponse();
+            ErrorLogging.LogTrace("Starting SendCreateCustomerByPhoneNumber");
+            StringBuilder functionParams = new StringBuilder();
+            functionParams.Append(System.Environment.NewLine);
+            functionParams.Append("Request :" + request);
+            functionParams.Append(System.Environment.NewLine);
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardCreateCustomerByPhoneNumber"]);
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "POST";
+                requestRes.ContentType = "application/json";
+                // ContentLength counts characters; a body with non-ASCII text encodes to more
+                // bytes in UTF-8 than this value.
+                requestRes.ContentLength = postData.Length;
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                // GetRequestStream is called here and again below; both must return the same
+                // stream for the write to work.
+                ErrorLogging.LogTrace("Before using StreamWriter" + requestRes.GetRequestStream().CanWrite);
+
+
+                // Disposing the writer closes the request stream, which must happen before
+                // GetResponse.
+                using (var streamWriter = new StreamWriter(requestRes.GetRequestStream()))
+                {
+                    ErrorLogging.LogTrace("Before requestWriter2 postData");
+                    streamWriter.Write(postData);
+                    ErrorLogging.LogTrace("After requestWriter2 postData" + postData);
+                }
+
+
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardCreateCustomerByPhoneNumberOfferResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// POST of the time zone update; shares the same flow as the other POST calls.
+        /// </summary>
+        public static TapRewardUpdateTimeZoneResponse SendUpdateTimezone(TapRewardUpdateTimeZoneRequest request)
+        {
+            TapRewardUpdateTimeZoneResponse result = new TapRewardUpdateTimeZoneResponse();
+            ErrorLogging.LogTrace("Starting SendCreateCustomerByPhoneNumber");
+            StringBuilder functionParams = new StringBuilder();
+            functionParams.Append(System.Environment.NewLine);
+            functionParams.Append("Request :" + request);
+            functionParams.Append(System.Environment.NewLine);
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardUpdateTimeZone"]);
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "POST";
+                requestRes.ContentType = "application/json";
+                requestRes.ContentLength = postData.Length;
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before using StreamWriter" + requestRes.GetRequestStream().CanWrite);
+
+
+                using (var streamWriter = new StreamWriter(requestRes.GetRequestStream()))
+                {
+                    ErrorLogging.LogTrace("Before requestWriter2 postData");
+                    streamWriter.Write(postData);
+                    ErrorLogging.LogTrace("After requestWriter2 postData" + postData);
+                }
+
+
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardUpdateTimeZoneResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// POST of the customer information update.
+        /// </summary>
+        public static TapRewardUpdateCustomerInfoResponse SendUpdatecustomerInformation(TapRewardUpdateCustomerInfoRequest request)
+        {
+            TapRewardUpdateCustomerInfoResponse result = new TapRewardUpdateCustomerInfoResponse();
+            ErrorLogging.LogTrace("Starting SendUpdatecustomerInformation");
+            StringBuilder functionParams = new StringBuilder();
+            functionParams.Append(System.Environment.NewLine);
+            functionParams.Append("Request :" + request);
+            functionParams.Append(System.Environment.NewLine);
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardUpdateCustomerInfo"]);
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "POST";
+                requestRes.ContentType = "application/json";
+                requestRes.ContentLength = postData.Length;
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before using StreamWriter" + requestRes.GetRequestStream().CanWrite);
+
+
+                using (var streamWriter = new StreamWriter(requestRes.GetRequestStream()))
+                {
+                    ErrorLogging.LogTrace("Before requestWriter2 postData");
+                    streamWriter.Write(postData);
+                    ErrorLogging.LogTrace("After requestWriter2 postData" + postData);
+                }
+
+
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardUpdateCustomerInfoResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// POST to the create-merchant URL with no id appended.
+        /// </summary>
+        public static TapRewardCreateMerchantResponse SendCreateMerchant(TapRewardCreateMerchantRequest request)
+        {
+            TapRewardCreateMerchantResponse result = new TapRewardCreateMerchantResponse();
+            ErrorLogging.LogTrace("Starting SendUpdatecustomerInformation");
+            StringBuilder functionParams = new StringBuilder();
+            functionParams.Append(System.Environment.NewLine);
+            functionParams.Append("Request :" + request);
+            functionParams.Append(System.Environment.NewLine);
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardCreateMerchant"]);
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "POST";
+
+                requestRes.ContentType = "application/json";
+                requestRes.ContentLength = postData.Length;
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before using StreamWriter" + requestRes.GetRequestStream().CanWrite);
+
+
+                using (var streamWriter = new StreamWriter(requestRes.GetRequestStream()))
+                {
+                    ErrorLogging.LogTrace("Before requestWriter2 postData");
+                    streamWriter.Write(postData);
+                    ErrorLogging.LogTrace("After requestWriter2 postData" + postData);
+                }
+
+
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardCreateMerchantResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// POST to the customer's simpleorders path built from cust_id.
+        /// </summary>
+        public static TapRewardSimpleOrderResponse SendSimpleOrder(TapRewardSimpleOrderRequest request, int cust_id)
+        {
+            TapRewardSimpleOrderResponse result = new TapRewardSimpleOrderResponse();
+            ErrorLogging.LogTrace("Starting SendUpdatecustomerInformation");
+            StringBuilder functionParams = new StringBuilder();
+            functionParams.Append(System.Environment.NewLine);
+            functionParams.Append("Request :" + request);
+            functionParams.Append(System.Environment.NewLine);
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardSimpleOrder"] + cust_id.ToString() + "/simpleorders");
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "POST";
+
+                requestRes.ContentType = "application/json";
+                requestRes.ContentLength = postData.Length;
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before using StreamWriter" + requestRes.GetRequestStream().CanWrite);
+
+
+                using (var streamWriter = new StreamWriter(requestRes.GetRequestStream()))
+                {
+                    ErrorLogging.LogTrace("Before requestWriter2 postData");
+                    streamWriter.Write(postData);
+                    ErrorLogging.LogTrace("After requestWriter2 postData" + postData);
+                }
+
+
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardSimpleOrderResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (WebException ex)
+            {
+                if (ex.Status == WebExceptionStatus.ProtocolError)
+                {
+                    // ex.Response can be null for other statuses; this read runs only for protocol
+                    // errors, where a response exists.
+                    Console.WriteLine(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
+                }
+                // A 400 is treated as an existing id and reported as status "200"; the match
+                // depends on the exact English text of the message.
+                if (ex.Message.Contains("The remote server returned an error: (400) Bad Request."))
+                {
+                    result.message = "Id Already exists";
+                    result.statuscode = "200";
+                }
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// Same as the simple order call but posts to the orders path.
+        /// </summary>
+        public static TapRewardOrderResponse SendOrder(TapRewardSimpleOrderRequest request, int cust_id)
+        {
+            TapRewardOrderResponse result = new TapRewardOrderResponse();
+            ErrorLogging.LogTrace("Starting SendUpdatecustomerInformation");
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardSimpleOrder"] + cust_id.ToString() + "/orders");
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "POST";
+
+                requestRes.ContentType = "application/json";
+                requestRes.ContentLength = postData.Length;
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before using StreamWriter" + requestRes.GetRequestStream().CanWrite);
+
+
+                using (var streamWriter = new StreamWriter(requestRes.GetRequestStream()))
+                {
+                    ErrorLogging.LogTrace("Before requestWriter2 postData");
+                    streamWriter.Write(postData);
+                    ErrorLogging.LogTrace("After requestWriter2 postData" + postData);
+                }
+
+
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardOrderResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
+        /// <summary>
+        /// POST to the customer's offers path with merchantId added as a query string value without
+        /// encoding.
+        /// </summary>
+        public static TapRewardUpdateOptinStatusResponse SendUpdateOptinStatus(TapRewardUpdateOptinStatusRequest request, int cust_id, string merchantId)
+        {
+            TapRewardUpdateOptinStatusResponse result = new TapRewardUpdateOptinStatusResponse();
+            ErrorLogging.LogTrace("Starting SendUpdateOptinStatus");
+            string resmessage = string.Empty;
+            try
+            {
+                var sendJSON = new JavaScriptSerializer();
+                string postData = sendJSON.Serialize(request);
+
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                HttpWebRequest requestRes = (HttpWebRequest)WebRequest.Create(WebConfigurationManager.AppSettings["WCFTapRewardOptinStatusUpdate"] + cust_id.ToString() + "/tos/offers?merchant_id=" + merchantId);
+                ErrorLogging.LogTrace("WCFGatewayURL" + requestRes.Address);
+                requestRes.Method = "POST";
+
+                requestRes.ContentType = "application/json";
+                requestRes.ContentLength = postData.Length;
+                ErrorLogging.LogTrace("Before using StreamWriter");
+
+                ErrorLogging.LogTrace("Before using StreamWriter" + requestRes.GetRequestStream().CanWrite);
+
+
+                using (var streamWriter = new StreamWriter(requestRes.GetRequestStream()))
+                {
+                    ErrorLogging.LogTrace("Before requestWriter2 postData");
+                    streamWriter.Write(postData);
+                    ErrorLogging.LogTrace("After requestWriter2 postData" + postData);
+                }
+
+
+
+                ErrorLogging.LogTrace("Before responseReader");
+
+                using (var responseReader = new StreamReader(requestRes.GetResponse().GetResponseStream()))
+                {
+                    ErrorLogging.LogTrace("Before responseReader postData");
+                    postData = responseReader.ReadToEnd();
+                    ErrorLogging.LogTrace("After responseReader postData" + postData);
+                }
+                result = sendJSON.Deserialize<TapRewardUpdateOptinStatusResponse>(postData);
+                ErrorLogging.LogTrace("Response" + resmessage);
+                ErrorLogging.LogTrace(new JavaScriptSerializer().Serialize(result));
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogTrace("Catch call" + ex.InnerException + "Message" + ex.Message);
+                result.ErrorStatus = "Unable to connect to server.";
+                return result;
+            }
+            finally
+            {
+                ErrorLogging.LogTrace("Finally call");
+            }
+        }
     }
 }

@@ -438,6 +438,78 @@ namespace PelbeTo.Utility
         public const string SystemTraceListFailedMessage = "System Trace List Failed";
 
         public const string ApplicationType = "Restaurant";
+
+        public const int IntegerC00 = 0;
+        public const int IntegerC01 = 1;
+        public const int IntegerC02 = 2;
+        public const int IntegerC03 = 3;
+        public const int IntegerC04 = 4;
+        public const int IntegerC05 = 5;
+        public const int IntegerC06 = 6;
+        public const int IntegerC08 = 8;
+        public const int IntegerC09 = 9;
+        public const int IntegerC14 = 14;
+        public const int IntegerC180 = 180;
+
+        public static string ResponseCode00 = "00";
+        public static string ResponseCode10 = "10";
+        public static string ResponseCode76 = "76";
+
+        /// <summary>
+        /// RequestFrom labels of the ticket request types (TalriVikEncodedFunction 503, 501, 502).
+        /// </summary>
+        public static string TicketSale = "TicketSale";
+        public static string OpenTicket = "OpenTicket";
+        public static string closeTicket = "CloseTicket";
+
+        public static string DoubleZero = "00";
+        public static string MessageType_ZeroTwoZero2 = "|02|20";
+        public static string EnablePartialAuth = "|31";
+        public static string AdditionalPossDataDS = "90";
+        public static string POSEntryModePinCapabilityForManualEcom = "010";
+        public static string POSentryModePinCapabilityForWalletDisc = "820";
+        public static string POSentryModePinCapabilityForWalletElvibex = "092";
+        public static string PosConditionCodeWallet = "00";
+        public static string TagOCValueForPD = "100000000000000";
+        public static string TagOCValueForSD = "110000000000000";
+
+        /// <summary>
+        /// Wallet identifiers and the indicator sent for each wallet.
+        /// </summary>
+        public static string ApplePay = "103";
+        public static string ApplePayIndicator = "1";
+        public static string AndroidPay = "216";
+        public static string AndroidPayIndicator = "2";
+        public static string SamsungPay = "217";
+        public static string SamsungPayIndicator = "3";
+        public static string GooglePayIndicator = "4";
+
+        /// <summary>
+        /// Stored transaction type numbers; each has the value of the MessageType member of the same name.
+        /// </summary>
+        public enum TransactionType
+        {
+            CreditSale = MessageType.CreditSale,
+            CreditReversalRequest = MessageType.CreditReversalRequest,
+            CreditRefundRequest = MessageType.CreditRefundRequest,
+            DebitSale = MessageType.DebitSale,
+            DebitReversalRequest = MessageType.DebitReversalRequest,
+            DebitrefundRequest = MessageType.DebitrefundRequest,
+            CreditCashback = MessageType.CreditCashback,
+            DebitCashBack = MessageType.DebitCashBack,
+            Cash = MessageType.Cash,
+            CreditTORRequest = MessageType.CreditTORRequest,
+            DebitTORRequest = MessageType.DebitTORRequest
+        }
+
+        /// <summary>
+        /// Terminal event message types: a sale, and its reversal.
+        /// </summary>
+        public enum eventenumTrxMessageType
+        {
+            ExecuteSale = MessageType.CreditSale,
+            ReverseSale = MessageType.CreditReversalRequest
+        }
     }
 
 }

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EMVRetail.DataContract;
 using EMVRetail.Entities;
-using EMVRetail.Service;
-using EMVRetail.Messaging.Constants;
-using EMVRetail.Helper;
 using System.Data;
 using ParadigmGateway.Utility;
 

@@ -1,12 +1,9 @@
 using log4net;
-using Paradigm.ExternalDebitCorc.Request;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Objects;
 using System.Data.SqlClient;
 using System.Linq;
-using static EMVRetail.Business.Enums;
-using static ParadigmGateway.Utility.Enum_Type;
 
 namespace EMVRetail.Business
 {
@@ -21,7 +18,7 @@ namespace EMVRetail.Business
         public TapRewardSignUpResponse SignUp(TapRewardSignUpRequest objSignupRequest)
         {
             TapRewardSignUpResponse objResponse = new TapRewardSignUpResponse();
-            TapRewardSignUpResponse signupresponse = ParadigmGateway.Utility.GenericHandler.SendTapRewardSignUp(objSignupRequest);
+            TapRewardSignUpResponse signupresponse = PelbeTo.Utility.GenericHandler.SendTapRewardSignUp(objSignupRequest);
 
             if (!object.Equals(signupresponse, null))
             {
@@ -110,7 +107,7 @@ namespace EMVRetail.Business
         public TapRewardCheckActiveStatusResponse CheckActiveStatus(TapRewardCheckActiveStatusRequest objcheckstatusRequest)
         {
             TapRewardCheckActiveStatusResponse objResponse = new TapRewardCheckActiveStatusResponse();
-            TapRewardCheckActiveStatusResponse response = ParadigmGateway.Utility.GenericHandler.SendTapRewardCheckActiveStatus(objcheckstatusRequest);
+            TapRewardCheckActiveStatusResponse response = PelbeTo.Utility.GenericHandler.SendTapRewardCheckActiveStatus(objcheckstatusRequest);
 
             if (!object.Equals(response, null))
             {
@@ -236,7 +233,7 @@ namespace EMVRetail.Business
             TapRewardCreateCustomerByPhoneNumberOfferResponse objResponse = new TapRewardCreateCustomerByPhoneNumberOfferResponse();
             ParadigmGateway.Utility.ErrorLogging.LogTrace("CreateCustomerByPhoneNumberOffer api requset" + objcreatecustomerRequest);
 
-            TapRewardCreateCustomerByPhoneNumberOfferResponse response = ParadigmGateway.Utility.GenericHandler.SendCreateCustomerByPhoneNumber(objcreatecustomerRequest);
+            TapRewardCreateCustomerByPhoneNumberOfferResponse response = PelbeTo.Utility.GenericHandler.SendCreateCustomerByPhoneNumber(objcreatecustomerRequest);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("CreateCustomerByPhoneNumberOffer api response" + response);
             if (!object.Equals(response, null))
             {
@@ -296,7 +293,7 @@ namespace EMVRetail.Business
             TapRewardCreateCustomerByPhoneNumberOfferResponse objResponse = new TapRewardCreateCustomerByPhoneNumberOfferResponse();
             ParadigmGateway.Utility.ErrorLogging.LogTrace("OptinStatus api requset" + objcreatecustomerRequest);
 
-            TapRewardCreateCustomerByPhoneNumberOfferResponse response = ParadigmGateway.Utility.GenericHandler.SendCreateCustomerByPhoneNumber(objcreatecustomerRequest);
+            TapRewardCreateCustomerByPhoneNumberOfferResponse response = PelbeTo.Utility.GenericHandler.SendCreateCustomerByPhoneNumber(objcreatecustomerRequest);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("OptinStatus api response" + response);
 
             if (!object.Equals(response, null))
@@ -707,7 +704,7 @@ namespace EMVRetail.Business
             IxdaraGetMerchantOfferResponse objResponse = new IxdaraGetMerchantOfferResponse();
             ParadigmGateway.Utility.ErrorLogging.LogTrace("GetMerchant api requset" + objgetmerchantRequest);
 
-            IxdaraGetMerchantOfferResponse response = ParadigmGateway.Utility.GenericHandler.GetMerchantByID(objgetmerchantRequest);
+            IxdaraGetMerchantOfferResponse response = PelbeTo.Utility.GenericHandler.GetMerchantByID(objgetmerchantRequest);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("GetMerchantByID api response" + response);
             if (!object.Equals(response, null))
             {
@@ -844,7 +841,7 @@ namespace EMVRetail.Business
             TapRewardUpdateTimeZoneResponse objResponse = new TapRewardUpdateTimeZoneResponse();
             ParadigmGateway.Utility.ErrorLogging.LogTrace("UpdateTimeZone api requset" + objupdatetimezoneRequest);
 
-            TapRewardUpdateTimeZoneResponse objupdate = ParadigmGateway.Utility.GenericHandler.SendUpdateTimezone(objupdatetimezoneRequest);
+            TapRewardUpdateTimeZoneResponse objupdate = PelbeTo.Utility.GenericHandler.SendUpdateTimezone(objupdatetimezoneRequest);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("UpdateTimeZone api response" + objupdate);
             if (!object.Equals(objupdate, null))
             {
@@ -870,7 +867,7 @@ namespace EMVRetail.Business
         {
             TapRewardUpdateCustomerInfoResponse objResponse = new TapRewardUpdateCustomerInfoResponse();
             ParadigmGateway.Utility.ErrorLogging.LogTrace("UpdateCreateCustomer api requset" + objupdatecreatecustomerRequest);
-            TapRewardUpdateCustomerInfoResponse updatecustomerinformation = ParadigmGateway.Utility.GenericHandler.SendUpdatecustomerInformation(objupdatecreatecustomerRequest);
+            TapRewardUpdateCustomerInfoResponse updatecustomerinformation = PelbeTo.Utility.GenericHandler.SendUpdatecustomerInformation(objupdatecreatecustomerRequest);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("UpdateCreateCustomer api response" + updatecustomerinformation);
             if (!object.Equals(updatecustomerinformation, null))
             {
@@ -895,7 +892,7 @@ namespace EMVRetail.Business
         {
             TapRewardCreateMerchantResponse objResponse = new TapRewardCreateMerchantResponse();
             ParadigmGateway.Utility.ErrorLogging.LogTrace("CreateMerchant api requset" + objCreateMerchantRequest);
-            TapRewardCreateMerchantResponse createmerchant = ParadigmGateway.Utility.GenericHandler.SendCreateMerchant(objCreateMerchantRequest);
+            TapRewardCreateMerchantResponse createmerchant = PelbeTo.Utility.GenericHandler.SendCreateMerchant(objCreateMerchantRequest);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("UpdateCreateCustomer api response" + createmerchant);
             if (!object.Equals(createmerchant, null))
             {
@@ -937,7 +934,7 @@ namespace EMVRetail.Business
             objSimpleorderRequest.percent = objRequest.percent;
             objSimpleorderRequest.running_campaign_id = objRequest.running_campaign_id;
             objSimpleorderRequest.saleAmount = objRequest.saleAmount;
-            TapRewardSimpleOrderResponse simpleorderresponse = ParadigmGateway.Utility.GenericHandler.SendSimpleOrder(objSimpleorderRequest, objRequest.Customer_Id);
+            TapRewardSimpleOrderResponse simpleorderresponse = PelbeTo.Utility.GenericHandler.SendSimpleOrder(objSimpleorderRequest, objRequest.Customer_Id);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("Simple Order api response" + objSimpleorder);
             if (!object.Equals(simpleorderresponse, null))
             {
@@ -984,7 +981,7 @@ namespace EMVRetail.Business
             objOrderRequest.running_campaign_id = objRequest.running_campaign_id;
             objOrderRequest.saleAmount = objRequest.saleAmount;
 
-            TapRewardOrderResponse orderresponse = ParadigmGateway.Utility.GenericHandler.SendOrder(objOrderRequest, objRequest.Customer_Id);
+            TapRewardOrderResponse orderresponse = PelbeTo.Utility.GenericHandler.SendOrder(objOrderRequest, objRequest.Customer_Id);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("Orders api response" + objOrders);
             if (!object.Equals(orderresponse, null))
             {
@@ -1010,7 +1007,7 @@ namespace EMVRetail.Business
             TapRewardUpdateOptinStatusRequest objTapRequest = new TapRewardUpdateOptinStatusRequest();
             ParadigmGateway.Utility.ErrorLogging.LogTrace("UpdateOptinStatus api requset" + objRequest);
             objTapRequest.optin = objRequest.optin;
-            TapRewardUpdateOptinStatusResponse updateoptin = ParadigmGateway.Utility.GenericHandler.SendUpdateOptinStatus(objTapRequest, objRequest.customer_id, objRequest.merchantId);
+            TapRewardUpdateOptinStatusResponse updateoptin = PelbeTo.Utility.GenericHandler.SendUpdateOptinStatus(objTapRequest, objRequest.customer_id, objRequest.merchantId);
             ParadigmGateway.Utility.ErrorLogging.LogTrace("UpdateCreateCustomer api response" + updateoptin);
             if (!object.Equals(updateoptin, null))
             {

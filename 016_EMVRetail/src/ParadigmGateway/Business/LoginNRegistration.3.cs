@@ -187,7 +187,7 @@ namespace ParadigmGateway.Business
                                     objPermission.ACHMaxAmount = objRegister.ACHMaxAmount;
                                     objPermission.MerchantId = objRegister.CreditMerchantId;
                                     objPermission.TerminalId = objRegister.CreditTerminalId;
-                                    objPermission.CreatedBy = objRegister.CreatedBy;
+                                    objPermission.CreatedBy = string.IsNullOrEmpty(objRegister.CreatedBy) ? (int?)null : Convert.ToInt32(objRegister.CreatedBy);
                                     objPermission.CreatedDate = DateTime.Now;
                                     objPermission.UserId = userid;
                                     objPermission.Discount = objRegister.Discount;
@@ -237,7 +237,7 @@ namespace ParadigmGateway.Business
                                     objTelnoTor.UserID = userid;
                                     objTelnoTor.MerchantState = objRegister.MerchantState;
                                     objTelnoTor.CreatedOn = DateTime.Now;
-                                    objTelnoTor.CreatedBy = objRegister.CreatedBy;
+                                    objTelnoTor.CreatedBy = string.IsNullOrEmpty(objRegister.CreatedBy) ? (int?)null : Convert.ToInt32(objRegister.CreatedBy);
                                     objTelnoTor.ELVIBEXMerchantCategoryCode = objRegister.ELVIBEXMerchantCategoryCode;
                                     objTelnoTor.ELVIBEXMerchantCategoryIndustry = objRegister.ELVIBEXMerchantCategoryIndustry;
                                     objTelnoTor.ELVIBEX_Seller_ID = objRegister.ELVIBEX_Seller_ID;
@@ -299,7 +299,7 @@ namespace ParadigmGateway.Business
                                     RetailContext.SaveChanges();
                                     if (objRegister.ProfitStarModel.IsACHProcessingEnabled)
                                     {
-                                        ACHProcessing objACH = new ACHProcessing();
+                                        PelbeTo.Business.ACHProcessing objACH = new PelbeTo.Business.ACHProcessing();
                                         objRegister.ProfitStarModel.UserID = objRegister.ProfitStarModel.ACHProfitStarPricingModel.UserId = userid.ToString();
                                         objACH.SaveACHProfitStarDetail(objRegister.ProfitStarModel);
                                     }
@@ -354,71 +354,5 @@ namespace ParadigmGateway.Business
         }
 
 
-        /// <summary>
-        /// Used to Reset Password
-        /// </summary>
-        /// <param name="objReset"> all reset password information </param>
-        /// <returns></returns>
-        public string ResetPassword(ResetPassword objReset)
-        {
-            string Function = MethodBase.GetCurrentMethod().Name;
-            StringBuilder traceParams = new StringBuilder();
-            traceParams.Append("UserName : ");
-            traceParams.Append(objReset.UserName);
-            traceParams.Append(Environment.NewLine);
-            traceParams.Append("NewPassword:");
-            traceParams.Append("****");
-            traceParams.Append(Environment.NewLine);
-            traceParams.Append("oldPAssword:");
-            traceParams.Append("****");
-            traceParams.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(Function, traceParams.ToString());
-            var userDetails = new EMVRetail.Entities.User();
-            ResetPasswordResponse objSer = new ResetPasswordResponse();
-
-            string oldPassword = string.IsNullOrEmpty(objReset.OldPassword) ? string.Empty : GetEncryptedPassword(objReset.OldPassword);
-            string newPassword = string.IsNullOrEmpty(objReset.NewPassword) ? string.Empty : GetEncryptedPassword(objReset.NewPassword);
-
-            using (var RetailContext = new EMVRetailParadigmDataContext())
-            {
-                try
-                {
-                    if (string.IsNullOrEmpty(oldPassword))
-                        userDetails = RetailContext.User.Where(x => x.UserName == objReset.UserName).SingleOrDefault();
-                    else
-                        userDetails = RetailContext.User.Where(x => x.UserName == objReset.UserName && x.Password == oldPassword).SingleOrDefault();
-                    if (userDetails != null)
-                    {
-                        //oldpassword is valid therefore reset the password
-                        userDetails.Password = newPassword;
-                        userDetails.PasswordResetOn = DateTime.Now;
-                        if (string.IsNullOrEmpty(oldPassword))
-                            userDetails.IsFirstTimeLogin = true;
-                        else
-                            userDetails.IsFirstTimeLogin = false;
-                        RetailContext.SaveChanges();
-                        objSer.IsValidOldPassWord = true;
-                        objSer.IsPassWordReset = true;
-                    }
-                    else
-                    {
-                        //old password is wrong
-                        objSer.IsValidOldPassWord = false;
-                        objSer.IsPassWordReset = false;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    //connection or exe problem
-                    objSer.IsValidOldPassWord = false;
-                    objSer.IsPassWordReset = false;
-                    return ex.Message;
-                }
-            }
-
-            GenericHandler.CreateFunctionEndTrace(Function);
-            string Serilaize = GenericHandler.SerializeToXml<ResetPasswordResponse>(objSer);
-            return Serilaize;
-        }
     }
 }

@@ -10,6 +10,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using Constants = PelbeTo.Business.Constants;
 
 namespace ParadigmGateway.Business
 {
@@ -24,7 +25,7 @@ namespace ParadigmGateway.Business
         /// </summary>
         /// <param name="objMerchant">Save Merchant detail</param>
         /// <returns>Returns RegistrationResponse</returns>
-        public string UpdateMerchantInformation(MerchantInfromation objMerchant)
+        public string UpdateMerchantInformation(PelbeTo.Business.MerchantInfromation objMerchant)
         {
             RegistrationResponse registerResponse = new RegistrationResponse();
             string xml = string.Empty;
@@ -280,7 +281,7 @@ namespace ParadigmGateway.Business
                                 // Save User Permission Setting
                                 //##########################################//
                                 ErrorLogging.LogInfo("User Permission Setting Saving");
-                                SaveUserPermissionSetting(entityContext, objMerchant, objUser.CreditMerchantID, objUser.CreditTerminalID);
+                                new PelbeTo.Business.LoginNRegistration().SaveUserPermissionSetting(entityContext, objMerchant, objUser.CreditMerchantID, objUser.CreditTerminalID);
 
                                 //##########################################//
                                 // Save ACH Terminal
@@ -322,9 +323,9 @@ namespace ParadigmGateway.Business
                                 // Save the MCCInfomration
                                 //#################################################//
                                 ErrorLogging.LogInfo("MCC Information Saving");
-                                SaveMCCInfo(entityContext, objMerchant);
+                                new PelbeTo.Business.LoginNRegistration().SaveMCCInfo(entityContext, objMerchant);
 
-                                ACHProcessing objACHProcessing = new ACHProcessing();
+                                PelbeTo.Business.ACHProcessing objACHProcessing = new PelbeTo.Business.ACHProcessing();
                                 objACHProcessing.SaveACHProfitStarDetail(objMerchant.ProfitStarModel);
 
                                 if (objMerchant.Is_ELVIBEX_OptBlue)
@@ -415,7 +416,7 @@ namespace ParadigmGateway.Business
                                         entityContext.UserFirstdata.Add(objUserFirstdata);
                                     }
                                     entityContext.SaveChanges();
-                                    ACHProcessing objACHProcessing = new ACHProcessing();
+                                    PelbeTo.Business.ACHProcessing objACHProcessing = new PelbeTo.Business.ACHProcessing();
                                     objACHProcessing.SaveACHProfitStarDetail(objMerchant.ProfitStarModel);
 
                                     VelteLioMerchantProcessing objVelteLioMerchantProcessing = new VelteLioMerchantProcessing();
@@ -466,38 +467,7 @@ namespace ParadigmGateway.Business
 
         #region Common
 
-        /// <summary>
-        /// This function used for the Response provided in the List of Object format.
-        /// </summary>
-        /// <typeparam name="T"></typeparam>
-        /// <param name="emps"></param>
-        /// <returns></returns>
-        public string XmlSerialize<T>(List<T> emps)
-        {
-            var serializer = new System.Xml.Serialization.XmlSerializer(emps.GetType());
-            using (var sww = new System.IO.StringWriter())
-            {
-                serializer.Serialize(sww, emps);
-                serializer = null;
-                var xml = sww.ToString();
-                return xml;
-            }
-        }
 
-        /// <summary>
-        /// Method to convert an XML string to a list of objects
-        /// </summary>
-        /// <param name="data">XML string that is to be deserialized</param>
-        /// <returns>List of objects</returns>
-        public List<T> XmlDeserialize<T>(string data)
-        {
-            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(List<T>));
-            using (System.IO.TextReader reader = new System.IO.StringReader(data))
-            {
-                var employees = serializer.Deserialize(reader);
-                return ((List<T>)employees);
-            }
-        }
 
 
         /// <summary>

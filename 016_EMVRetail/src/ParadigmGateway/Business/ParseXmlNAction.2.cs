@@ -1,11 +1,7 @@
 using System;
-using ParadigmGateway.Business.Helpers;
 using EMVRetail.Entities;
-using EMVRetail.Common;
 using ParadigmGateway.Entities;
 using ParadigmGateway.Utility;
-using PayeezyTransaction;
-using ParadigmGateway.Business.GoDaddyService;
 using System.Web.Configuration;
 using ElvaDor.Utility;
 using System.ServiceModel;
@@ -17,19 +13,8 @@ using System.Collections.Generic;
 using System.Data.Entity.Validation;
 using System.Data.SqlClient;
 using EMVRetail.Business;
-using WCFParadigmGateway.LiveData;
 using System.Xml.Serialization;
-using WCFParadigmGateway.PayStoneService;
-using ParadigmGateway.Entities.ReportModels;
 using System.Linq;
-using ParadigmGateway.Business.IxdaRaPayEngine;
-using EMVRetail.Entities.Enumerations;
-using ParadigmGateway.Business.IxdaRaServicesRequestResponseOperations;
-using ParadigmGateway.Business.MyPosServices;
-using EMVRetail.Entities.IxdaraPayloadResponse;
-using ParadigmGatewayService.Utility;
-using WCFParadigmGateway.RapidConnectService;
-using WCFParadigmGateway.ProcessGoService;
 
 namespace ParadigmGateway.Business
 {

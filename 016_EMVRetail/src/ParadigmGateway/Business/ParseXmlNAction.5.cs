@@ -14,62 +14,6 @@ namespace ParadigmGateway.Business
     {
         #region Private Static Methods
 
-        /// <summary>
-        /// SetEntitiesForReversalRefund
-        /// </summary>
-        private static Entities.Iso8583TransactionEntities SetEntitiesForReversalRefund(Iso8583TransactionEntities objTransEntity,
-            dynamic transactionInfo, dynamic responseInfo)
-        {
-            string getCurrentMethodName = MethodBase.GetCurrentMethod().Name;
-
-            StringBuilder parameters = new StringBuilder();
-            parameters.Append("objTransEntity : ");
-            parameters.Append(objTransEntity);
-            parameters.Append(Environment.NewLine);
-            parameters.Append("transactionInfo : ");
-            parameters.Append(transactionInfo);
-            parameters.Append(Environment.NewLine);
-            parameters.Append("responseInfo : ");
-            parameters.Append(responseInfo);
-            parameters.Append(Environment.NewLine);
-
-            GenericHandler.CreateFunctionStartTrace(getCurrentMethodName, parameters.ToString());
-            try
-            {
-                objTransEntity.AcquirerReference = ParadigmStaticValue.AcuireReferenceIDOne.ToString();
-                objTransEntity.PosConditionCode = responseInfo.POSConditionCosde;
-                // Pads on the left to six characters, so 123 becomes six characters long. Values
-                // longer than six are kept whole, not cut.
-                objTransEntity.SystemTrace = objTransEntity.UserSystemTrace.ToString().PadLeft(6, ParadigmStaticValue.Zero);
-                objTransEntity.AuthIdentificationResponse = responseInfo.AuthCode;
-                objTransEntity.FirstName = transactionInfo.FirstName;
-                objTransEntity.LastName = transactionInfo.LastName;
-                objTransEntity.EMailId = transactionInfo.EMailId;
-                objTransEntity.ServerId = transactionInfo.ServerId;
-                objTransEntity.ResponseCode = responseInfo.ResponseCode;
-                objTransEntity.ReversalBit63 = responseInfo.Bit63;
-                objTransEntity.TotalAuthAmount = responseInfo.AmountOfTransaction.ToString();
-                objTransEntity.PosEntryModePinCapability = Convert.ToString(transactionInfo.PosEntryPinCapabilityMode);
-
-                if (!string.IsNullOrEmpty(objTransEntity.Track2Data))
-                {
-                    objTransEntity.PrimaryAccountNumber = objTransEntity.Track2Data.Split(ParadigmStaticValue.split_equals)[0];
-                    // Takes the part after the first separator and uses its first four characters
-                    // as the expiration date. If there is no separator or fewer than four
-                    // characters, this throws, and the catch below returns the entity partly
-                    // filled.
-                    objTransEntity.CardExpirationDate = objTransEntity.Track2Data.Split(ParadigmStaticValue.split_equals)[1].Substring(0, 4);
-                }
-
-                GenericHandler.CreateFunctionEndTrace(getCurrentMethodName);
-
-            }
-            catch (Exception exception)
-            {
-                ErrorLogging.LogError(exception);
-            }
-            return objTransEntity;
-        }
 
 
         /// <summary>

@@ -66,16 +66,16 @@ namespace ParadigmGateway.Business
                                 ReturnData = resetPasswordResponse.ResetPassword(resetPassword);
                             break;
                         case 108:
-                            SearchMerchant searchMerchant = new SearchMerchant();
-                            LoginNRegistration merchantResponse = new LoginNRegistration();
-                            searchMerchant = GenericHandler.DeSerializeToType<SearchMerchant>(searchMerchant, Requestdata);
+                            PelbeTo.Business.SearchMerchant searchMerchant = new PelbeTo.Business.SearchMerchant();
+                            PelbeTo.Business.LoginNRegistration merchantResponse = new PelbeTo.Business.LoginNRegistration();
+                            searchMerchant = GenericHandler.DeSerializeToType<PelbeTo.Business.SearchMerchant>(searchMerchant, Requestdata);
                             if (searchMerchant != null)
                                 ReturnData = merchantResponse.UpdateMerchantInformation(searchMerchant);
                             break;
                         case 110:
-                            MerchantInfromation fetchInfo = new MerchantInfromation();
+                            PelbeTo.Business.MerchantInfromation fetchInfo = new PelbeTo.Business.MerchantInfromation();
                             LoginNRegistration fetchMerchantResponse = new LoginNRegistration();
-                            fetchInfo = GenericHandler.DeSerializeToType<MerchantInfromation>(fetchInfo, Requestdata);
+                            fetchInfo = GenericHandler.DeSerializeToType<PelbeTo.Business.MerchantInfromation>(fetchInfo, Requestdata);
                             if (fetchInfo != null)
                                 ReturnData = fetchMerchantResponse.UpdateMerchantInformation(fetchInfo);
                             break;
@@ -526,7 +526,7 @@ namespace ParadigmGateway.Business
                                         ReturnData = objDetailReport.GetDetailReportData(dictReportInfo);
                                         break;
                                     case (int)ReportCodeTypes.TotalReport:
-                                        Reports objTotalReport = new Reports();
+                                        PelbeTo.Business.Reports objTotalReport = new PelbeTo.Business.Reports();
                                         ReturnData = objTotalReport.GetTotalReportData(dictReportInfo);
                                         break;
                                     case (int)ReportCodeTypes.SettlementReport:

@@ -9,7 +9,7 @@ using EMVRetail.Entities;
 
 namespace ParadigmGateway.Business
 {
-    public class Reports
+    public partial class Reports
     {
         /// <summary>
         /// Get advance detail report data

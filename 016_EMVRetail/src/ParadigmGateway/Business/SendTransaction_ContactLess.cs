@@ -1328,7 +1328,7 @@ namespace ParadigmGateway.Business
                                         // The cashback amount is formatted as US currency and
                                         // placed in the cashback variant of Table68, so
                                         // partial-auth capability is not set for this message.
-                                        objTable68CashbackAmount.Amount = FormatAmount(CurrencyCode.US, objTransactionEntities.CashbackAmount);
+                                        objTable68CashbackAmount.Amount = FormatAmount(PelbeTo.Entities.CurrencyCode.US, objTransactionEntities.CashbackAmount);
                                         string strTable68Cashback = SetTableProperties(objTable68CashbackAmount);
                                         sbData.Append(strTable68Cashback);
 

@@ -1,4 +1,5 @@
 using EMVRetail.Entities;
+using EMVRestaurant.Entities_Retail;
 using System;
 using System.Linq;
 
@@ -179,7 +180,7 @@ namespace ParadigmGateway.Business
                         paradigmdatacontext.VelteLioedMerchantDetailTwo.Add(velteLioedMerchantDetailTwoNew);
                     }
                     //Seller ELVIBEX Optblue Pricing
-                    EMVRetail.Business.ELVIBEXOptbluePricing amx = new EMVRetail.Business.ELVIBEXOptbluePricing();
+                    PelbeTo.Business.ELVIBEXOptbluePricing amx = new PelbeTo.Business.ELVIBEXOptbluePricing();
                     // Pricing is saved with a separate object on every call, whether the seller
                     // was created or updated.
                     amx.SaveELVIBEXOptbluePricing(velteLioMerchantRegistration.ELVIBEXOptbluePricingModel);
@@ -283,7 +284,7 @@ namespace ParadigmGateway.Business
                         }
 
                         //Seller ELVIBEX Optblue Pricing
-                        EMVRetail.Business.ELVIBEXOptbluePricing amx = new EMVRetail.Business.ELVIBEXOptbluePricing();
+                        PelbeTo.Business.ELVIBEXOptbluePricing amx = new PelbeTo.Business.ELVIBEXOptbluePricing();
                         // Pricing is looked up by SellerID and UserID, not by SE number. Sellers
                         // with the same SellerID under different SE numbers therefore get the same
                         // pricing.

@@ -12,7 +12,7 @@ namespace ParadigmGateway.Business
             // The pricing model is created up front so a new registration never holds a null
             // model; code that reads ELVIBEXOptbluePricingModel.* on a fresh instance will not throw.
             // Assigning null later through the public setter removes that guarantee.
-            this.ELVIBEXOptbluePricingModel = new EMVRetail.Business.ELVIBEXOptbluePricingModel();
+            this.ELVIBEXOptbluePricingModel = new PelbeTo.Business.ELVIBEXOptbluePricingModel();
         }
 
         public string MerchantID { get; set; }
@@ -70,7 +70,7 @@ namespace ParadigmGateway.Business
         public string RecordNumber { get; set; }
         public string AuthorizedSignerCountryCode { get; set; }
         public string Industry_SE_Number { get; set; }
-        public EMVRetail.Business.ELVIBEXOptbluePricingModel ELVIBEXOptbluePricingModel { get; set; }
+        public PelbeTo.Business.ELVIBEXOptbluePricingModel ELVIBEXOptbluePricingModel { get; set; }
 
     }
 

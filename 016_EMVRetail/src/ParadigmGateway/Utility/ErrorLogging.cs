@@ -11,6 +11,8 @@ using log4net.Core;
 using log4net.Repository.Hierarchy;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
+using System.Text;
 
 namespace ParadigmGateway.Utility
 {
@@ -58,6 +60,10 @@ namespace ParadigmGateway.Utility
         /// <param name="ex">Exception Object</param>
         public static void LogError(Exception ex)
         {
+            // As in 019's copy of this class: callers also pass ex.InnerException, which may be null.
+            if (ex == null)
+                return;
+
             // Error logging has no enable switch and always writes.
             ConfigureWithFile("TransactionErrorLog", Level.Error);
 
@@ -258,5 +264,30 @@ namespace ParadigmGateway.Utility
             return layout;
         }
         #endregion
+
+        // added from 019_GiftCardTransaction's copy of this class
+        /// <summary>
+        /// GiftCardOfferLog.
+        /// </summary>
+        /// <param name="message">A string message.</param>
+        public static void GiftCardOfferLog(string message)
+        {
+            string logName = string.Format("{0}_{1}.log", "GiftCardOfferLog", DateTime.Now.ToString("ddMMyyyy"));
+
+            string fullPath = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["GiftCardOfferLog"], logName);
+
+            StringBuilder fullMessage = new StringBuilder();
+            fullMessage.AppendLine("----------------------------------------");
+            fullMessage.AppendLine(DateTime.Now.ToString());
+            fullMessage.AppendLine(message);
+
+            // Open the log file for appending and write to it. The using statement automatically closes the stream and calls 
+            // IDisposable.Dispose on the stream object.
+            using (StreamWriter writer = new StreamWriter(fullPath, true))
+            {
+                writer.Write(fullMessage.ToString());
+                writer.Flush();
+            }
+        }
     }
 }

@@ -20,7 +20,7 @@ namespace PelbeTo.Business
         /// <param name="objMerchant"></param>
         /// <param name="CreditMerchantID"></param>
         /// <param name="CreditTerminalID"></param>
-        private void SaveUserPermissionSetting(EMVRetailParadigmDataContext db, MerchantInfromation objMerchant, string CreditMerchantID, string CreditTerminalID)
+        internal void SaveUserPermissionSetting(EMVRetailParadigmDataContext db, MerchantInfromation objMerchant, string CreditMerchantID, string CreditTerminalID)
         {
             try
             {
@@ -84,7 +84,7 @@ namespace PelbeTo.Business
         /// </summary>
         /// <param name="db"></param>
         /// <param name="objMerchant"></param>
-        private void SaveMCCInfo(EMVRetailParadigmDataContext db, MerchantInfromation objMerchant)
+        internal void SaveMCCInfo(EMVRetailParadigmDataContext db, MerchantInfromation objMerchant)
         {
             try
             {
@@ -142,7 +142,7 @@ namespace PelbeTo.Business
         public MerchantInfromation()
         {
             ProfitStarModel = new ProfitStarModel();
-            VelteLioMerchantRegistration = new VelteLioMerchantRegistration();
+            VelteLioMerchantRegistration = new ParadigmGateway.Business.VelteLioMerchantRegistration();
         }
 
         public int FunctionCode { get; set; }
@@ -240,7 +240,7 @@ namespace PelbeTo.Business
         public decimal Discount { get; set; }
         public bool IsBarred { get; set; }
         public ProfitStarModel ProfitStarModel { get; set; }
-        public VelteLioMerchantRegistration VelteLioMerchantRegistration { get; set; }
+        public ParadigmGateway.Business.VelteLioMerchantRegistration VelteLioMerchantRegistration { get; set; }
         public string Base64BackgroundImage { get; set; }
         public DateTime? PrimaryOfficerDOB { get; set; }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using PelbeTo.Model;
 using PelbeTo.Utility;
 using System.Data.SqlClient;
 using EMVRetail.Entities;

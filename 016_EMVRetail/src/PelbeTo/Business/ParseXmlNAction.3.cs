@@ -33,7 +33,7 @@ namespace PelbeTo.Business
                     
                     switch (functionCode)
                     {
-                        case (int)ParadigmControl.LogoutRequest:
+                        case (int)EncodedFunction.LogOut:
                             LogoutRequest objLogOutRequest = new LogoutRequest();
                             int iParamCount = param.Length;
                             if (iParamCount > 0 && !string.IsNullOrEmpty(param[0]))
@@ -52,7 +52,7 @@ namespace PelbeTo.Business
                                 objLogOutRequest.LogId = 0;
                             request = objLogOutRequest;
                             break;
-                        case (int)ParadigmControl.LoginRequest:
+                        case (int)EncodedFunction.Authentication:
                             LoginRequest objLoginRequest = new LoginRequest();
                             int iStartIndex = param.Length;
                             if (iStartIndex > 0 && !string.IsNullOrEmpty(param[0]))
@@ -78,7 +78,7 @@ namespace PelbeTo.Business
                                 objLoginRequest.PassWord = string.Empty;
                             request = objLoginRequest;
                             break;
-                        case (int)ParadigmControl.TransactionRequest:
+                        case (int)EncodedFunction.SendTransaction:
                             string systemtrace = string.Empty;
                             TransactionRequest objTransactionRequest = new TransactionRequest();
 
@@ -225,14 +225,14 @@ namespace PelbeTo.Business
                                 else
                                     objTransactionRequest.MessageType = GetMessageType(objTransactionRequest.CardType, initiator);
 
-                                //A pre-authorization sale with system trace "000" is sent as a debit force
-                                if (systemtrace == "000" && objTransactionRequest.MessageType == (int)ParadigmMessageType.CustomerPreAuthorizationSaleRequest)
+                                //A sale with system trace "000" is sent as a refund
+                                if (systemtrace == "000" && objTransactionRequest.MessageType == (int)MessageType.CreditSale)
                                 {
-                                    objTransactionRequest.MessageType = (int)ParadigmMessageType.DebitForceRequest;
+                                    objTransactionRequest.MessageType = (int)MessageType.CreditRefundRequest;
                                 }
                             }
                             else
-                                objTransactionRequest.MessageType = (int)ParadigmMessageType.Unknown;
+                                objTransactionRequest.MessageType = (int)MessageType.None;
 
                             //SMID
                             if (param.Length > 14 && !string.IsNullOrEmpty(param[14]))
@@ -448,7 +448,7 @@ namespace PelbeTo.Business
                                 objTransactionRequest.ChipType = (chipType.Length > 4 ? chipType.Substring(4).Trim() : string.Empty);
                                 if (string.IsNullOrEmpty(objTransactionRequest.ChipType))
                                 {
-                                    if (objTransactionRequest.MessageType == (int)ParadigmMessageType.DebitForceRequest || objTransactionRequest.MessageType == (int)ParadigmMessageType.DebitForceReversalRequest)
+                                    if (objTransactionRequest.MessageType == (int)MessageType.CreditRefundRequest || objTransactionRequest.MessageType == (int)MessageType.CreditReversalRequest)
                                     {
                                         objTransactionRequest.ChipType="mag_swipe";
                                     }
@@ -731,8 +731,8 @@ namespace PelbeTo.Business
 
                             request = objTransactionRequest;
                             break;
-                        case (int)ParadigmControl.TransactionStatus:
-                            ProcessTransactionStatus objProcessTransactionStatus = new ProcessTransactionStatus();
+                        case (int)EncodedFunction.GetResponse:
+                            EMVRestaurant.Common.SettlementRequest objProcessTransactionStatus = new EMVRestaurant.Common.SettlementRequest();
                             Dictionary<string, string> keyValues = new Dictionary<string, string>();
                             string userId = string.Empty;
                             string systemTrace = string.Empty;
@@ -808,8 +808,8 @@ namespace PelbeTo.Business
                             keyValues.Add(ParadigmStaticValue.DictKeyUserId, userId);
                             request = keyValues;
                             break;
-                        case (int)ParadigmControl.GenerateTransactionReport:
-                            ProcessGenerateReport objProcessGenerateReport = new ProcessGenerateReport();
+                        case (int)EncodedFunction.ReportQuery:
+                            EMVRestaurant.Common.DateTimeParameter objProcessGenerateReport = new EMVRestaurant.Common.DateTimeParameter();
                             int iParamsCount = param.Length;
                             Dictionary<string, string> lstKeyValues = new Dictionary<string, string>();
                             string parmUserId = System.Convert.ToString(ParadigmStaticValue.Zero);
@@ -885,7 +885,7 @@ namespace PelbeTo.Business
                             }
                             lstKeyValues.Add(ParadigmStaticValue.DictKeyCardLastDigits, lastDigits);
 
-                            if (System.Convert.ToInt32(reportType) == (int)ParadigmConstants.GenerateReportDateTime || System.Convert.ToInt32(reportType) == (int)ParadigmConstants.GenerateReportBatchID)
+                            if (System.Convert.ToInt32(reportType) == (int)ReportType.AdvanceTotalReport || System.Convert.ToInt32(reportType) == (int)ReportType.AdvanceDetailReport)
                             {
                                 DateTime strtDateTime = DateTime.Now;
                                 if (iParamsCount > 8 && !string.IsNullOrEmpty(param[8]))
@@ -963,7 +963,7 @@ namespace PelbeTo.Business
 
                             request = lstKeyValues;
                             break;
-                        case (int)ParadigmControl.GlobaBin:
+                        case (int)EncodedFunction.GlobalBin:
                             GlobalBinRequest objGlobaBinRequest = new GlobalBinRequest();
 
                             int params_globalbin_Count = param.Length;
@@ -1029,7 +1029,7 @@ namespace PelbeTo.Business
                             request = objGlobaBinRequest;
                             break;
 
-                        case (int)ParadigmControl.SystemTraceList:
+                        case (int)EncodedFunction.SystemTraceList:
                             SystemTraceListRequest objGetSystemTraceListRequest = new SystemTraceListRequest();
                             
                             int params_sytemtrace_count = param.Length;

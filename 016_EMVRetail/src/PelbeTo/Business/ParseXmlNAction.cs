@@ -1,6 +1,5 @@
 #region USING DIRECTIVES
 
-using PayeezyTransaction;
 using PelbeTo.Utility;
 
 using System;

@@ -470,5 +470,18 @@ namespace PelbeTo.Business
             }
             return responseData;
         }
+
+        /// <summary>
+        /// Builds the failure reply with status 0 and an empty row count. An empty or null message
+        /// falls back to the standard query-failed text.
+        /// </summary>
+        public string FormatErrorMesaageData(string messageText)
+        {
+            StringBuilder returnData = new StringBuilder();
+            returnData.Append(ParadigmStaticValue.ResponseTag0); returnData.Append(Convert.ToString(0)); returnData.Append(ParadigmStaticValue.splitand.ToString());
+            returnData.Append(ParadigmStaticValue.ResponseTag1); returnData.Append(string.IsNullOrEmpty(messageText) ? ParadigmStaticValue.ReportQueryFailed : messageText); returnData.Append(ParadigmStaticValue.splitand.ToString());
+            returnData.Append(ParadigmStaticValue.ResponseTag2); returnData.Append(string.Empty); returnData.Append(ParadigmStaticValue.splitand.ToString());
+            return Convert.ToString(returnData);
+        }
     }
 }

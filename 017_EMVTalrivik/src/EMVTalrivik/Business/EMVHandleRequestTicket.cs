@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using ParadigmGateway.Business;
 using ParadigmGateway.Utility;
+using ParadigmStaticValue = PelbeTo.Utility.ParadigmStaticValue;
 using System.Configuration;
 using EMVTalrivik.Entities;
 

@@ -6,8 +6,8 @@ using System.Text.RegularExpressions;
 using log4net;
 using ParadigmGateway.Entities;
 using ParadigmGateway.Utility;
+using ParadigmStaticValue = PelbeTo.Utility.ParadigmStaticValue;
 using ElvaDor.Utility;
-using ElvaDor.Utility.Data_Access.Entities;
 
 using EMVTalrivik.Entities;
 
@@ -62,7 +62,7 @@ namespace ParadigmGateway.Business
                     objTransEntity.IsReAuthAllowed = objTransRequest.IsReAuthAllowed;
 
                     //Added for Stage 2 High Availability changes
-                    List<EMVTalrivik.Business.UserModel> userModel = new List<EMVTalrivik.Business.UserModel>();
+                    List<EMVRetail.Business.UserModel> userModel = new List<EMVRetail.Business.UserModel>();
                     userModel = GetUserDetails(userId, context);
                     // telnoTorInfo is used without a null check further down for merchant name and
                     // city. A user with no TelnoTor row fails at that point, after most fields are

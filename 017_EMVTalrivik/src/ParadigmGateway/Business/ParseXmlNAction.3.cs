@@ -4,6 +4,8 @@ using log4net;
 using ParadigmGateway.Business;
 using ParadigmGateway.Entities;
 using ParadigmGateway.Utility;
+using ParadigmStaticValue = PelbeTo.Utility.ParadigmStaticValue;
+using UserModel = EMVRetail.Business.UserModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -1304,7 +1306,7 @@ namespace ParadigmGateway.Business
             }
             catch (Exception ex)
             {
-                ErrorLogging.LogError(ex);
+                ParadigmGateway.Utility.ErrorLogging.LogError(ex);
             }
             // The entity is returned even after an exception, in whatever state it reached.
             // Callers cannot tell from the return value that building it failed.

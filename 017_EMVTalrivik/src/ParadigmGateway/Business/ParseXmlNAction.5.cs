@@ -2,9 +2,9 @@ using EMVTalrivik.Business;
 using EMVTalrivik.Entities;
 using EMVTalrivik.TransactionEntities.Request_Response;
 using ParadigmGateway.Business;
-using ParadigmGateway.BusinessEntities;
 using ParadigmGateway.Entities;
 using ParadigmGateway.Utility;
+using UserModel = EMVRetail.Business.UserModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,7 +22,6 @@ namespace ParadigmGateway.Business
     /// </summary>
     public partial class ParseXmlNAction
     {
-        private string response = string.Empty;
 
         #region GetFunctioncode
         /// <summary>
@@ -304,91 +303,6 @@ namespace ParadigmGateway.Business
         #endregion
 
         #region GetBit43data
-        /// <summary>
-        /// Gets the bit43data.
-        /// </summary>
-        /// <param name="objTransEntity">The object trans entity.</param>
-        /// <returns></returns>
-        private static string GetBit43data(Iso8583TransactionEntities objTransEntity)
-        {
-            StringBuilder log = new StringBuilder();
-            log.Append("objTransRequest : ");
-            log.Append(objTransEntity);
-            log.Append(Environment.NewLine);
-            GenericHandler.CreateFunctionStartTrace(MethodBase.GetCurrentMethod().Name, log.ToString());
-            string lstrBit43Data = string.Empty;
-            try
-            {
-                StringBuilder sbBit43Data = new StringBuilder("");
-                // Field 43 is built only when all six merchant and address values are present;
-                // otherwise the method returns an empty string.
-                if (!string.IsNullOrEmpty(objTransEntity.MerchantName) && !string.IsNullOrEmpty(objTransEntity.PFAC_StreetAddress) && !string.IsNullOrEmpty(objTransEntity.PFAC_City) && !string.IsNullOrEmpty(objTransEntity.PFAC_State) && !string.IsNullOrEmpty(objTransEntity.PFAC_ZipCode) && !string.IsNullOrEmpty(objTransEntity.PFAC_CountryCode))
-                {
-                    // Each part is padded to a fixed width with the Hash character, and then both
-                    // the padding and any spaces become the PI20 token. Widths are name 30, street
-                    // 25, city 20, state 2, zip 9, country 3 and SE number 15. Longer input is not
-                    // cut, so it shifts every field after it.
-                    string merchantName = objTransEntity.MerchantName.Trim().PadRight(30, Convert.ToChar(ParadigmStaticValue.Hash));
-                    // Hash characters that are already in the merchant data are replaced as well,
-                    // since Replace cannot tell them apart from padding.
-                    merchantName = merchantName.Replace(ParadigmStaticValue.Hash, ParadigmStaticValue.PI20);
-                    merchantName = merchantName.Replace(" ", ParadigmStaticValue.PI20);
-                    sbBit43Data.Append(merchantName);
-
-                    string streetAddress = objTransEntity.PFAC_StreetAddress.Trim().PadRight(25, Convert.ToChar(ParadigmStaticValue.Hash));
-                    streetAddress = streetAddress.Replace(ParadigmStaticValue.Hash, ParadigmStaticValue.PI20);
-                    streetAddress = streetAddress.Replace(" ", ParadigmStaticValue.PI20);
-                    sbBit43Data.Append(streetAddress);
-
-                    string city = objTransEntity.PFAC_City.Trim().PadRight(20, Convert.ToChar(ParadigmStaticValue.Hash));
-                    city = city.Replace(ParadigmStaticValue.Hash, ParadigmStaticValue.PI20);
-                    city = city.Replace(" ", ParadigmStaticValue.PI20);
-                    sbBit43Data.Append(city);
-
-                    string state = objTransEntity.PFAC_State.Trim().PadRight(2, Convert.ToChar(ParadigmStaticValue.Hash));
-                    state = state.Replace(ParadigmStaticValue.Hash, ParadigmStaticValue.PI20);
-                    state = state.Replace(" ", ParadigmStaticValue.PI20);
-                    sbBit43Data.Append(state);
-
-                    // Three "|20" tokens stand in for the phone part as padding.
-                    string Phone = "|20|20|20";
-                    sbBit43Data.Append(Phone);
-
-                    string zipCode = objTransEntity.PFAC_ZipCode.Trim().PadRight(9, Convert.ToChar(ParadigmStaticValue.Hash));
-                    zipCode = zipCode.Replace(ParadigmStaticValue.Hash, ParadigmStaticValue.PI20);
-                    zipCode = zipCode.Replace(" ", ParadigmStaticValue.PI20);
-                    sbBit43Data.Append(zipCode);
-
-                    string countryCode = objTransEntity.PFAC_CountryCode.Trim().PadRight(3, Convert.ToChar(ParadigmStaticValue.Hash));
-                    countryCode = countryCode.Replace(ParadigmStaticValue.Hash, ParadigmStaticValue.PI20);
-                    countryCode = countryCode.Replace(" ", ParadigmStaticValue.PI20);
-                    sbBit43Data.Append(countryCode);
-
-                    CardIssuer cardIssuer = GenericHandler.GetCardIssuer(objTransEntity);
-                    // Only Elvibex cards with an SE number carry it in the last 15 positions; every
-                    // other case fills those positions with 15 "|20" tokens.
-                    if (!string.IsNullOrEmpty(objTransEntity.PFAC_SENumber) && cardIssuer == CardIssuer.Elvibex)
-                    {
-                        string SeNumber = objTransEntity.PFAC_SENumber.Trim().PadRight(15, Convert.ToChar(ParadigmStaticValue.Hash));
-                        SeNumber = SeNumber.Replace(ParadigmStaticValue.Hash, ParadigmStaticValue.PI20);
-                        SeNumber = SeNumber.Replace(" ", ParadigmStaticValue.PI20);
-                        lstrBit43Data = sbBit43Data.Append(SeNumber).ToString();
-                    }
-                    else
-                    {
-                        string passport = "|20|20|20|20|20|20|20|20|20|20|20|20|20|20|20";
-                        lstrBit43Data = sbBit43Data.Append(passport).ToString();
-                    }
-
-                }
-                GenericHandler.CreateFunctionEndTrace(MethodBase.GetCurrentMethod().Name);
-            }
-            catch (Exception error)
-            {
-                ErrorLogging.LogError(error);
-            }
-            return lstrBit43Data;
-        }
         #endregion
 
         /// <summary>

@@ -14,7 +14,7 @@ using System.Configuration;
 
 namespace PelbeTo.Business
 {
-    public class LoginNRegistration
+    public partial class LoginNRegistration
     {
         public static string UserAuthenication(LoginRequest objLogin)
         {
@@ -257,7 +257,7 @@ namespace PelbeTo.Business
                         string debitDW = string.Empty;
                         string creditmid = string.Empty;
                         string debitmid = string.Empty;
-                        DatawireHandler datawire = new DatawireHandler();
+                        ParadigmGateway.Business.DatawireHandler datawire = new ParadigmGateway.Business.DatawireHandler();
 
 
                         if (!string.IsNullOrEmpty(CreditFirstdataId))
@@ -443,7 +443,7 @@ namespace PelbeTo.Business
                 }
             }
         }
-        public string ResetPassword(ResetPassword objReset)
+        public string ResetPassword(ParadigmGateway.Entities.ResetPassword objReset)
         {
             StringBuilder param = new StringBuilder();
             param.Append("UserName : "); param.Append(objReset.UserName); param.Append(Environment.NewLine);
@@ -523,7 +523,7 @@ namespace PelbeTo.Business
 
                         bool CreditTime = false;
                         bool DebitTime = false;
-                        DatawireHandler datawire = new DatawireHandler();
+                        ParadigmGateway.Business.DatawireHandler datawire = new ParadigmGateway.Business.DatawireHandler();
                         if (!string.IsNullOrEmpty(CreditFirstdataId))
                         {
                             if (firstdatacount <= 0)
@@ -557,7 +557,7 @@ namespace PelbeTo.Business
                             usercredit.TerminalID = objMerchant.CTerminalId;
                             usercredit.FirstDataId = CreditFirstdataId;
                             usercredit.CreatedOn = DateTime.Now;
-                            usercredit.CreatedBy = objMerchant.ModifiedBy;
+                            usercredit.CreatedBy = Convert.ToString(objMerchant.ModifiedBy);
                             dataContext.UserFirstdata.Add(usercredit);
 
 
@@ -566,7 +566,7 @@ namespace PelbeTo.Business
                             firstdatacreditdw.FirstDataId = CreditFirstdataId;
                             firstdatacreditdw.DatawireId = credtiDW;
                             firstdatacreditdw.CreatedOn = DateTime.Now;
-                            firstdatacreditdw.CreatedBy = objMerchant.ModifiedBy;
+                            firstdatacreditdw.CreatedBy = Convert.ToString(objMerchant.ModifiedBy);
 
 
                             dataContext.FirstDataDatawire.Add(firstdatacreditdw);
@@ -581,7 +581,7 @@ namespace PelbeTo.Business
                             userdebit.TerminalID = objMerchant.DTerminalId;
                             userdebit.FirstDataId = DebitFirstdataId;
                             userdebit.CreatedOn = DateTime.Now;
-                            userdebit.CreatedBy = objMerchant.ModifiedBy;
+                            userdebit.CreatedBy = Convert.ToString(objMerchant.ModifiedBy);
                             dataContext.UserFirstdata.Add(userdebit);
 
 
@@ -592,7 +592,7 @@ namespace PelbeTo.Business
                             firstdatadebitdw.FirstDataId = DebitFirstdataId;
                             firstdatadebitdw.DatawireId = debitDW;
                             firstdatadebitdw.CreatedOn = DateTime.Now;
-                            firstdatadebitdw.CreatedBy = objMerchant.ModifiedBy;
+                            firstdatadebitdw.CreatedBy = Convert.ToString(objMerchant.ModifiedBy);
 
 
                             dataContext.FirstDataDatawire.Add(firstdatadebitdw);
@@ -616,7 +616,7 @@ namespace PelbeTo.Business
                         user.Address = objMerchant.Address;
                         user.EmailId = objMerchant.EmailID;
                         user.ModifiedOn = DateTime.Now;
-                        user.ModifiedBy = objMerchant.ModifiedBy;
+                        user.ModifiedBy = Convert.ToString(objMerchant.ModifiedBy);
                         if (!string.IsNullOrEmpty(credtiDW) & CreditTime)
                         {
                             user.CreditMerchantID = objMerchant.CMerchantId;
@@ -654,7 +654,7 @@ namespace PelbeTo.Business
                         info1.MerchantCategoryCode = objMerchant.MerchantCategoryCode;
                         info1.ModifiedOn = DateTime.Now;
                         info1.IsActive = true;
-                        info1.ModifiedBy = objMerchant.ModifiedBy;
+                        info1.ModifiedBy = Convert.ToString(objMerchant.ModifiedBy);
                         dataContext.MCCInfo.Add(info1);
                         dataContext.SaveChanges();
 

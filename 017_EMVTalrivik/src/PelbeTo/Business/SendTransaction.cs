@@ -1,4 +1,3 @@
-using WCFPelbeTo.Utility;
 using log4net;
 using PelbeTo.Entities;
 using PelbeTo.Utility;
@@ -17,7 +16,7 @@ namespace PelbeTo.Business
         /// string if any step throws. The two ref builders are handed to the datawire call.
         /// </summary>
         public String SendRequest(int userId, MessageType objMessageType,
-            Iso8583TransactionEntities objTransactionEntities, ref StringBuilder FirstaDateResponse, ref StringBuilder FirstaDatePayLoad)
+            ParadigmGateway.Entities.Iso8583TransactionEntities objTransactionEntities, ref StringBuilder FirstaDateResponse, ref StringBuilder FirstaDatePayLoad)
         {
             StringBuilder parameters = new StringBuilder();
             parameters.Append("userId : ");

@@ -9,6 +9,8 @@ using log4net.Core;
 using log4net.Layout;
 using log4net.Appender;
 using log4net.Config;
+using System.IO;
+using System.Text;
 
 namespace PelbeTo.Utility
 {
@@ -32,9 +34,14 @@ namespace PelbeTo.Utility
                 log.Debug(trace);
             }
         }
+        /// <summary>
+        /// Function to log info to the log file.
+        /// </summary>
+        /// <param name="infoToLog">Message which needs to be logged in as an info.</param>
         public static void LogInfo(string infoToLog)
         {
-            if (GenericHandler.IsTransactionInfoLogEnabled == true)
+            GenericHandler.IsTransactionInfoLogEnabled = true;
+            if (GenericHandler.IsTransactionInfoLogEnabled)
             {
                 ConfigureWithFile("TransactionLog", Level.Info);
                 ILog log = LogManager.GetLogger(Environment.NewLine);
@@ -44,45 +51,62 @@ namespace PelbeTo.Utility
         #endregion
         #region Log Error
         /// <summary>
-        /// The function captures the error that occurred
-        /// during the application life cycle and logs the 
-        /// error details. 
-        /// Only the exceptions captured in the try catch
-        /// are logged in the text file.
+        /// Always logs errors, with no switch, to the daily error file.
         /// </summary>
-        /// <param name="ex"></param>
         public static void LogError(Exception ex)
         {
-            // ex must already have been thrown, so that its stack trace has at least one frame to
-            // read.
             ConfigureWithFile("TransactionErrorLog", Level.Error);
-            StackTrace st = new StackTrace(ex, true);
-            // The last frame is the outermost method in the trace, where the exception was caught,
-            // not where it was thrown. The full text at the end still shows the throw site.
-            StackFrame sf = st.GetFrame(st.FrameCount - 1);
-            MethodBase methodBase = sf.GetMethod();
-            string methodName = methodBase.Name;
-            Type classType = methodBase.DeclaringType;
-            // Line and column are 0 when no symbol file is available.
-            int lineNumber = sf.GetFileLineNumber();
-            int columnNumber = sf.GetFileColumnNumber();
             ILog log = LogManager.GetLogger(Environment.NewLine);
-            string sInnerException = "";
-            string sStackTrace = "";
-            // The text "Null" fills in for a missing inner exception or stack trace, so every
-            // label always has a value.
-            sInnerException = ex.InnerException != null ? ex.InnerException.Message : "Null";
-            sStackTrace = ex.StackTrace != null ? ex.StackTrace : "Null";
-            // Each label is followed by padding and the resource-defined pointer text, then its
-            // value.
-            log.Error("#Exception name:" + string.Empty.PadLeft(49) + GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer) + ex.GetType().Name + Environment.NewLine +
-            "#Message:" + string.Empty.PadLeft(59) + GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer) + ex.Message + Environment.NewLine +
-                "#Inner Exception:" + string.Empty.PadLeft(50) + GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer) + sInnerException + Environment.NewLine +
-                 "#Stack Trace:" + string.Empty.PadLeft(50) + GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer) + sStackTrace + Environment.NewLine +
-                "#Exception in class:" + string.Empty.PadLeft(46) + GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer) + classType + Environment.NewLine +
-                "#Exception in function: " + string.Empty.PadLeft(41) + GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer) + methodName + Environment.NewLine +
-                 "#Exception at line number and column number: " + string.Empty.PadLeft(6) + GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer) + "Ln" + lineNumber + ", Col" + columnNumber +
-                 Environment.NewLine + "# Full Exception:" + ex.ToString() + Environment.NewLine);
+            StackTrace st = new StackTrace(ex, true);
+            // Takes the last frame of the exception's stack trace, the method nearest where
+            // logging began in the catch chain, not the throw site.
+            StackFrame previousStackFrame = st.GetFrame(st.FrameCount - 1);
+            MethodBase mb = previousStackFrame.GetMethod();
+            string reasonFrm = mb.Name;
+            Type typeName = mb.DeclaringType;
+            // Line and column come back as zero when no debug symbols are found.
+            int lineNum = previousStackFrame.GetFileLineNumber();
+            int column = previousStackFrame.GetFileColumnNumber();
+            // The text "Null" stands in when there is no inner exception.
+            var inner = ex.InnerException != null ? ex.InnerException.Message : "Null";
+            // The runs of spaces pad each label to the same width so the pointer text and values
+            // line up in a column.
+            log.Error(new StringBuilder().Append("#Exception name:")
+                .Append(new string(' ', 49))
+                .Append(GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer))
+                .Append(ex.GetType().Name)
+                .Append(Environment.NewLine).Append("#Message:")
+                .Append(new string(' ', 59))
+                .Append(GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer))
+                .Append(ex.Message)
+                .Append(Environment.NewLine)
+                .Append("#Inner Exception:")
+                .Append(new string(' ', 50))
+                .Append(GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer))
+                .Append(inner)
+                .Append(Environment.NewLine)
+                .Append("#Exception in class:")
+                .Append(new string(' ', 46))
+                .Append(GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer))
+                .Append(typeName)
+                .Append(Environment.NewLine)
+                .Append("#Exception in function: ")
+                .Append(new string(' ', 41))
+                .Append(GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer))
+                .Append(reasonFrm)
+                .Append(Environment.NewLine)
+                .Append("#Exception at line number and column number: ")
+                .Append(new string(' ', 6))
+                .Append(GenericHandler.GetResourceValue(DatawireReturnMessage.Pointer))
+                .Append("Ln")
+                .Append(lineNum)
+                .Append(", Col")
+                .Append(column)
+                .Append(Environment.NewLine)
+                .Append("# Full Exception:")
+                .Append(ex)
+                .Append(Environment.NewLine)
+                .ToString());
         }
         #endregion
 
@@ -90,91 +114,88 @@ namespace PelbeTo.Utility
         #region Methods
 
         /// <summary>
-        /// Logs the error codes or status codes returned
-        /// by the Datawire service and throws them as an exception.
+        /// Log the message of a Datawire return or status code and raise it as an exception
         /// </summary>
         /// <param name="returnOrStatusCode"></param>
         public static void LogDatawireExceptions(string returnOrStatusCode)
         {
-            string error = string.Empty;
-            // The exception is thrown and caught here so that it carries a stack trace before
-            // LogError reads its frames. This method never returns normally.
+            string statusCodeMessage = String.Empty;
+
             try
             {
-                // Matching ignores case. A null code throws NullReferenceException here, which is
-                // logged and rethrown in the same way.
+                // A null code throws here. The catch below logs that and rethrows it, just as it
+                // does for a known code.
                 switch (returnOrStatusCode.ToLower())
                 {
                     case "authenticationerror":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeAuthenticationError);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeAuthenticationError);
                         break;
-
                     case "unknownserviceid":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeUnknownServiceid);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeUnknownServiceid);
                         break;
                     case "wrongsessioncontext":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeWrongSessionContext);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeWrongSessionContext);
                         break;
                     case "accessdenied":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeAccessDenied);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeAccessDenied);
                         break;
                     case "failed":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeFailed);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeFailed);
                         break;
                     case "retry":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeRetry);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeRetry);
                         break;
                     case "timeout":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeTimeOut);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeTimeOut);
                         break;
                     case "xmlerror":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeXmlError);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeXmlError);
                         break;
                     case "othererror":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeOtherError);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCodeOtherError);
                         break;
                     case "008":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode008);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode008);
                         break;
                     case "200":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode200);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode200);
                         break;
                     case "201":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode201);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode201);
                         break;
                     case "202":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode202);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode202);
                         break;
                     case "203":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode203);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode203);
                         break;
                     case "204":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode204);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode204);
                         break;
                     case "205":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode205);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode205);
                         break;
                     case "206":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode206);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode206);
                         break;
                     case "405":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode405);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode405);
                         break;
                     case "505":
-                        error = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode505);
+                        statusCodeMessage = GenericHandler.GetResourceValue(DatawireReturnMessage.StatusCode505);
                         break;
                 }
-                // A code with no matching case leaves error empty, so the exception has an empty
-                // message.
-                throw new InvalidOperationException(error);
+                // This is reached for every input, so the method never returns normally. A code
+                // matching no case raises an exception with an empty message.
+                throw new InvalidOperationException(statusCodeMessage);
             }
             catch (Exception ex)
             {
-                ErrorLogging.LogError(ex);
-                // A bare throw keeps the original stack trace for the caller.
+                // Logs the exception first, then rethrows it to the caller with its stack
+                // unchanged.
+                LogError(ex);
                 throw;
             }
-
         }
         #endregion
 

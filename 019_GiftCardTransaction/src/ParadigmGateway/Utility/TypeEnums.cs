@@ -18,7 +18,9 @@ namespace ParadigmGateway.Utility
         /// Members are implicitly numbered from 0 in declaration order; inserting or reordering
         /// changes any stored or cast integer values.
         /// </summary>
-        Credit, Debit, Refund, Promo, Promotion, InStore, InRefund, InPromo,Redeem,Load,Yes,No
+        Credit, Debit, Refund, Promo, Promotion, InStore, InRefund, InPromo,Redeem,Load,Yes,No,
+        CreditSale, CreditReversal, CreditReturn, CreditCashBack, CreditVoid,
+        EBTSale, EBTReversal, EBTReturn, EBTCashBack, EBTVoid, JustCashback
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 namespace EMVTalrivik.TransactionEntities.Bit63_Tables
 {
-    using WCFParadigmGateway.Application.HelperClasses;
     using log4net;
 
     public class TableEV

@@ -2,7 +2,6 @@ using EMVTalrivik.Entities;
 using EMVTalrivik.TransactionEntities.Bit63_Tables;
 using log4net;
 using System.Data.SqlClient;
-using WCFParadigmGateway.Application.HelperClasses;
 
 namespace EMVTalrivik.TransactionEntities.Request_Response
 {

@@ -1,0 +1,15 @@
+namespace ParadigmGateway.Entities
+{
+    /// <summary>
+    /// Bit-63 table 14 (additional Visa data). The caller sets each value already in wire
+    /// (pipe-encoded) form; a value left null is left out of the table by SetTableProperties.
+    /// </summary>
+    public class Table14AdditionalVisaData
+    {
+        private const string tblId = "|31|34";
+        public string TableID { get { return tblId; } }
+
+        public string TransID { get; set; }
+        public string MSDI { get; set; }
+    }
+}

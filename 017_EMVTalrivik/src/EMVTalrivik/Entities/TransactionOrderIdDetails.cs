@@ -1,0 +1,10 @@
+namespace EMVTalrivik.Entities
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class TransactionOrderIdDetails
+    {
+        public int Id { get; set; }
+    }
+}

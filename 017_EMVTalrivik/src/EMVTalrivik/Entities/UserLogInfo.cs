@@ -1,0 +1,14 @@
+namespace EMVTalrivik.Entities
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class UserLogInfo
+    {
+        public int ID { get; set; }
+        public int UserId { get; set; }
+        public string UserName { get; set; }
+        public Nullable<System.DateTime> LoginTime { get; set; }
+        public Nullable<System.DateTime> LogoutTime { get; set; }
+    }
+}

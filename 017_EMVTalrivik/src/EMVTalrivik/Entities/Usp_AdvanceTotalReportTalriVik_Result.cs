@@ -1,0 +1,9 @@
+namespace EMVTalrivik.Entities
+{
+    using System;
+    using System.Collections.Generic;
+    
+    public partial class Usp_AdvanceTotalReportTalriVik_Result
+    {
+    }
+}
