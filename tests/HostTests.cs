@@ -37,5 +37,21 @@ namespace Gateway.Tests
                 Assert.StartsWith("M100|T200|", ParadigmGateway.Business.EncryptManager.Decrypt(token));
             }
         }
+
+        [Fact]
+        public void DecryptedTLVDataDecryptsTheCardDataWithTheChipKey()
+        {
+            // BDKValueCHIP in the test App.config; type 1 is a chip read.
+            const string ksn = "FFFF9876543210E00001";
+            byte[] tlv = { 0x5A, 0x08, 0x41, 0x11, 0x11, 0x11, 0x11, 0x11, 0x11, 0x11, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 };
+            string cipher = System.BitConverter.ToString(DukptNet.Dukpt.Encrypt(System.Configuration.ConfigurationManager.AppSettings["BDKValueCHIP"], ksn, tlv)).Replace("-", "");
+            string address = FreeAddress();
+            using (WebServiceHost host = ElvaDorHost.Program.Open(address))
+            {
+                string reply = Post(address, "DecryptedTLVData", "{\"ICData\":\"" + cipher + "\",\"KSNValue\":\"" + ksn + "\",\"Type\":1}");
+                Assert.Contains("\"StatusCode\":\"00\"", reply);
+                Assert.Contains("5A084111111111111111", reply);
+            }
+        }
     }
 }
