@@ -425,7 +425,7 @@ namespace DraviVex.DataAccessLayer
                 var rng = System.Security.Cryptography.RandomNumberGenerator.Create();
                 rng.GetBytes(rnd);
                 randomResult = BitConverter.ToUInt32(rnd, 0) % 1000000;
-                checknum = Convert.ToInt32(Convert.ToString(randomResult).Substring(0, 1));
+                checknum = Convert.ToInt32(string.Format("{0:D6}", randomResult).Substring(0, 1));
 
             } while (checknum < 1);
             return string.Format("{0:D6}", randomResult);
